@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class groundFollow : MonoBehaviour {
+
+
+	void Start ()
+	{
+		
+	}
+
+	void Update ()
+	{
+		
+	}
+}
