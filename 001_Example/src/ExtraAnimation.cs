@@ -86,6 +86,10 @@ public class ExtraAnimation : MonoBehaviour
 		firstWalkinAnim.Stop();
 		iTween.Stop(walkinCamTransform.gameObject);
 		walkinCamTransform.position = FirstWalkinCachedPosition;
-		GameStateManager.gsm.changeState_FirstWalkin_ControlUpdate();
+		// The tutorial opens only while it has never been shown; after that play goes straight on.
+		if (Prefences.p.getTutorialCount () == 0)
+			GameStateManager.gsm.changeState_FirstWalkin_TutorialScreen();
+		else
+			GameStateManager.gsm.changeState_FirstWalkin_ControlUpdate();
 	}
 }

@@ -165,7 +165,7 @@ public class GameplayCamera : MonoBehaviour {
 	
         // These resets run every frame in these states, so no follow position carries over into
         // the next delivery.
-        if(GameStateManager.gsm.CurrentState == STATES.CONTROLS_READY || GameStateManager.gsm.CurrentState == STATES.INITIAL)
+        if(GameStateManager.gsm.CurrentState == STATES.CONTROLS_READY || GameStateManager.gsm.CurrentState == STATES.MENUS_LOADED)
         {
             bowlerCamera.SetActive(true);
             umpireCamera.SetActive(false);

@@ -10,6 +10,7 @@ public class OnClickNoAds : MonoBehaviour
 		string publicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		// Initialized in Awake so billing is set up before the inventory query in Start.
 		GoogleIAB.init (publicKey);
+		GoogleIABManager.purchaseSucceededEvent += purchase => PlayerPrefs.SetString ("removeads", "true");
 		Debug.Log ("IAP INIT");
 	}
 

@@ -139,7 +139,7 @@ public class Store : MonoBehaviour {
             notificationPanel.SetActive(true);
             NotificationText.text = "SHOTS SUCCESSFULLY ADDED";
             PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") - 50);
-            PlayerPrefs.SetInt("UppercutShot", PlayerPrefs.GetInt("UppercutShot") + 5);
+            PlayerPrefs.SetInt("UpperShot", PlayerPrefs.GetInt("UpperShot") + 5);
         }
         else
         {
@@ -175,7 +175,7 @@ public class Store : MonoBehaviour {
             NotificationText.text = "SHOTS SUCCESSFULLY ADDED";
             PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") - 90);
             PlayerPrefs.SetInt("PowerShot", PlayerPrefs.GetInt("PowerShot") + 2);
-            PlayerPrefs.SetInt("UppercutShot", PlayerPrefs.GetInt("UppercutShot") + 2);
+            PlayerPrefs.SetInt("UpperShot", PlayerPrefs.GetInt("UpperShot") + 2);
             PlayerPrefs.SetInt("ScoopShot", PlayerPrefs.GetInt("ScoopShot") + 2);
             PlayerPrefs.SetInt("HelicopterShot", PlayerPrefs.GetInt("HelicopterShot") + 2);
         }

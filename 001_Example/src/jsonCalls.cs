@@ -42,6 +42,7 @@ public class jsonCalls : MonoBehaviour
     {
         instance = this;
         StartCoroutine(getPlayerData());
+        StartCoroutine(getTeamData());
     }
     IEnumerator getPlayerData()
     {
@@ -64,7 +65,7 @@ public class jsonCalls : MonoBehaviour
         bindataTeam = Resources.Load("Team", typeof(TextAsset)) as TextAsset;
         playerResources = new StringBuilder(85000);
         playerResources.Append(bindataTeam.ToString());
-        deserialiseFormString(playerResources.ToString());
+        deserializeTeamFromString(playerResources.ToString());
     }
 
     public void deserialiseFormString(string s)

@@ -1,0 +1,6 @@
+/// <summary>
+/// Carried by BattingUIControls.OnSwipeDetected, which nothing raises; swipes are read in place.
+/// </summary>
+public enum Swipe
+{
+}
