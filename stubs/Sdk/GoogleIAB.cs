@@ -1,0 +1,44 @@
+// Stand-in for the Prime31 Google Play billing plug-in (Prime31.GoogleIAB, GoogleIABManager): every purchase is answered unpaid; only a test's call to RaisePurchaseSucceeded reports a paid one.
+using System;
+using System.Collections.Generic;
+
+namespace Prime31
+{
+    public class GooglePurchase
+    {
+        public string productId, orderId;
+        public int purchaseState;   // 0 = purchased
+    }
+
+    public static class GoogleIAB
+    {
+        public static string PublicKey;
+        public static List<string> Queried = new List<string>(), PurchasesAsked = new List<string>();
+
+        public static void init(string publicKey) { PublicKey = publicKey; }
+        public static void queryInventory(string[] skus) { Queried.AddRange(skus); }
+
+        /// <summary>Always unpaid: the purchase fails.</summary>
+        public static void purchaseProduct(string sku)
+        {
+            PurchasesAsked.Add(sku);
+            GoogleIABManager.RaisePurchaseFailed("Purchase not paid", 6);
+        }
+    }
+
+    public static class GoogleIABManager
+    {
+        public static event Action<GooglePurchase> purchaseSucceededEvent;
+        public static event Action<string, int> purchaseFailedEvent;
+
+        internal static void Reset() { purchaseSucceededEvent = null; purchaseFailedEvent = null; GoogleIAB.Queried.Clear(); GoogleIAB.PurchasesAsked.Clear(); }
+
+        internal static void RaisePurchaseFailed(string error, int response) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, response); }
+
+        /// <summary>For tests only: reports a paid purchase of the product.</summary>
+        public static void RaisePurchaseSucceeded(string sku)
+        {
+            if (purchaseSucceededEvent != null) purchaseSucceededEvent(new GooglePurchase { productId = sku, orderId = "TEST." + sku, purchaseState = 0 });
+        }
+    }
+}

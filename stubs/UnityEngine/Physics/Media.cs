@@ -1,0 +1,145 @@
+// Stand-in for the Unity engine (AudioSource/AudioClip, Texture/Texture2D/Sprite, Material/Shader/Renderer/TrailRenderer, GUIElement/GUITexture): plain holders; sounds "play" for their length in game time.
+using System;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+        public int frequency { get; set; } = 44100;
+        public int channels { get; set; } = 1;
+        public int samples => (int)(length * frequency);
+        public AudioClip() { }
+        public AudioClip(string name, float length) { this.name = name; this.length = length; }
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+            => new AudioClip(name, (float)lengthSamples / frequency) { channels = channels, frequency = frequency };
+    }
+
+    public class AudioSource : Behaviour
+    {
+        /// <summary>Stand-in hook: every sound started (Play or PlayOneShot), for the host and tests to read.</summary>
+        public static event Action<AudioSource, AudioClip> Played;
+        float start = float.NegativeInfinity, paused = -1, oneShotEnd = float.NegativeInfinity;
+        bool on;
+        public AudioClip clip { get; set; }
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool playOnAwake { get; set; } = true;
+        public float volume { get; set; } = 1f;
+        public float pitch { get; set; } = 1f;
+        public float time { get => !on ? 0 : paused >= 0 ? paused : Time.time - start; set => start = Time.time - value; }
+        // a clip that does not loop stops by itself when its length has passed (in scaled game time)
+        public bool isPlaying => (on && paused < 0 && (loop || clip == null || Time.time - start < clip.length)) || Time.time < oneShotEnd;
+        public void Play() { on = true; paused = -1; start = Time.time; Played?.Invoke(this, clip); }
+        public void Play(ulong delay) => Play();
+        public void Stop() { on = false; paused = -1; oneShotEnd = float.NegativeInfinity; }
+        public void Pause() { if (on && paused < 0) paused = Time.time - start; }
+        public void UnPause() { if (paused >= 0) { start = Time.time - paused; paused = -1; } }
+        public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1f);
+        public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + c.length); Played?.Invoke(this, c); }
+    }
+
+    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
+
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public TextureWrapMode wrapMode { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public byte[] bytes { get; private set; }   // stand-in: the encoded image last loaded
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+        /// <summary>Reads the size from PNG or JPEG data; false (and no change) for anything else.</summary>
+        public bool LoadImage(byte[] data)
+        {
+            if (data == null || data.Length < 24) return false;
+            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G') { width = Be(data, 16); height = Be(data, 20); bytes = data; return true; }
+            if (data[0] != 0xFF || data[1] != 0xD8) return false;
+            for (int i = 2; i + 9 < data.Length;)
+            {
+                if (data[i] != 0xFF) { i++; continue; }
+                byte m = data[i + 1];
+                if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC)
+                { height = data[i + 5] << 8 | data[i + 6]; width = data[i + 7] << 8 | data[i + 8]; bytes = data; return true; }
+                i += 2 + (data[i + 2] << 8 | data[i + 3]);
+            }
+            return false;
+        }
+        static int Be(byte[] d, int o) => d[o] << 24 | d[o + 1] << 16 | d[o + 2] << 8 | d[o + 3];
+        public void Apply() { }
+        public void SetPixel(int x, int y, Color c) { }
+        public Color GetPixel(int x, int y) => Color.white;
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; private set; }
+        public Rect rect { get; private set; }
+        public Vector2 pivot { get; private set; }
+        public Sprite(string name, Texture2D texture = null) { this.name = name; this.texture = texture; if (texture != null) rect = new Rect(0, 0, texture.width, texture.height); }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite(texture?.name ?? "", texture) { rect = rect, pivot = pivot };
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) => new Shader { name = name };
+    }
+
+    public class Material : Object
+    {
+        internal Renderer owner;
+        public Color color { get; set; } = Color.white;
+        public Texture mainTexture { get; set; }
+        public Shader shader { get; set; }
+        public Material(Shader shader) { this.shader = shader; name = shader?.name ?? ""; }
+        public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
+    }
+
+    public class Renderer : Component
+    {
+        Material mat;
+        public bool enabled { get; set; } = true;
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+        public Material sharedMaterial { get => mat; set => mat = value; }
+        /// <summary>Like Unity, the first read makes this renderer its own copy of the shared material.</summary>
+        public Material material
+        {
+            get { if (mat == null) mat = new Material((Shader)null) { owner = this }; else if (mat.owner != this) mat = new Material(mat) { owner = this }; return mat; }
+            set => mat = value;
+        }
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { }
+    public class TrailRenderer : Renderer
+    {
+        public float time { get; set; } = 5f;
+        public void Clear() { }
+    }
+
+    public class GUIElement : Behaviour
+    {
+        public virtual Rect GetScreenRect(Camera camera = null) => new Rect(0, 0, 0, 0);
+        /// <summary>True when the screen point (pixels, y up) lies in the element's screen rectangle.</summary>
+        public bool HitTest(Vector3 screenPosition, Camera camera = null) => GetScreenRect(camera).Contains(screenPosition);
+    }
+
+    public class GUITexture : GUIElement
+    {
+        public Texture texture { get; set; }
+        public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        public Rect pixelInset { get; set; }
+        /// <summary>The pixel inset placed at the transform's viewport position times the screen size (scale ignored).</summary>
+        public override Rect GetScreenRect(Camera camera = null)
+        {
+            Vector3 p = transform.position; Rect r = pixelInset;
+            return new Rect(p.x * Screen.width + r.x, p.y * Screen.height + r.y, r.width, r.height);
+        }
+    }
+}

@@ -1,0 +1,112 @@
+// Stand-in for the Unity engine (UnityEngine.Transform/RectTransform): local values with a parent chain.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space { World = 0, Self = 1 }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Vector3 lp, ls = Vector3.one;
+        internal Quaternion lr = Quaternion.identity;
+        internal Transform parentT;
+        internal readonly List<Transform> kids = new List<Transform>();
+
+        public Vector3 localPosition { get => lp; set => lp = value; }
+        public Quaternion localRotation { get => lr; set => lr = value; }
+        public Vector3 localScale { get => ls; set => ls = value; }
+        public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
+        public Vector3 position { get => (object)parentT == null ? lp : parentT.TransformPoint(lp); set => lp = (object)parentT == null ? value : parentT.InverseTransformPoint(value); }
+        public Quaternion rotation { get => (object)parentT == null ? lr : parentT.rotation * lr; set => lr = (object)parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 lossyScale => (object)parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
+        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
+        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
+
+        public Transform parent { get => parentT; set => SetParent(value, true); }
+        public Transform root { get { var t = this; while ((object)t.parentT != null) t = t.parentT; return t; } }
+        public int childCount => kids.Count;
+        public Transform GetChild(int i) => kids[i];
+        public int GetSiblingIndex() => (object)parentT == null ? 0 : parentT.kids.IndexOf(this);
+        public void SetAsLastSibling() { if ((object)parentT != null) { parentT.kids.Remove(this); parentT.kids.Add(this); } }
+        public void SetAsFirstSibling() { if ((object)parentT != null) { parentT.kids.Remove(this); parentT.kids.Insert(0, this); } }
+        public bool IsChildOf(Transform p) { for (var t = this; (object)t != null; t = t.parentT) if (t == p) return true; return false; }
+        public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
+
+        public void SetParent(Transform p) => SetParent(p, true);
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (ReferenceEquals(p, parentT)) return;
+            Vector3 wp = position, sc = lossyScale; Quaternion wr = rotation;
+            parentT?.kids.Remove(this);
+            parentT = p;
+            p?.kids.Add(this);
+            if (worldPositionStays)
+            {
+                position = wp; rotation = wr;
+                if ((object)p != null) { var ps = p.lossyScale; ls = new Vector3(D(sc.x, ps.x), D(sc.y, ps.y), D(sc.z, ps.z)); } else ls = sc;
+            }
+            if ((object)go != null) Engine.RefreshTree(go);
+        }
+        static float D(float a, float b) => b == 0 ? a : a / b;
+
+        public Transform Find(string n)
+        {
+            var t = this;
+            foreach (var part in n.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                t = part == ".." ? t.parentT : t.kids.Find(k => k.go.name == part && !k.dead);
+                if ((object)t == null) return null;
+            }
+            return t;
+        }
+        public Transform FindChild(string n) => Find(n);
+        public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null, true); }
+
+        public Vector3 TransformPoint(Vector3 p) { var l = lp + lr * Vector3.Scale(ls, p); return (object)parentT == null ? l : parentT.TransformPoint(l); }
+        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
+        public Vector3 InverseTransformPoint(Vector3 w)
+        {
+            var l = Quaternion.Inverse(lr) * (((object)parentT == null ? w : parentT.InverseTransformPoint(w)) - lp);
+            return new Vector3(D(l.x, ls.x), D(l.y, ls.y), D(l.z, ls.z));
+        }
+        public Vector3 TransformDirection(Vector3 d) => rotation * d;
+        public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
+        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
+        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
+        public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
+
+        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
+        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
+        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
+        public void LookAt(Vector3 worldPosition, Vector3 worldUp) { var d = worldPosition - position; if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp); }
+        public void Rotate(Vector3 euler, Space relativeTo = Space.Self) => Turn(Quaternion.Euler(euler), relativeTo);
+        public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Turn(Quaternion.Euler(x, y, z), relativeTo);
+        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self) => Turn(Quaternion.AngleAxis(angle, axis), relativeTo);
+        void Turn(Quaternion q, Space s) { if (s == Space.Self) lr = lr * q; else rotation = q * rotation; }
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            var q = Quaternion.AngleAxis(angle, axis);
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+        public void RotateAround(Vector3 axis, float radians) => rotation = Quaternion.AngleAxis(radians * Mathf.Rad2Deg, axis) * rotation;
+        public void Translate(Vector3 t, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? TransformDirection(t) : t;
+        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
+        public void Translate(Vector3 t, Transform relativeTo) => position += (object)relativeTo == null ? t : relativeTo.TransformDirection(t);
+    }
+
+    public sealed class RectTransform : Transform
+    {
+        public Vector2 anchoredPosition { get => new Vector2(lp.x, lp.y); set => lp = new Vector3(value.x, value.y, lp.z); }
+        public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
+        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+    }
+}
