@@ -70,6 +70,8 @@ public static class LeanTween
         new Dictionary<int, List<KeyValuePair<GameObject, Action<LTEvent>>>>();
     static LeanTweenRunner runner;
 
+    static LeanTween() { Engine.Resetting += () => { listeners.Clear(); runner = null; EVENTS_MAX = LISTENERS_MAX = 10; }; }
+
     /// <summary>Listens for an event id while the caller object lives; the same pair is kept once.</summary>
     public static void addListener(GameObject caller, int eventId, Action<LTEvent> callback)
     {

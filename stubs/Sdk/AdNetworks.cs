@@ -23,7 +23,10 @@ public static class AdNetworks
         if (arg == null) go.SendMessage(method); else go.SendMessage(method, arg);
     }
 
-    /// <summary>Puts every SDK stand-in back to its first state (for tests).</summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Hook() { Engine.Resetting += Reset; }
+
+    /// <summary>Puts every SDK stand-in back to its first state (run by Engine.Reset too).</summary>
     public static void Reset()
     {
         Fill.Clear(); Asked.Clear(); Shown.Clear();

@@ -73,7 +73,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static void UnloadUnusedAssets() { }
     }
 
     // A real HTTP GET in the background; HostMap sends a host name to "127.0.0.1:PORT" over plain http; file:// reads a file.
@@ -103,14 +102,12 @@ namespace UnityEngine
         }
         internal void Await() { try { task.Wait(TimeSpan.FromSeconds(6)); } catch { } }
         public bool isDone => done;
-        public float progress => done ? 1f : 0f;
         public string error => done ? err : null;
         public byte[] bytes => done && data != null ? data : new byte[0];
         public string text => Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF');
         public Texture2D texture => MakeTexture(bytes);
         internal static Texture2D MakeTexture(byte[] b) { var t = new Texture2D(2, 2); if (b.Length > 0) t.LoadImage(b); return t; }
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
-        public static string UnEscapeURL(string s) => WebUtility.UrlDecode(s);
         public void Dispose() { }
     }
 }

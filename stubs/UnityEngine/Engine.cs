@@ -13,20 +13,17 @@ namespace UnityEngine
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal static readonly List<Component> comps = new List<Component>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
-        internal static readonly List<Pending> invokes = new List<Pending>();
-        internal class Pending { public MonoBehaviour owner; public string method; public double at; public float repeat; }
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static readonly List<(int index, bool additive)> loads = new List<(int, bool)>();
         static readonly List<(Object o, double at)> doomedList = new List<(Object, double)>();
-        static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static bool building, inFrame, loading;
         static long serial;
 
         public static bool QuitRequested { get; internal set; }
         public static string LoadedScene { get; private set; }
-        internal static int LoadedIndex = -1;
         public static IEnumerable<GameObject> Objects => all.Where(g => !g.dead).ToArray();
-        /// Exceptions thrown by game code called from the engine (logged and swallowed, as Unity does).
+        // Exceptions thrown by game code called from the engine (logged and swallowed, as Unity does).
         public static readonly List<Exception> Exceptions = new List<Exception>();
         internal static event Action Resetting;
 
@@ -34,15 +31,14 @@ namespace UnityEngine
         {
             foreach (var g in all) g.dead = true;
             foreach (var c in comps) c.dead = true;
-            all.Clear(); comps.Clear(); routines.Clear(); invokes.Clear(); scenes.Clear(); loads.Clear(); doomedList.Clear(); Exceptions.Clear();
-            building = inFrame = loading = false; QuitRequested = false; LoadedScene = null; LoadedIndex = -1;
+            all.Clear(); comps.Clear(); routines.Clear(); scenes.Clear(); loads.Clear(); doomedList.Clear(); Exceptions.Clear();
+            building = inFrame = loading = false; QuitRequested = false; LoadedScene = null;
             Time.Reset(); Input.Reset(); Application.Reset(); Handheld.VibrateCount = 0; PlayerPrefs.Invalidate();
             Resetting?.Invoke();
         }
 
         public static void RegisterScene(string name, Action build) => scenes.Add((name, build));
         public static void LoadScene(int index) { if (index >= 0 && index < scenes.Count) { loads.Add((index, false)); DrainLoads(); } }
-        internal static string SceneName(int i) => i >= 0 && i < scenes.Count ? scenes[i].name : null;
         internal static int SceneIndex(string name) => scenes.FindIndex(s => s.name == name);
         internal static void RequestLoad(int index, bool additive)
         {
@@ -63,7 +59,7 @@ namespace UnityEngine
             {
                 foreach (var g in all.ToArray()) if (!g.dead && (object)g.transform.parentT == null && !g.keep) DestroyNow(g, true);
                 doomedList.RemoveAll(d => d.o.dead);
-                LoadedScene = scenes[index].name; LoadedIndex = index; Time.levelStart = Time.timeD;
+                LoadedScene = scenes[index].name;
             }
             long first = serial + 1;
             building = true;
@@ -81,14 +77,6 @@ namespace UnityEngine
                     if (!c.dead && !c.doomed && c.live && !c.started) { c.started = true; Life(c, "Start"); }
                 if (Time.timeScale > 0) { Phase("FixedUpdate"); Physics.Simulate(Time.deltaTime); }
                 Phase("Update");
-                foreach (var p in invokes.ToArray())
-                {
-                    if (!invokes.Contains(p)) continue;
-                    if (p.owner.dead) { invokes.Remove(p); continue; }
-                    if (Time.timeD < p.at - 1e-6) continue;
-                    if (p.repeat < 0) invokes.Remove(p); else p.at += Math.Max(p.repeat, 1e-3);
-                    Call(p.owner, p.method, null);
-                }
                 foreach (var r in routines.ToArray())
                 {
                     if (r.done) continue;
@@ -111,7 +99,7 @@ namespace UnityEngine
             for (int i = 0; i < n && !QuitRequested; i++) Frame();
         }
 
-        /// Calls a method by name (with arg when it takes one) on every component of every active object.
+        // Calls a method by name (with arg when it takes one) on every component of every active object.
         public static void SendToAll(string message, object arg)
         {
             foreach (var c in comps.ToArray()) if (!c.dead && c.awoken && c.go.activeInHierarchy) Call(c, message, arg);
@@ -120,7 +108,7 @@ namespace UnityEngine
         static void Phase(string name)
         {
             foreach (var c in comps.ToArray())
-                if (!c.dead && !c.doomed && c.live && c.started && FindMethod(c.GetType(), name) != null) Life(c, name);
+                if (!c.dead && !c.doomed && c.live && c.started && FindMethod(c.GetType(), name, 0) != null) Life(c, name);
         }
 
         internal static void Register(GameObject g) { g.serial = ++serial; all.Add(g); }
@@ -145,35 +133,35 @@ namespace UnityEngine
 
         static void Life(Component c, string name)
         {
-            var m = FindMethod(c.GetType(), name);
+            var m = FindMethod(c.GetType(), name, 0);
             if (m == null) return;
             try { if (m.Invoke(c, null) is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e); }
-            catch (TargetInvocationException ex) { Report(ex.InnerException); }
+            catch (Exception ex) { Report(ex is TargetInvocationException t ? t.InnerException : ex); }
         }
 
         // Calls a method by name on one component; true when the component has it.
         internal static bool Call(Component c, string name, object arg)
         {
-            var m = FindMethod(c.GetType(), name, arg != null);
+            var m = FindMethod(c.GetType(), name, arg != null ? 1 : 2);
             if (m == null) return false;
             var ps = m.GetParameters();
             object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) };
             try { if (m.Invoke(c, args) is IEnumerator e && c is MonoBehaviour mb && mb.go.activeInHierarchy) mb.StartCoroutine(e); }
-            catch (TargetInvocationException ex) { Report(ex.InnerException); }
-            catch (ArgumentException ex) { Report(ex); }
+            catch (Exception ex) { Report(ex is TargetInvocationException t ? t.InnerException : ex); }
             return true;
         }
 
-        internal static MethodInfo FindMethod(Type type, string name, bool withArg = false)
+        // mode 0: no parameters (life cycle); 1: prefers one parameter; 2: prefers none.
+        internal static MethodInfo FindMethod(Type type, string name, int mode = 2)
         {
-            if (methods.TryGetValue((type, name, withArg), out var found)) return found;
+            if (methods.TryGetValue((type, name, mode), out var found)) return found;
             for (var t = type; t != null && found == null; t = t.BaseType)
             {
                 var ms = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .Where(m => m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethodDefinition).ToArray();
-                found = ms.FirstOrDefault(m => m.GetParameters().Length == (withArg ? 1 : 0)) ?? ms.FirstOrDefault();
+                found = ms.FirstOrDefault(m => m.GetParameters().Length == (mode == 1 ? 1 : 0)) ?? (mode == 0 ? null : ms.FirstOrDefault());
             }
-            return methods[(type, name, withArg)] = found;
+            return methods[(type, name, mode)] = found;
         }
 
         internal static void Report(Exception ex)
@@ -224,7 +212,7 @@ namespace UnityEngine
         static void Kill(Component c)
         {
             c.dead = true; comps.Remove(c);
-            if (c is MonoBehaviour mb) { StopRoutines(mb); invokes.RemoveAll(p => p.owner == (object)mb); }
+            if (c is MonoBehaviour mb) StopRoutines(mb);
         }
 
         internal static void SwapToRect(GameObject g)

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
         public float deltaTime { get; set; }
         public int tapCount { get; set; }
@@ -37,11 +36,6 @@ namespace UnityEngine
         static Touch[] touchesNow = new Touch[0], touchesNext;
 
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
-        public static bool touchSupported => true;
-        public static Vector3 acceleration { get; set; }
 
         public static void SetMouseButton(int button, bool isDown) => SetKey(KeyCode.Mouse0 + button, isDown);
         public static void SetKey(KeyCode k, bool isDown)
@@ -57,8 +51,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int b) => held.Contains(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => down.Contains(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => up.Contains(KeyCode.Mouse0 + b);
-        public static bool GetButtonDown(string name) => false;
-        public static float GetAxis(string name) => 0f;
         public static Touch[] touches => touchesNow.ToArray();
         public static int touchCount => touchesNow.Length;
         public static Touch GetTouch(int i) => touchesNow[i];

@@ -8,17 +8,6 @@ namespace UnityEngine
 {
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction { readonly Func<bool> f; public WaitUntil(Func<bool> f) { this.f = f; } public override bool keepWaiting => !f(); }
-    public sealed class WaitWhile : CustomYieldInstruction { readonly Func<bool> f; public WaitWhile(Func<bool> f) { this.f = f; } public override bool keepWaiting => f(); }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -65,7 +54,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; } = true;
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine, null);
@@ -77,7 +65,6 @@ namespace UnityEngine
             var e = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
             return Begin(e, methodName);
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
         Coroutine Begin(IEnumerator e, string n)
         {
             if (e == null) return null;
@@ -92,11 +79,5 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
         public void StopAllCoroutines() => Engine.StopRoutines(this);
 
-        public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, at = Time.timeD + time, repeat = -1 });
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, at = Time.timeD + time, repeat = repeatRate });
-        public void CancelInvoke() => Engine.invokes.RemoveAll(p => p.owner == this);
-        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(p => p.owner == this && p.method == methodName);
-        public bool IsInvoking(string methodName) => Engine.invokes.Exists(p => p.owner == this && p.method == methodName);
-        public bool IsInvoking() => Engine.invokes.Exists(p => p.owner == this);
     }
 }

@@ -8,7 +8,6 @@ using System.Reflection;
 namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
 
     public class Object
     {
@@ -18,7 +17,6 @@ namespace UnityEngine
         internal bool dead, doomed;
         string objName = "";
         public virtual string name { get => objName; set => objName = value; }
-        public HideFlags hideFlags { get; set; }
         public int GetInstanceID() => id;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object o) => ReferenceEquals(this, o) || (o == null && dead);
@@ -64,7 +62,6 @@ namespace UnityEngine
         public Transform transform { get; internal set; }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool isStatic { get; set; }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
@@ -79,7 +76,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => selfActive;
         public bool activeInHierarchy { get { for (var t = transform; (object)t != null; t = t.parentT) if (!t.go.selfActive) return false; return !dead; } }
-        public bool active { get => activeInHierarchy; set => SetActive(value); }
         public void SetActive(bool value)
         {
             if (selfActive == value || dead) return;
@@ -127,7 +123,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            if (dead) return;
+            if (!activeInHierarchy) return;   // as in Unity: inactive objects get no messages
             bool any = false;
             foreach (var c in comps.ToArray()) if (!c.dead) any |= Engine.Call(c, methodName, value);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");

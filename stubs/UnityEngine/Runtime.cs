@@ -6,16 +6,12 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double timeD, unscaledD, levelStart;
+        internal static double timeD, unscaledD;
         public static float time => (float)timeD;
-        public static float timeSinceLevelLoad => (float)(timeD - levelStart);
-        public static float unscaledTime => (float)unscaledD;
         public static float realtimeSinceStartup => (float)unscaledD;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime => deltaTime;
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
-        public static float fixedTime => (float)timeD;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         internal static void Advance()
@@ -24,31 +20,15 @@ namespace UnityEngine
             unscaledDeltaTime = Engine.FrameTime; deltaTime = Engine.FrameTime * timeScale;
             timeD += deltaTime; unscaledD += Engine.FrameTime;
         }
-        internal static void Reset() { timeD = unscaledD = levelStart = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; fixedDeltaTime = Engine.FrameTime; }
+        internal static void Reset() { timeD = unscaledD = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; fixedDeltaTime = Engine.FrameTime; }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
-    public enum SystemLanguage { English = 10, Unknown = 43 }
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
     public static class Application
     {
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-        public static bool isEditor => false;
-        public static bool isPlaying => true;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string version { get; set; } = "1.0";
-        public static string bundleIdentifier { get; set; } = "com.example.cricket";
-        public static string identifier => bundleIdentifier;
-        public static string productName { get; set; } = "Cricket";
-        public static string persistentDataPath => Directory.GetCurrentDirectory();
-        public static string dataPath => AppContext.BaseDirectory;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static int loadedLevel => Engine.LoadedIndex;
-        public static string loadedLevelName => Engine.LoadedScene;
         public static string LastOpenedURL { get; private set; }
         public static void LoadLevel(int index) => Engine.RequestLoad(index, false);
         public static void LoadLevel(string name) => Engine.RequestLoad(Index(name), false);
@@ -66,15 +46,12 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get; set; } = 320;
-        public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout { get; set; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
     }
 
     public static class Debug
@@ -83,16 +60,10 @@ namespace UnityEngine
         static void Write(string s) => Output?.WriteLine(s);
         public static void Log(object message) => Write(message?.ToString() ?? "Null");
         public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Write(string.Format(format, args));
         public static void LogWarning(object message) => Write("Warning: " + message);
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Write("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
-        public static void LogException(Exception e) => LogError(e);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
-        public static void DrawRay(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
-        public static bool isDebugBuild => true;
     }
 
     public static class Random
@@ -106,7 +77,6 @@ namespace UnityEngine
         public static Vector2 insideUnitCircle { get { float a = Range(0, Mathf.PI * 2), r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); } }
         public static Vector3 onUnitSphere { get { float z = Range(-1f, 1f), a = Range(0, Mathf.PI * 2), r = Mathf.Sqrt(1 - z * z); return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z); } }
         public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
-        public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
     }
 
     public static class Handheld
@@ -119,14 +89,9 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type t2) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } public AddComponentMenu(string menu, int order) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class MultilineAttribute : Attribute { public MultilineAttribute() { } public MultilineAttribute(int l) { } }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string name) { } }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute { }
 }

@@ -23,17 +23,13 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => (object)parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
+        public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public Transform root { get { var t = this; while ((object)t.parentT != null) t = t.parentT; return t; } }
         public int childCount => kids.Count;
         public Transform GetChild(int i) => kids[i];
-        public int GetSiblingIndex() => (object)parentT == null ? 0 : parentT.kids.IndexOf(this);
-        public void SetAsLastSibling() { if ((object)parentT != null) { parentT.kids.Remove(this); parentT.kids.Add(this); } }
-        public void SetAsFirstSibling() { if ((object)parentT != null) { parentT.kids.Remove(this); parentT.kids.Insert(0, this); } }
-        public bool IsChildOf(Transform p) { for (var t = this; (object)t != null; t = t.parentT) if (t == p) return true; return false; }
         public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 
         public void SetParent(Transform p) => SetParent(p, true);
@@ -64,8 +60,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) => Find(n);
-        public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null, true); }
 
         public Vector3 TransformPoint(Vector3 p) { var l = lp + lr * Vector3.Scale(ls, p); return (object)parentT == null ? l : parentT.TransformPoint(l); }
         public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
@@ -75,10 +69,6 @@ namespace UnityEngine
             return new Vector3(D(l.x, ls.x), D(l.y, ls.y), D(l.z, ls.z));
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
-        public Vector3 InverseTransformVector(Vector3 v) => InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero);
 
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
         public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);

@@ -4,9 +4,10 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// One MoveTo is one iTween component on the moved object. It samples PointOnPath at the eased
-/// fraction of its time each Update, so it follows exactly the curve PointOnPath describes; at the
-/// end it sits on the last point, sends its oncomplete message and removes itself.
+/// One MoveTo is one iTween component on the moved object. Along a path it samples PointOnPath at
+/// the eased fraction of its time each Update, so it follows exactly the curve PointOnPath
+/// describes; to a position it goes in a straight line. At the end it sits on the last point,
+/// sends its oncomplete message and removes itself.
 /// </summary>
 public class iTween : MonoBehaviour
 {
@@ -14,13 +15,14 @@ public class iTween : MonoBehaviour
 
     /// <summary>Opacity the last CameraFade* call asked for (0 clear, 1 black); nothing is drawn.</summary>
     public static float CameraFadeLevel;
+    static iTween() { Engine.Resetting += () => CameraFadeLevel = 0; }
 
     Vector3[] points;
     Transform toTarget;
     Vector3 toPosition;
     float time = 1f, speed, delay, elapsed;
     EaseType ease = EaseType.linear;
-    bool isLocal, begun, stopped;
+    bool isLocal, begun, stopped, line;
     GameObject completeTarget;
     string onComplete;
     object completeParams;
@@ -82,6 +84,7 @@ public class iTween : MonoBehaviour
         {
             Vector3 from = isLocal ? transform.localPosition : transform.position;
             points = new[] { from, toTarget != null ? (isLocal ? toTarget.localPosition : toTarget.position) : toPosition };
+            line = true;
         }
         if (speed > 0)
         {
@@ -105,7 +108,8 @@ public class iTween : MonoBehaviour
         if (!begun) Begin();
         elapsed += dt;
         float f = time > 0 ? Mathf.Clamp01(elapsed / time) : 1f;
-        Vector3 p = f >= 1f ? points[points.Length - 1] : PointOnPath(points, Ease(f));
+        Vector3 p = f >= 1f ? points[points.Length - 1]
+            : line ? points[0] + (points[1] - points[0]) * Ease(f) : PointOnPath(points, Ease(f));
         if (isLocal) transform.localPosition = p; else transform.position = p;
         if (f < 1f) return;
         stopped = true;

@@ -48,7 +48,6 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         public float length { get; set; } = 1f;
-        public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
         public AnimationClip() { }
         public AnimationClip(string name, float length, WrapMode wrapMode = WrapMode.Default) { this.name = name; this.length = length; this.wrapMode = wrapMode; }
@@ -62,8 +61,6 @@ namespace UnityEngine
         float t, sp = 1f;
         public string name { get; internal set; }
         public AnimationClip clip { get; internal set; }
-        public bool enabled { get => playing; set => playing = value; }
-        public float weight { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
         public float length => clip != null ? clip.length : 0f;
         public float speed { get { owner?.Sync(); return sp; } set { owner?.Sync(); sp = value; } }
@@ -85,7 +82,6 @@ namespace UnityEngine
         class States { public Animation owner; public List<AnimationState> list = new List<AnimationState>(); public List<AnimationState> queue = new List<AnimationState>(); }
         States s;
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
 
         List<AnimationState> List { get { Own(); return s.list; } }
@@ -94,7 +90,7 @@ namespace UnityEngine
             // a copy made by Instantiate gets states of its own
             if (s != null && s.owner == this) return;
             var old = s; s = new States { owner = this };
-            if (old != null) foreach (var o in old.list) AddClipState(o.clip, o.name).speed = o.RawSpeed;
+            if (old != null) foreach (var o in old.list) { var n = AddClipState(o.clip, o.name); n.wrapMode = o.wrapMode; n.speed = o.RawSpeed; }
         }
         AnimationState Find(string n)
         {
@@ -111,9 +107,7 @@ namespace UnityEngine
             st.clip = c;
             return st;
         }
-        public void RemoveClip(string n) => List.RemoveAll(x => x.name == n);
         public AnimationClip GetClip(string n) => Find(n)?.clip;
-        public int GetClipCount() => List.Count;
         public AnimationState this[string n] => Find(n);
 
         internal void Sync()
@@ -141,7 +135,6 @@ namespace UnityEngine
         public bool IsPlaying(string n) { Sync(); return Find(n)?.playing ?? false; }
 
         public bool Play() => clip != null && Play(clip.name);
-        public bool Play(PlayMode mode) => Play();
         public bool Play(string n, PlayMode mode = PlayMode.StopSameLayer)
         {
             Sync();
@@ -168,11 +161,8 @@ namespace UnityEngine
             }
             return st;
         }
-        public AnimationState CrossFadeQueued(string n, float fadeLength = 0.3f, QueueMode queue = QueueMode.CompleteOthers) => PlayQueued(n, queue);
         public void Stop() { Own(); foreach (var o in s.list) { o.playing = false; o.Raw = 0; } s.queue.Clear(); }
         public void Stop(string n) { var st = Find(n); if (st != null) { st.playing = false; st.Raw = 0; } }
-        public void Rewind() { Own(); foreach (var o in s.list) o.Raw = 0; }
-        public void Sample() { }
     }
 
     public class Animator : Behaviour
@@ -180,16 +170,10 @@ namespace UnityEngine
         class Params { public Animator owner; public Dictionary<string, object> v = new Dictionary<string, object>(); }
         Params p;
         Dictionary<string, object> V { get { if (p == null || p.owner != this) p = new Params { owner = this, v = p == null ? new Dictionary<string, object>() : new Dictionary<string, object>(p.v) }; return p.v; } }
-        public float speed { get; set; } = 1f;
         public string playing { get; private set; }     // state last asked for with Play (stand-in only)
         public void SetBool(string n, bool b) => V[n] = b;
         public bool GetBool(string n) => V.TryGetValue(n, out var o) && o is bool b && b;
         public void SetTrigger(string n) => V[n] = true;
-        public void ResetTrigger(string n) => V.Remove(n);
-        public void SetInteger(string n, int i) => V[n] = i;
-        public int GetInteger(string n) => V.TryGetValue(n, out var o) && o is int i ? i : 0;
-        public void SetFloat(string n, float f) => V[n] = f;
-        public float GetFloat(string n) => V.TryGetValue(n, out var o) && o is float f ? f : 0f;
         public void Play(string state, int layer = -1, float normalizedTime = 0) => playing = state;
     }
 }

@@ -8,17 +8,14 @@ namespace UnityEngine
     {
         public float fieldOfView { get; set; } = 60f;   // vertical, degrees
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);   // viewport part of the screen
 
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
         public static Camera main => Engine.comps.OfType<Camera>().FirstOrDefault(c => !c.dead && c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera");
-        public static Camera[] allCameras => Engine.comps.OfType<Camera>().Where(c => !c.dead && c.enabled && c.gameObject.activeInHierarchy).ToArray();
 
         public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
         public int pixelWidth => (int)pixelRect.width;
@@ -43,7 +40,6 @@ namespace UnityEngine
         }
         public Vector3 WorldToScreenPoint(Vector3 p) { var v = WorldToViewportPoint(p); var r = pixelRect; return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z); }
         public Vector3 ScreenToViewportPoint(Vector3 s) { var r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
-        public Vector3 ViewportToScreenPoint(Vector3 v) { var r = pixelRect; return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z); }
         public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
         public Ray ViewportPointToRay(Vector3 v)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.Collider/BoxCollider/SphereCollider/CapsuleCollider/Rigidbody/Collision): every collider is an axis-aligned box around its transform.
+// Stand-in for the Unity engine (UnityEngine.Collider/BoxCollider/SphereCollider/Rigidbody/Collision): every collider is an axis-aligned box around its transform.
 using System;
 
 namespace UnityEngine
@@ -14,7 +14,6 @@ namespace UnityEngine
         {
             get { for (var t = transform; (object)t != null; t = t.parent) { var r = t.gameObject.GetComponent<Rigidbody>(); if (r != null) return r; } return null; }
         }
-        public Bounds bounds { get { WorldBox(out var a, out var b); return new Bounds((a + b) * 0.5f, b - a); } }
         internal virtual Vector3 LocalHalf => new Vector3(0.5f, 0.5f, 0.5f);
         internal virtual bool ScaleByMax => false;
 
@@ -44,24 +43,6 @@ namespace UnityEngine
         internal override bool ScaleByMax => true;
     }
 
-    public class CapsuleCollider : Collider
-    {
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-        public int direction { get; set; } = 1;
-        internal override Vector3 LocalHalf { get { var v = new Vector3(radius, radius, radius); v[direction] = Math.Max(radius, height / 2); return v; } }
-    }
-
-    public struct Bounds
-    {
-        public Vector3 center, size;
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-        public Vector3 extents => size * 0.5f;
-        public Vector3 min => center - extents;
-        public Vector3 max => center + extents;
-        public bool Contains(Vector3 p) => p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
-    }
-
     public class Rigidbody : Component
     {
         public bool isKinematic { get; set; }
@@ -75,7 +56,6 @@ namespace UnityEngine
         internal int lastStep = int.MinValue;
         public Vector3 position { get => transform.position; set { transform.position = value; lastStep = int.MinValue; } }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
         public void MoveRotation(Quaternion q) => transform.rotation = q;
         public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force)
         {
@@ -94,8 +74,6 @@ namespace UnityEngine
             AddForce(f, mode);
             if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange) angularVelocity += Vector3.Cross(p - transform.position, mode == ForceMode.Impulse ? f / mass : f);
         }
-        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
     }
 
     public struct ContactPoint

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (AudioSource/AudioClip, Texture/Texture2D/Sprite, Material/Shader/Renderer/TrailRenderer, GUIElement/GUITexture): plain holders; sounds "play" for their length in game time.
+// Stand-in for the Unity engine (AudioSource/AudioClip, Texture/Texture2D/Sprite, Shader/Material/Renderer/TrailRenderer, GUIElement/GUITexture): plain holders; sounds "play" for their length in game time.
 using System;
 
 namespace UnityEngine
@@ -6,13 +6,10 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length { get; set; }
-        public int frequency { get; set; } = 44100;
-        public int channels { get; set; } = 1;
-        public int samples => (int)(length * frequency);
         public AudioClip() { }
         public AudioClip(string name, float length) { this.name = name; this.length = length; }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-            => new AudioClip(name, (float)lengthSamples / frequency) { channels = channels, frequency = frequency };
+            => new AudioClip(name, (float)lengthSamples / frequency);
     }
 
     public class AudioSource : Behaviour
@@ -24,38 +21,27 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
+        public bool playOnAwake { get; set; } = true;   // kept, not acted on: scene sounds start when the game plays them
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public float time { get => !on ? 0 : paused >= 0 ? paused : Time.time - start; set => start = Time.time - value; }
         // a clip that does not loop stops by itself when its length has passed (in scaled game time)
         public bool isPlaying => (on && paused < 0 && (loop || clip == null || Time.time - start < clip.length)) || Time.time < oneShotEnd;
         public void Play() { on = true; paused = -1; start = Time.time; Played?.Invoke(this, clip); }
-        public void Play(ulong delay) => Play();
         public void Stop() { on = false; paused = -1; oneShotEnd = float.NegativeInfinity; }
         public void Pause() { if (on && paused < 0) paused = Time.time - start; }
-        public void UnPause() { if (paused >= 0) { start = Time.time - paused; paused = -1; } }
         public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1f);
         public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + c.length); Played?.Invoke(this, c); }
     }
-
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
     public class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public class Texture2D : Texture
     {
         public byte[] bytes { get; private set; }   // stand-in: the encoded image last loaded
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         /// <summary>Reads the size from PNG or JPEG data; false (and no change) for anything else.</summary>
         public bool LoadImage(byte[] data)
         {
@@ -73,9 +59,6 @@ namespace UnityEngine
             return false;
         }
         static int Be(byte[] d, int o) => d[o] << 24 | d[o + 1] << 16 | d[o + 2] << 8 | d[o + 3];
-        public void Apply() { }
-        public void SetPixel(int x, int y, Color c) { }
-        public Color GetPixel(int x, int y) => Color.white;
     }
 
     public class Sprite : Object
@@ -98,7 +81,8 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
         public Shader shader { get; set; }
-        public Material(Shader shader) { this.shader = shader; name = shader?.name ?? ""; }
+        internal Material() { }
+        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
     }
 
@@ -111,17 +95,12 @@ namespace UnityEngine
         /// <summary>Like Unity, the first read makes this renderer its own copy of the shared material.</summary>
         public Material material
         {
-            get { if (mat == null) mat = new Material((Shader)null) { owner = this }; else if (mat.owner != this) mat = new Material(mat) { owner = this }; return mat; }
+            get { if (mat == null) mat = new Material { owner = this }; else if (mat.owner != this) mat = new Material(mat) { owner = this }; return mat; }
             set => mat = value;
         }
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
-    public class TrailRenderer : Renderer
-    {
-        public float time { get; set; } = 5f;
-        public void Clear() { }
-    }
+    public class TrailRenderer : Renderer { }
 
     public class GUIElement : Behaviour
     {

@@ -12,7 +12,6 @@ namespace UnityEngine
         public Vector3 direction { get => dir; set => dir = value.normalized; }
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
         public Vector3 GetPoint(float d) => origin + dir * d;
-        public override string ToString() => $"Origin: {origin}, Dir: {dir}";
     }
 
     public struct RaycastHit
@@ -26,7 +25,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~4, AllLayers = ~0, IgnoreRaycastLayer = 4;
+        public const int DefaultRaycastLayers = ~4;   // every layer but 2, "Ignore Raycast"
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         public static float bounce = 0.5f;              // share of the speed into a surface that comes back out
         const float Teleport = 10f, Skin = 0.001f;   // a move longer than Teleport in one step is a jump, not swept
@@ -74,11 +73,6 @@ namespace UnityEngine
             hit = all.FirstOrDefault();
             return all.Length > 0;
         }
-        public static bool Raycast(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray, out _, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-            => Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
 
         // ---- the step ----
         static HashSet<(Collider, Collider)> triggers = new HashSet<(Collider, Collider)>();
