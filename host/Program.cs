@@ -21,9 +21,10 @@ public static class Program
                 case "--prefs": prefs = args[++i]; break;
                 case "--log": log = args[++i]; break;
                 case "--more-apps-server": server = true; break;
+                case "--platform": Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[++i], true); break;
                 case "--fill": foreach (var c in args[++i].Split(',')) AdNetworks.Fill[c] = true; break;   // ad channels that fill (stand-in setting)
                 case "-h": case "--help":
-                    Console.WriteLine("Host [--seed N] [--prefs PATH] [--log PATH|-] [--more-apps-server] [--fill CHANNEL,...] [SCENE]\nscenes: " + string.Join(", ", Scenes.Names));
+                    Console.WriteLine("Host [--seed N] [--prefs PATH] [--log PATH|-] [--more-apps-server] [--fill CHANNEL,...] [--platform Android|IPhonePlayer|...] [SCENE]\nscenes: " + string.Join(", ", Scenes.Names));
                     return 0;
                 default: scene = args[i]; break;
             }
@@ -41,6 +42,7 @@ public static class Program
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
             if (!Commands.Execute(line, Console.Out)) break;
         if (Engine.QuitRequested) Console.WriteLine("the game quit (Application.Quit)");
+        Engine.SendToAll("OnApplicationQuit", null);
         Debug.Output?.Flush();
         return 0;
     }
@@ -66,7 +68,7 @@ public static class Commands
                 case "quit": case "exit": o.WriteLine("> quit"); return false;
                 case "wait":
                     Engine.Run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
-                    o.WriteLine($"> wait {arg}  (t={Time.time:0.0}s, scene {Engine.LoadedScene})"); return true;
+                    o.WriteLine($"> wait {arg}  (t={Time.realtimeSinceStartup:0.0}s, scene {Engine.LoadedScene})"); return true;
                 case "click": o.WriteLine("> click " + arg + "  " + Click(arg)); break;
                 case "swipe": o.WriteLine("> swipe " + arg + "  " + Swipe(arg.ToLowerInvariant())); break;
                 case "key":
@@ -116,7 +118,7 @@ public static class Commands
         if (receivers.Count > 0) how = "(" + string.Join(", ", receivers) + ") ";
         if (gt != null) { Rect r = gt.GetScreenRect(); how += Press(go, new Vector3(r.center.x, r.center.y, 0)); }
         else if (how == "" && go.GetComponent<Collider>() != null) how = Press(go, ScreenPointOf(go));
-        return how == "" ? "(no receiver)" : how;
+        return how == "" ? "(no receiver)" : how.TrimEnd();
     }
 
     /// <summary>Where a 3D object shows on screen: through the first camera whose ray from that point hits it, else the main camera.</summary>
@@ -188,7 +190,7 @@ public static class Commands
             {
                 case UILabel l when l.text != "": parts.Add("\"" + Flat(l.text) + "\""); break;
                 case UISprite s when s.spriteName != "": parts.Add("sprite=" + s.spriteName); break;
-                case UITexture t when t.mainTexture != null: parts.Add("texture=" + t.mainTexture.name); break;
+                case UITexture t when t.mainTexture != null: parts.Add("texture=" + (t.mainTexture.name != "" ? t.mainTexture.name : $"(image {t.mainTexture.width}x{t.mainTexture.height})")); break;
                 case UI2DSprite s2 when s2.sprite2D != null: parts.Add("sprite=" + s2.sprite2D.name); break;
                 case GUITexture g when g.texture != null: parts.Add("guitexture=" + g.texture.name); break;
                 case Text t when t.text != "": parts.Add("\"" + Flat(t.text) + "\""); break;
@@ -212,7 +214,7 @@ public static class Commands
     {
         var live = Engine.Objects.Where(g => g != null && g.activeInHierarchy).ToList();
         var byName = live.ToLookup(g => g.name);
-        o.WriteLine($"  scene {Engine.LoadedScene}, t={Time.time:0.0}s");
+        o.WriteLine($"  scene {Engine.LoadedScene}, t={Time.realtimeSinceStartup:0.0}s, game time {Time.time:0.0}s" + (Time.timeScale != 1 ? ", timeScale " + Time.timeScale : ""));
         var screens = new List<string>();
         foreach (var r in live.Where(g => g.transform.parent == null))
         {
@@ -243,10 +245,13 @@ public static class Commands
         foreach (var go in all)
         {
             var p = go.transform.position;
-            o.WriteLine($"  {name}: active={go.activeInHierarchy} (self {go.activeSelf}) position=({p.x:0.##}, {p.y:0.##}, {p.z:0.##})"
+            Vector3 e = go.transform.eulerAngles;
+            var rend = go.GetComponent<Renderer>();
+            o.WriteLine($"  {name}: active={go.activeInHierarchy} (self {go.activeSelf}) position=({p.x:0.##}, {p.y:0.##}, {p.z:0.##}) rotation=({e.x:0.#}, {e.y:0.#}, {e.z:0.#})"
+                + (rend != null && rend.material != null ? $" color=({rend.material.color.r:0.##}, {rend.material.color.g:0.##}, {rend.material.color.b:0.##})" : "")
                 + (go.transform.parent != null ? " parent=" + go.transform.parent.name : "") + " " + Looks(go));
             var kids = Enumerable.Range(0, go.transform.childCount).Select(i => go.transform.GetChild(i).gameObject)
-                .Where(k => k.activeInHierarchy && Looks(k) != "").Select(k => k.name + ": " + Looks(k));
+                .Where(k => Looks(k) != "").Select(k => k.name + ": " + (k.activeSelf ? "" : "(hidden) ") + Looks(k));
             foreach (var k in kids) o.WriteLine("    " + k);
             o.WriteLine("    components: " + string.Join(", ", go.GetComponents<Component>().Select(c => c.GetType().Name)));
         }

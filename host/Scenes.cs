@@ -27,6 +27,7 @@ public static class Scenes
     static GameObject Off(GameObject go) { go.SetActive(false); return go; }
     static T Add<T>(string name, GameObject parent) where T : Component => Obj(name, parent, typeof(T)).GetComponent<T>();
     static UILabel Label(string name, GameObject parent, string text) { var l = Add<UILabel>(name, parent); l.text = text; return l; }
+    static GameObject Picture(string name, GameObject parent, string texture) { var t = Add<UITexture>(name, parent); t.mainTexture = texture == null ? null : Tex(texture); return t.gameObject; }
     static Text UText(string name, GameObject parent, string text) { var t = Obj(name, parent, typeof(RectTransform), typeof(Text)).GetComponent<Text>(); t.text = text; return t; }
 
     /// <summary>An NGUI button: its caption on a UILabel, its onClick list calling the screen's methods, plus any OnClick receivers.</summary>
@@ -73,12 +74,12 @@ public static class Scenes
         cam.tag = "MainCamera";
         var root = Obj("Splash", null);
         var s = root.AddComponent<splash>();
-        s.NordaRoLogo = Add<UITexture>("NordaRoLogo", root).gameObject; s.NordaRoLogo.GetComponent<UITexture>().mainTexture = Tex("studio_logo");
-        s.Splash = Add<UITexture>("SplashBackground", root).gameObject; s.Splash.GetComponent<UITexture>().mainTexture = Tex("splash_bg");
-        s.Splash1 = Add<UITexture>("SplashTitle", root).gameObject; s.Splash1.GetComponent<UITexture>().mainTexture = Tex("splash_title");
-        s.logo_splash = Add<UITexture>("GameLogo", root).gameObject; s.logo_splash.GetComponent<UITexture>().mainTexture = Tex("game_logo");
-        s.players = Add<UITexture>("SplashPlayers", root).gameObject; s.players.GetComponent<UITexture>().mainTexture = Tex("splash_players");
-        var snd = Add<AudioSource>("SplashSound", root); snd.clip = Sound("splash_sound", 6f); snd.playOnAwake = false;
+        s.NordaRoLogo = Picture("NordaRoLogo", root, "studio_logo");
+        s.Splash = Picture("SplashBackground", root, "splash_bg");
+        s.Splash1 = Picture("SplashTitle", root, "splash_title");
+        s.logo_splash = Picture("GameLogo", root, "game_logo");
+        s.players = Picture("SplashPlayers", root, "splash_players");
+        var snd = Add<AudioSource>("SplashSound", root); snd.clip = Sound("splash_sound", 6f);
         s.SplashSound = snd.gameObject;
         s.AdsPrefabIOS = Off(Obj("AdsPrefabIOS", root));
 
@@ -195,7 +196,7 @@ public static class Scenes
         var cs = ts.AddComponent<CountrySelection>();
         cs.countrySelectionScreen = ts;
         Label("Title", ts, "SELECT TEAMS");
-        GameObject Flag(string n) => Add<UITexture>(n, ts).gameObject;
+        GameObject Flag(string n) => Picture(n, ts, null);
         cs.yourteam = Flag("YourFlag0"); cs.yourteam1 = Flag("YourFlag1"); cs.yourteam2 = Flag("YourFlag2"); cs.yourteam3 = Flag("YourFlag3");
         cs.yourteam4 = Flag("YourFlag4"); cs.yourteam5 = Flag("YourFlag5"); cs.yourteam6 = Flag("YourFlag6"); cs.yourteam7 = Flag("YourFlag7");
         cs.opponentteam = Flag("OpponentFlag0"); cs.opponentteam1 = Flag("OpponentFlag1"); cs.opponentteam2 = Flag("OpponentFlag2"); cs.opponentteam3 = Flag("OpponentFlag3");
@@ -253,12 +254,11 @@ public static class Scenes
         // stadium: passed straight through by the game-settings Next; its own Next goes to the toss
         var st = msm.scene7_StadiumSelection = Off(Obj("StadiumScreen", root));
         Label("Title", st, "SELECT STADIUM");
-        GameObject Stadium(int i) => Add<UITexture>("Stadium" + i, st).gameObject;
+        GameObject Stadium(int i) => Picture("Stadium" + i, st, "stadium" + i);
         var s1 = Stadium(1); var s2 = Stadium(2); var s3 = Stadium(3); var s4 = Stadium(4);
         var sl = Button("StadiumLeftButton", st, "<", new[] { typeof(StadiumSL) }).GetComponent<StadiumSL>();
         var sr = Button("StadiumRightButton", st, ">", new[] { typeof(StadiumSR) }).GetComponent<StadiumSR>();
         sl.stadium1 = sr.stadium1 = s1; sl.stadium2 = sr.stadium2 = s2; sl.stadium3 = sr.stadium3 = s3; sl.stadium4 = sr.stadium4 = s4;
-        foreach (var s in new[] { s1, s2, s3, s4 }) s.GetComponent<UITexture>().mainTexture = Tex(s.name.ToLower());
         Button("StadiumNextButton", st, "NEXT", new[] { typeof(GoToToss_Screen) }).GetComponent<GoToToss_Screen>().TossAnimation = coinAnim;
 
         // squad sheets shown after the toss; showing one loads the match over the menu
@@ -335,7 +335,6 @@ public static class Scenes
         {
             var l = Obj("Listener" + (i + 1), null, typeof(MeshRenderer), typeof(BoxCollider), typeof(Rigidbody));
             l.transform.position = new Vector3(-4 + 2 * i, 0.5f, i % 2 * 2);
-            l.transform.rotation = Quaternion.Euler(-90, 0, 0);   // local forward is up: a JUMP pushes it off the ground
             l.GetComponent<Renderer>().material.color = new Color(0.2f * i, 0.5f, 1f - 0.2f * i);
             l.AddComponent<EventListenersScatteredCS>();
         }

@@ -12,11 +12,18 @@ public static class MoreAppsServer
 {
     public const string Host = "dashboard.nordaro.com";
     /// <summary>The list served at /MoreApps/MoreApp/search (its img_url entries name Host, which WWW.HostMap points here).</summary>
-    public static string DataFile = Path.Combine(AppContext.BaseDirectory, "MoreApps", "moreapps.json");
+    public static string DataFile = Beside("moreapps.json");
     /// <summary>Paths asked, in order.</summary>
     public static List<string> Requests = new List<string>();
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
     static TcpListener listener;
+
+    // The copy in the build output, else the one beside this source file.
+    static string Beside(string name, [System.Runtime.CompilerServices.CallerFilePath] string src = "")
+    {
+        string built = Path.Combine(AppContext.BaseDirectory, "MoreApps", name);
+        return File.Exists(built) ? built : Path.Combine(Path.GetDirectoryName(src), name);
+    }
 
     /// <summary>Starts serving, points WWW at it for Host, returns the port.</summary>
     public static int Start()
@@ -25,7 +32,7 @@ public static class MoreAppsServer
         listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         TcpListener l = listener;
-        new Thread(() => { try { while (true) Serve(l.AcceptTcpClient()); } catch (Exception) { } }) { IsBackground = true }.Start();
+        new Thread(() => { try { while (true) { TcpClient c = l.AcceptTcpClient(); try { Serve(c); } catch (Exception) { } } } catch (Exception) { } }) { IsBackground = true }.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         WWW.HostMap[Host] = "127.0.0.1:" + port;
         return port;
@@ -50,7 +57,7 @@ public static class MoreAppsServer
             string path = first.Length > 1 ? first[1] : "/";
             lock (Requests) Requests.Add(path);
             byte[] body = null; string type = "application/json";
-            if (path.StartsWith("/MoreApps/MoreApp/search")) body = File.ReadAllBytes(DataFile);
+            if (path.StartsWith("/MoreApps/MoreApp/search") && File.Exists(DataFile)) body = File.ReadAllBytes(DataFile);
             else if (path.EndsWith(".png")) { body = Png; type = "image/png"; }
             string head = body == null ? "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n"
                                        : "HTTP/1.1 200 OK\r\nContent-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\n";
