@@ -12,18 +12,11 @@ public static class MoreAppsServer
 {
     public const string Host = "dashboard.nordaro.com";
     /// <summary>The list served at /MoreApps/MoreApp/search (its img_url entries name Host, which WWW.HostMap points here).</summary>
-    public static string DataFile = Beside("moreapps.json");
+    public static string DataFile = Path.Combine(AppContext.BaseDirectory, "MoreApps", "moreapps.json");
     /// <summary>Paths asked, in order.</summary>
     public static List<string> Requests = new List<string>();
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
     static TcpListener listener;
-
-    // The copy in the build output, else the one beside this source file.
-    static string Beside(string name, [System.Runtime.CompilerServices.CallerFilePath] string src = "")
-    {
-        string built = Path.Combine(AppContext.BaseDirectory, "MoreApps", name);
-        return File.Exists(built) ? built : Path.Combine(Path.GetDirectoryName(src), name);
-    }
 
     /// <summary>Starts serving, points WWW at it for Host, returns the port.</summary>
     public static int Start()
