@@ -113,11 +113,9 @@ public static class GameWorldScene
         Box(wkGo, 10, 3, 6, true);
         var wk = wkGo.AddComponent<WicketKeeperTrigger>();
         wk.keeperAnimation = keeperAnim; wk.wicketKeeper = keeper.transform; wk.WideLeft = wideLeft; wk.WideRight = wideRight; wk.rightStumpPosition = rightStump;
-        wk.wideWidth = 2.2f;
         var btGo = O("BattingTrigger", field, 0, 1.5f, -2.5f);
         Box(btGo, 10, 3, 7, true);
-        var bt = btGo.AddComponent<BattingTrigger>();
-        bt.ballInfoHolder = ballInfo; bt.distanceToMagnitudeCurve = new AnimationCurve(new Keyframe(0, 4), new Keyframe(2, 0));
+        btGo.AddComponent<BattingTrigger>().ballInfoHolder = ballInfo;
         var umpGo = O("Umpire", players, 0, 0, -22, typeof(MeshRenderer));
         var umpAnim = Anim(umpGo, 1.5f, "umpireIdle", "umpireFour", "umpireSix", "umpireFreeHit", "umpireNoBall", "umpireWideBall", "umpireOut");
         umpAnim.GetClip("umpireIdle").length = 1f;
@@ -130,13 +128,14 @@ public static class GameWorldScene
         var fm = O("FielderManager", null).AddComponent<FielderManager>();
         var ffb = fm.gameObject.AddComponent<Fielderfollowball>(); ffb.ballTransform = ball; ffb.speed = 7;
         Vector3 P(float x, float z) => new Vector3(x, 0, z);
-        var ringField = new FieldingArrangement { position = new[] { P(-25, 3), P(-22, -14), P(-10, -30), P(10, -30), P(22, -14), P(25, 3), P(20, 30), P(-20, 30), P(-7, 13) } };
-        var deepField = new FieldingArrangement { position = new[] { P(-55, 5), P(-48, -38), P(-22, -68), P(22, -68), P(48, -38), P(55, 5), P(40, 52), P(-40, 52), P(0, 60) } };
-        fm.allFielderPositions = new[] { ringField, deepField };
+        // FielderManager moves to the next arrangement at the first hit and keeps it: [0] opens, [1] is the field after that
+        var openingField = new FieldingArrangement { position = new[] { P(-25, 3), P(-22, -14), P(-10, -30), P(10, -30), P(22, -14), P(25, 3), P(20, 30), P(-20, 30), P(-7, 13) } };
+        var mainField = new FieldingArrangement { position = new[] { P(-28, 4), P(-22, -18), P(-9, -32), P(9, -32), P(22, -18), P(58, 8), P(-58, -20), P(28, -64), P(30, 50) } };
+        fm.allFielderPositions = new[] { openingField, mainField };
         fm.fielderTransforms = new Transform[9];
         for (int i = 0; i < 9; i++)
         {
-            var f = O("Fielder" + (i + 1), players, ringField.position[i].x, 0, ringField.position[i].z, typeof(MeshRenderer));
+            var f = O("Fielder" + (i + 1), players, openingField.position[i].x, 0, openingField.position[i].z, typeof(MeshRenderer));
             f.tag = "fielder";
             var fa = Anim(f, 1f, "fielder_ideal", "fielder_run", "fielder_catch", "fielder_pick", "fielder_through", "fielder_pickNthrow");
             fa.GetClip("fielder_catch").length = 1.2f; fa.GetClip("fielder_pick").length = 0.6f;
@@ -156,7 +155,6 @@ public static class GameWorldScene
         gpc.frontCamera = Cam("FrontCamera", cams, 0, 12, 45, new Vector3(0, 0, -10), true, false).gameObject;
         gpc.runningCamera = Cam("RunningCamera", cams, 12, 6, -8, new Vector3(0, 0, -8), false, false).gameObject;
         gpc.NGUICamera = uiCam; gpc.ball = ball;
-        gpc.minFieldOfView = 30; gpc.maxFieldOfView = 60; gpc.minFieldOfViewAtDistance = 60; gpc.maxFieldOfviewAtDistance = 20;
         var walkCam = Cam("WalkinCamera", cams, 22, 2, -20, walkin.transform.position, true, false);
         ump.NGUICamera = uiCam;
 
@@ -168,7 +166,7 @@ public static class GameWorldScene
         bd.ball = ball; bd.StumpsPosition = stumps.transform; bd.WideLeft = wideLeft; bd.WideRight = wideRight; bd.bounceSettings = 0.5f;
         var bai = O("BattingAI", mgr).AddComponent<BattingAI>();
         bai.idealShotPos = idealShot; bai.idealBatsmanPos = battingCrease.transform;
-        bai.minShotPosVariance = -1.5f; bai.maxShotPosVariance = 1.5f; bai.minBatsmanPosVariance = -0.35f; bai.maxBatsmanPosVariance = 0.35f;
+        bai.minShotPosVariance = -2.4f; bai.maxShotPosVariance = 2.4f; bai.minBatsmanPosVariance = -0.45f; bai.maxBatsmanPosVariance = 0.45f;
         var bwai = O("BowlingAI", mgr).AddComponent<BowlingAI>();
         bwai.leftBallingPos = leftRelease; bwai.rightBallingPos = rightRelease; bwai.defaultBouncePosition = bounceDefault;
         var sfx = O("SfxPlayer", mgr).AddComponent<SfxPlayer>();
@@ -180,7 +178,6 @@ public static class GameWorldScene
         sfx.wide = Scenes.Sound("sfx_wide", 1); sfx.FirstWalkin = Scenes.Sound("sfx_walkin", 5); sfx.FielderCatch = Scenes.Sound("sfx_fielder_catch", 1);
         var ea = O("ExtraAnimation", mgr).AddComponent<ExtraAnimation>();
         ea.firstWalkinAnim = walkinAnim; ea.firstWalkinGO = walkin; ea.walkinCamTransform = walkCam.transform;
-        ea.batsmanMaterial = new Material(Shader.Find("Diffuse")) { name = "batsman" };
         ea.FirstWalkinCachedPosition = new Vector3(0, -50, 0);
         ea.cameraWaypoint1 = O("WalkinCamStart", field, 22, 2, -20).transform;
         ea.cameraWaypoint2 = O("WalkinCamEnd", field, 10, 2, -12).transform;
@@ -225,7 +222,7 @@ public static class GameWorldScene
         var row = Scenes.Obj("SheetRow", prefabs, typeof(UISprite));
         var item = row.AddComponent<TeamSheetItem>();
         item.thisButton = row.AddComponent<UIButton>();
-        item.firstColumn = L("Name", row, ""); item.SecondColumn = L("Status", row, ""); item.ThirdColumn = L("Runs", row, ""); item.FourthColumn = L("Balls", row, "");
+        item.firstColumn = L("Name", row, ""); item.SecondColumn = L("Column2", row, ""); item.ThirdColumn = L("Column3", row, ""); item.FourthColumn = L("Column4", row, "");
         item.GlowLine = S("GlowLine", row, "glow_line");
         its.battingSheetItemPrefab = its.vsSheetItemPrefab = row;
         its.buttonSpacing = -40; its.buttonPositionDelta = new Vector2(0, 200);
@@ -243,7 +240,6 @@ public static class GameWorldScene
         its.yourTeamName = L("YourTeamName", its.VsPanel, ""); its.opponentTeamName = L("OpponentTeamName", its.VsPanel, "");
         its.parentOfVsSheetItems = Scenes.Obj("VsRows", its.VsPanel);
         B("VsNextButton", its.VsPanel, "NEXT", its.NextBtn);
-        its.StartCoroutine(Trace(ball));
         its.StartCoroutine(NameRows(its.parentOfBattingSheetItems.transform, "SheetRow", its.parentOfVsSheetItems.transform, "VsRow"));
 
         // target sheet (between the innings) and the result screen
@@ -289,7 +285,6 @@ public static class GameWorldScene
         buc.buttonControl = Scenes.Obj("MoveButtons", batGo);
         buc.leftPosition = G("MoveLeft", buc.buttonControl, 0.06f, 0.35f, 150, 150);
         buc.rightPosition = G("MoveRight", buc.buttonControl, 0.16f, 0.35f, 150, 150);
-        buc.leftBtnInset = buc.leftPosition.GetComponent<GUItexture>(); buc.rghtBtnInset = buc.rightPosition.GetComponent<GUItexture>();
         var swipe = G("SwipeIndicator", batGo, 0.5f, 0.2f, 600, 100);
         swipe.gameObject.AddComponent<FadeinandfadeOut>().Swipe_indicator = swipe;
         buc.swipeIndicator = swipe.gameObject;
@@ -310,8 +305,7 @@ public static class GameWorldScene
         var bowlGo = Scenes.Obj("BowlingControls", ui);
         var bow = bowlGo.AddComponent<BowlingUIControls>();
         bow.leftBallingPos = leftRelease; bow.rightBallingPos = rightRelease; bow.defaultBouncePosition = bounceDefault;
-        bow.spinMax = 1; bow.spinMin = -1; bow.minSpeed = 17; bow.maxSpeed = 20; bow.rotation_Speed = 120;
-        bow.bouncePosMaxX = 1; bow.bouncePosMinX = -1; bow.bouncePosMaxZ = -2; bow.bouncePosMinZ = -7;
+        bow.rotation_Speed = 120;
         bow.buttonControl = Scenes.Obj("SwingButtons", bowlGo);
         bow.ball_straight = G("BallStraight", bow.buttonControl, 0.55f, 0.32f, 60, 50, true);
         bow.ball_outSwing1 = G("OutSwing1", bow.buttonControl, 0.45f, 0.32f, 60, 50, true);
@@ -330,12 +324,10 @@ public static class GameWorldScene
         bow.ballpositionArrow = bow.Arrow.gameObject;
         bow.maxAllowedZforArrow = O("MaxBounceMarkerZ", field, 0, 0, -2).transform;
         bow.ball_bounceposition = O("BouncePoint", field, 0, 0.2f, -2.5f).transform;
-        bow.Bowler_leftPosition = br.BowlerStartPointLeft; bow.Bowler_rightPosition = br.BowlerStartPointRight; bow.Bowler_position = bowler.transform;
         var old = bowlGo.AddComponent<BowlingControl>();
         old.ball_straight = bow.ball_straight; old.ball_outSwing1 = bow.ball_outSwing1; old.ball_outSwing2 = bow.ball_outSwing2;
         old.ball_inSwing1 = bow.ball_inSwing1; old.ball_inSwing2 = bow.ball_inSwing2; old.Side_change = bow.Side_change; old.ball_powerBttn = bow.ball_powerBttn;
         old.ballspeed_cam = speedCam; old.rotation_Speed = 0.5f; old.arrow_rotation = O("OldSpeedNeedle", bowlGo, 0, -100, -56).transform;
-        old.Bowler_leftPosition = br.BowlerStartPointLeft; old.Bowler_rightPosition = br.BowlerStartPointRight; old.Bowler_position = bowler.transform;
 
         // the tutorial shown after the first walk-in: any press closes it
         var tt = Scenes.Obj("Tutorial", ui).AddComponent<TextureTutorial>();
@@ -343,12 +335,14 @@ public static class GameWorldScene
         tt.swipeTexture = Off(G("TutorialSwipe", tt.gameObject, 0.55f, 0.82f, 1400, 380).gameObject);
     }
 
-    static IEnumerator Trace(Transform b) { bool h = false; while (true) { if (b.position.z > -19 && b.position.y > -5 && GameStateManager.gsm != null && (int)GameStateManager.gsm.CurrentState >= 8 && (int)GameStateManager.gsm.CurrentState <= 11) Debug.Log("TRACE " + b.position + " hit=" + BatsmanColliderBody.bcb.isHit); yield return null; } }
     /// <summary>A pop's clip ends with the pop hidden (the placeholder clip has no keys to do it).</summary>
     static IEnumerator HideEndedPops(Transform pops)
     {
-        for (; ; yield return null)
+        while (true)
+        {
             foreach (Transform p in pops) if (p.gameObject.activeSelf && !p.GetComponent<Animation>().isPlaying) p.gameObject.SetActive(false);
+            yield return null;
+        }
     }
 
     /// <summary>Gives the rows that IngameTeamSheet clones from its prefab a name each, so `click SheetRow3` picks one.</summary>
