@@ -73,7 +73,7 @@ public class Umpire : MonoBehaviour {
 			startedCouritine=true;
 			StartCoroutine (UmpireCorutine ());
 		}
-		if(changeState)
+		if(changeState && GameStateManager.gsm.CurrentState != STATES.MATCH_OVER)
 		{
 			if(MatchMakingData.mmd.mode.isBattingOnly)
 			{

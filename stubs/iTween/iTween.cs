@@ -94,7 +94,11 @@ public class iTween : MonoBehaviour
         }
     }
 
-    void Update()
+    // A body with a Rigidbody moves in FixedUpdate, before the frame's Updates and the physics step.
+    void Update() { if (GetComponent<Rigidbody>() == null) Step(); }
+    void FixedUpdate() { if (GetComponent<Rigidbody>() != null) Step(); }
+
+    void Step()
     {
         if (stopped) return;
         float dt = Time.deltaTime;
