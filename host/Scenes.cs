@@ -174,12 +174,12 @@ public static class Scenes
         vOn.musicOffControl = vOff; vOff.musicOnControl = vOn;
         vOn.OnTexture = vOff.OnTexture = "vibration_on"; vOn.OffTexture = vOff.OffTexture = "vibration_off";
         var vibIcon = Add<UI2DSprite>("VibrationIcon", set);
-        vOn.setMusicSprite = vOff.setMusicSprite = vibIcon; vOn.musicOnSprite = vOff.musicOnSprite = Spr("vibration_icon_on"); vOn.musicOffSprite = vOff.musicOffSprite = Spr("vibration_icon_off");
+        vOn.setMusicSprite = vOff.setMusicSprite = vibIcon; vOn.musicOnSprite = vOff.musicOffSprite = Spr("vibration_icon_on"); vOn.musicOffSprite = vOff.musicOnSprite = Spr("vibration_icon_off");   // the off half maps them the other way round
         var aOn = Toggle<AssistOnScript>(set, "AssistOnButton", "MOVEMENT ASSIST ON"); var aOff = Toggle<AssistOffScript>(set, "AssistOffButton", "MOVEMENT ASSIST OFF");
         aOn.musicOffControl = aOff; aOff.musicOnControl = aOn;
         aOn.OnTexture = aOff.OnTexture = "assist_on"; aOn.OffTexture = aOff.OffTexture = "assist_off";
         var asIcon = Add<UI2DSprite>("AssistIcon", set);
-        aOn.setMusicSprite = aOff.setMusicSprite = asIcon; aOn.musicOnSprite = aOff.musicOnSprite = Spr("assist_icon_on"); aOn.musicOffSprite = aOff.musicOffSprite = Spr("assist_icon_off");
+        aOn.setMusicSprite = aOff.setMusicSprite = asIcon; aOn.musicOnSprite = aOff.musicOffSprite = Spr("assist_icon_on"); aOn.musicOffSprite = aOff.musicOnSprite = Spr("assist_icon_off");   // likewise
         var sw = Toggle<OnCheckSwipe>(set, "SwipeButton", "SWIPE"); var tc = Toggle<OncheckTouch>(set, "TouchButton", "TOUCH");
         sw.touchControl = tc; tc.swipeControl = sw;
         sw.swipeOnSpriteName = "swipe_on"; sw.swipeOffSpriteName = "swipe_off"; tc.touchOnSpriteName = "touch_on"; tc.touchOffSpriteName = "touch_off";

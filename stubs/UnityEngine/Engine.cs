@@ -17,7 +17,7 @@ namespace UnityEngine
         static readonly List<(int index, bool additive)> loads = new List<(int, bool)>();
         static readonly List<(Object o, double at)> doomedList = new List<(Object, double)>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
-        static bool building, inFrame, loading;
+        static bool building, loading;
         static long serial;
 
         public static bool QuitRequested { get; internal set; }
@@ -32,7 +32,7 @@ namespace UnityEngine
             foreach (var g in all) g.dead = true;
             foreach (var c in comps) c.dead = true;
             all.Clear(); comps.Clear(); routines.Clear(); scenes.Clear(); loads.Clear(); doomedList.Clear(); Exceptions.Clear();
-            building = inFrame = loading = false; QuitRequested = false; LoadedScene = null;
+            building = loading = false; QuitRequested = false; LoadedScene = null;
             Time.Reset(); Input.Reset(); Application.Reset(); Handheld.VibrateCount = 0; PlayerPrefs.Invalidate();
             Resetting?.Invoke();
         }
@@ -43,8 +43,7 @@ namespace UnityEngine
         internal static void RequestLoad(int index, bool additive)
         {
             if (index < 0 || index >= scenes.Count) { if (index != int.MinValue) Debug.LogError("Scene " + index + " couldn't be loaded: it is not registered."); return; }
-            loads.Add((index, additive));
-            if (!inFrame) DrainLoads();
+            loads.Add((index, additive)); // performed at the end of the frame (a tap between frames: of the next one)
         }
         static void DrainLoads()
         {
@@ -69,27 +68,22 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            inFrame = true;
-            try
+            Time.Advance(); Input.BeginFrame();
+            foreach (var c in comps.ToArray())
+                if (!c.dead && !c.doomed && c.live && !c.started) { c.started = true; Life(c, "Start"); }
+            if (Time.timeScale > 0) { Phase("FixedUpdate"); Physics.Simulate(Time.deltaTime); }
+            Phase("Update");
+            foreach (var r in routines.ToArray())
             {
-                Time.Advance(); Input.BeginFrame();
-                foreach (var c in comps.ToArray())
-                    if (!c.dead && !c.doomed && c.live && !c.started) { c.started = true; Life(c, "Start"); }
-                if (Time.timeScale > 0) { Phase("FixedUpdate"); Physics.Simulate(Time.deltaTime); }
-                Phase("Update");
-                foreach (var r in routines.ToArray())
-                {
-                    if (r.done) continue;
-                    if (r.owner.dead || !r.owner.go.activeInHierarchy) { r.done = true; continue; }
-                    if (r.frame != Time.frameCount && r.Ready()) r.Step();
-                }
-                routines.RemoveAll(r => r.done);
-                Phase("LateUpdate");
-                Phase("OnGUI");
-                foreach (var d in doomedList.ToArray()) if (d.at <= Time.timeD + 1e-6) { doomedList.Remove(d); DestroyNow(d.o, true); }
-                Input.EndFrame();
+                if (r.done) continue;
+                if (r.owner.dead || !r.owner.go.activeInHierarchy) { r.done = true; continue; }
+                if (r.frame != Time.frameCount && r.Ready()) r.Step();
             }
-            finally { inFrame = false; }
+            routines.RemoveAll(r => r.done);
+            Phase("LateUpdate");
+            Phase("OnGUI");
+            foreach (var d in doomedList.ToArray()) if (d.at <= Time.timeD + 1e-6) { doomedList.Remove(d); DestroyNow(d.o, true); }
+            Input.EndFrame();
             DrainLoads();
         }
 
