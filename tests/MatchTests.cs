@@ -21,28 +21,24 @@ static class MatchPlay
         return done();
     }
 
-    /// <summary>A launch to the menu, a quick match (Complete with `overs` arrow steps right, else Batting Only), the
+    /// <summary>A launch to the menu, a quick match (Complete with `oversRight` arrow steps, else Batting Only), the
     /// toss (bat or bowl where offered) and the squad sheet up over the loaded match.</summary>
     public static void ToMatch(bool complete, bool bat = true, int oversRight = 0, bool keepPrefs = false, int seed = 1)
     {
-        Play.Start(seed: seed, keepPrefs: keepPrefs);
-        ToMenu();
+        Launch(seed, keepPrefs);
         FromMenu(complete, bat, oversRight);
     }
 
-    /// <summary>Runs to the menu, its screens started. The splash waits for the mediator's settings, read in the
-    /// background: give it real time too.</summary>
-    public static void ToMenu()
+    /// <summary>A new process, run to the menu with its screens started.</summary>
+    public static void Launch(int seed = 1, bool keepPrefs = false)
     {
-        var clock = System.Diagnostics.Stopwatch.StartNew();
-        while (!On("QuickMatchButton") && clock.ElapsedMilliseconds < 10000) { System.Threading.Thread.Sleep(1); Engine.Frame(); }
-        Commands.Frames(2);
+        Play.Start(seed: seed, keepPrefs: keepPrefs);
         Assert.True(On("QuickMatchButton"), Play.Screen());
     }
 
     public static void FromMenu(bool complete, bool bat = true, int oversRight = 0)
     {
-        Seen.Clear();
+        Seen.Clear(); side = 0; shotFor = -1;
         Play.Do("click QuickMatchButton", "click TeamNextButton");
         if (complete) Play.Do("click GameModeRightButton");
         for (int i = 0; i < oversRight; i++) Play.Do("click OversRightButton");
@@ -56,7 +52,8 @@ static class MatchPlay
     static readonly string[] Swings = { "BallStraight", "OutSwing1", "InSwing2", "OutSwing2", "InSwing1" };
 
     /// <summary>One player action (or one frame): closes sheets, taps the tutorial, readies the batsman and plays
-    /// `shot` as the ball reaches him, runs when the run button shows, bowls with the speed arrow and a swing.</summary>
+    /// `shot` (a click or a swipe) as the ball reaches him, runs when the run button shows, bowls with the speed arrow
+    /// and a swing.</summary>
     public static void Step(string shot)
     {
         Seen.Add(State);
@@ -65,18 +62,18 @@ static class MatchPlay
         if (On("TargetContinueButton")) Play.Do("click TargetContinueButton");
         else if (On("VsNextButton")) Play.Do("click VsNextButton");
         else if (On("SheetNextButton")) Play.Do("click SheetNextButton");
-        else if (State == STATES.TUTORIAL_SCREEN) Play.Do("click TutorialTouch");
+        else if (State == STATES.TUTORIAL_SCREEN) Play.Do(On("TutorialSwipe") ? "click TutorialSwipe" : "click TutorialTouch");
         else if (State == STATES.CONTROLS_READY && G.isBowlingUIOn && On("SpeedArrow") && !BowlingUIControls.instance.isBallAvailable)
             Play.Do("click SpeedArrow", "wait 0.4", "click SpeedArrow", "click " + Swings[side++ % Swings.Length]);
         else if (State == STATES.CONTROLS_READY && G.isBattingUIOn && On("ReadyButton")) Play.Do("click ReadyButton");
-        else if (shot != null && shotFor != balls && G.isBattingUIOn && ballZ > -1.6f && ballZ < 1 && On(shot)
-                 && (State == STATES.BOWLER_BALLED || State == STATES.BATSMAN_TRIGGER)) { shotFor = balls; Play.Do("click " + shot); }
+        else if (shot != null && shotFor != balls && G.isBattingUIOn && ballZ > (shot.StartsWith("swipe") ? -3.6f : -1.6f) && ballZ < 1
+                 && (State == STATES.BOWLER_BALLED || State == STATES.BATSMAN_TRIGGER)) { shotFor = balls; Play.Do(shot); }
         else if (On("RunButton")) Play.Do("click RunButton");
         else Engine.Frame();
     }
 
     /// <summary>Plays on until the condition holds.</summary>
-    public static void PlayUntil(Func<bool> done, string shot = "Straight", float seconds = 400)
+    public static void PlayUntil(Func<bool> done, string shot = "click Straight", float seconds = 400)
     {
         float end = Time.realtimeSinceStartup + seconds;
         while (!done() && Time.realtimeSinceStartup < end) Step(shot);
@@ -123,6 +120,7 @@ public class MatchTests
         var chase = OverManager.ovm.currentInnings;
         Assert.Same(MatchMakingData.mmd.opponentTeam, chase.battingTeam);
         Assert.Equal(new[] { 0f, -0.5f, 1f }, chase.deliveries.Take(3).Select(b => b.spinSwingValue));
+        Assert.Contains(chase.deliveries, b => b.isStruckByBat);
         Assert.Contains(STATES.UMPIRE_DECISIONS, MatchPlay.Seen);
         Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
         Assert.True(MatchPlay.On(MatchPlay.ExpectedWindow(first, chase)));
@@ -138,7 +136,9 @@ public class MatchTests
     [Fact]
     public void Job08_BattingOnly_FirstInningsPlayedOut_TargetShown_ChaseToResult()
     {
-        MatchPlay.ToMatch(complete: false);
+        MatchPlay.Launch();
+        Play.Do("click SettingsButton", "click SwipeButton", "click SettingsBackButton");   // shots by swipe
+        MatchPlay.FromMenu(complete: false);
         var first = OverManager.ovm.firstInnings;
         Assert.True(MatchPlay.TargetUp);   // on the first frame of the match: played without the field
         Assert.True(first.isInningOver);
@@ -148,10 +148,10 @@ public class MatchTests
         Assert.Contains("has scored " + first.runsScored + " run", msg);
         Assert.Contains("need to score " + (first.runsScored + 1) + " run", msg);
 
-        MatchPlay.PlayUntil(() => MatchPlay.ResultUp);
+        MatchPlay.PlayUntil(() => MatchPlay.ResultUp, "swipe up");
         var chase = OverManager.ovm.currentInnings;
         Assert.Same(MatchMakingData.mmd.yourTeam, chase.battingTeam);
-        Assert.True(chase.deliveries.Count > 0);
+        Assert.Contains(chase.deliveries, b => b.isStruckByBat);
         Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
         Assert.True(MatchPlay.On(MatchPlay.ExpectedWindow(first, chase)));
         Assert.Empty(Engine.Exceptions);

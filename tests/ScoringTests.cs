@@ -114,10 +114,9 @@ public class ScoringTests
     [Fact]
     public void PowerShots_TheStoreStockIsTheMatchStock_SpendingLowersIt()
     {
-        Play.Start();
-        MatchPlay.ToMenu();
+        MatchPlay.Launch();
         Play.Do("click StoreButton", "click BuyUpperCutButton", "click StoreBackButton");
-        MatchPlay.ToMenu();
+        Assert.True(MatchPlay.On("QuickMatchButton"), Play.Screen());
         MatchPlay.FromMenu(complete: false);
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY, null);
         var sp = ScorePanel.sp;
@@ -145,8 +144,7 @@ public class ScoringTests
         Assert.Equal(STATES.CONTROLS_READY, MatchPlay.State);
         Assert.False(MatchPlay.On("TutorialTouch"));
 
-        Play.Do("click PauseButton", "click PauseMenuButton");   // a later match, in the next run
-        MatchPlay.ToMatch(complete: false, keepPrefs: true);
+        MatchPlay.ToMatch(complete: false, keepPrefs: true);   // a later match, in the next run
         MatchPlay.PlayUntil(() => MatchPlay.Seen.Contains(STATES.FIRST_WALKIN) && MatchPlay.State != STATES.FIRST_WALKIN, null);
         Assert.Equal(STATES.CONTROLS_READY, MatchPlay.State);
         Assert.DoesNotContain(STATES.TUTORIAL_SCREEN, MatchPlay.Seen);

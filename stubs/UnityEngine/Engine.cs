@@ -33,7 +33,7 @@ namespace UnityEngine
             foreach (var c in comps) c.dead = true;
             all.Clear(); comps.Clear(); routines.Clear(); scenes.Clear(); loads.Clear(); doomedList.Clear(); Exceptions.Clear();
             building = loading = false; QuitRequested = false; LoadedScene = null;
-            Time.Reset(); Input.Reset(); Application.Reset(); Handheld.VibrateCount = 0; PlayerPrefs.Invalidate();
+            Time.Reset(); Input.Reset(); Application.Reset(); Screen.Reset(); Handheld.VibrateCount = 0; PlayerPrefs.Invalidate();
             Resetting?.Invoke();
         }
 

@@ -52,6 +52,7 @@ namespace UnityEngine
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
+        internal static void Reset() { width = 1280; height = 720; }
     }
 
     public static class Debug
