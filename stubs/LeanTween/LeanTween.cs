@@ -6,9 +6,8 @@ using UnityEngine;
 
 public class LTEvent
 {
-    public int id;
     public object data;
-    public LTEvent(int id, object data) { this.id = id; this.data = data; }
+    public LTEvent(int id, object data) { this.data = data; }
 }
 
 /// <summary>

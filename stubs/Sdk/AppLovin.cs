@@ -1,7 +1,7 @@
 // Stand-in for the AppLovin plug-in (AppLovin): every load answers through onAppLovinEventReceived on "NCAdsEventHandler", as AdNetworks.Fill["AppLovin"] says.
 public static class AppLovin
 {
-    public const float AD_POSITION_CENTER = -10000, AD_POSITION_LEFT = -20000, AD_POSITION_RIGHT = -30000, AD_POSITION_TOP = -40000, AD_POSITION_BOTTOM = -50000;
+    public const float AD_POSITION_CENTER = -10000, AD_POSITION_BOTTOM = -50000;
     /// <summary>The reward the network grants for a watched video (its dashboard's setting).</summary>
     public static int RewardAmount = 5;
     public static string RewardCurrency = "coins";

@@ -5,7 +5,7 @@ namespace ChartboostSDK
 {
     public class CBLocation
     {
-        public static readonly CBLocation Default = new CBLocation("Default"), MainMenu = new CBLocation("Main Menu");
+        public static readonly CBLocation Default = new CBLocation("Default");
         readonly string name;
         CBLocation(string name) { this.name = name; }
         public override string ToString() { return name; }

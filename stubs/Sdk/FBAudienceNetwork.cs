@@ -1,7 +1,7 @@
 // Stand-in for the Facebook Audience Network native plug-in (FBBanner, FBFullScreen): a load answers by message to "NCAdsEventHandler", as AdNetworks.Fill["Fb"] says.
 public static class FBBanner
 {
-    public const int TOP = 0, BOTTOM = 1;
+    public const int BOTTOM = 1;
 
     public static void LoadAd(string placementId)
     {

@@ -6,16 +6,13 @@ namespace Prime31
 {
     public class GooglePurchase
     {
-        public string productId, orderId;
-        public int purchaseState;   // 0 = purchased
     }
 
     public static class GoogleIAB
     {
-        public static string PublicKey;
         public static List<string> Queried = new List<string>(), PurchasesAsked = new List<string>();
 
-        public static void init(string publicKey) { PublicKey = publicKey; }
+        public static void init(string publicKey) { }
         public static void queryInventory(string[] skus) { Queried.AddRange(skus); }
 
         /// <summary>Always unpaid: the purchase fails.</summary>
@@ -38,7 +35,7 @@ namespace Prime31
         /// <summary>For tests only: reports a paid purchase of the product.</summary>
         public static void RaisePurchaseSucceeded(string sku)
         {
-            if (purchaseSucceededEvent != null) purchaseSucceededEvent(new GooglePurchase { productId = sku, orderId = "TEST." + sku, purchaseState = 0 });
+            if (purchaseSucceededEvent != null) purchaseSucceededEvent(new GooglePurchase());
         }
     }
 }

@@ -12,14 +12,13 @@ namespace GoogleMobileAds.Api
 
     public class AdSize
     {
-        public static readonly AdSize Banner = new AdSize(), SmartBanner = new AdSize();
+        public static readonly AdSize SmartBanner = new AdSize();
     }
 
     public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
 
     public abstract class AdView
     {
-        public string AdUnitId;
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         protected bool loaded;
@@ -38,7 +37,7 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd : AdView
     {
-        public InterstitialAd(string adUnitId) { AdUnitId = adUnitId; }
+        public InterstitialAd(string adUnitId) { }
         protected override string Kind { get { return "Full"; } }
         public bool IsLoaded() { return loaded; }
         public void Show() { if (loaded) { loaded = false; AdNetworks.Shown.Add("AdMob Full"); } }
@@ -46,8 +45,7 @@ namespace GoogleMobileAds.Api
 
     public class BannerView : AdView
     {
-        public AdPosition Position;
-        public BannerView(string adUnitId, AdSize size, AdPosition position) { AdUnitId = adUnitId; Position = position; }
+        public BannerView(string adUnitId, AdSize size, AdPosition position) { }
         protected override string Kind { get { return "Banner"; } }
     }
 }

@@ -33,23 +33,16 @@ namespace UnityEngine
         static void Put(string key, object v) { D[key] = v; Save(); }
         public static void Save() { var d = D; File.WriteAllText(path, JsonConvert.SerializeObject(d, Formatting.Indented)); }
         public static void SetInt(string key, int value) => Put(key, value);
-        public static void SetFloat(string key, float value) => Put(key, value);
         public static void SetString(string key, string value) => Put(key, value ?? "");
         public static int GetInt(string key, int defaultValue = 0) => D.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => D.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => D.ContainsKey(key);
-        public static void DeleteKey(string key) { if (D.Remove(key)) Save(); }
-        public static void DeleteAll() { D.Clear(); Save(); }
     }
 
     public class TextAsset : Object
     {
         readonly byte[] data;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { data = bytes; }
-        public byte[] bytes => data;
         public string text => Encoding.UTF8.GetString(data).TrimStart('\uFEFF');
         public override string ToString() => text;
     }
@@ -58,8 +51,6 @@ namespace UnityEngine
     {
         public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
         static readonly string[] texts = { ".json", ".txt", ".bytes", ".xml", ".csv", ".html", ".htm", ".yaml" }, images = { ".png", ".jpg", ".jpeg" };
-        public static Object Load(string path) => Load(path, typeof(Object));
-        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type type)
         {
             string full = Path.Combine(Root, path), dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);

@@ -267,7 +267,6 @@ namespace UnityEngine
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
             if (from is Behaviour fb) ((Behaviour)to).enabled = fb.enabled;
-            if (from is RectTransform fr) { var tr = (RectTransform)to; tr.sizeDelta = fr.sizeDelta; tr.anchorMin = fr.anchorMin; tr.anchorMax = fr.anchorMax; tr.pivot = fr.pivot; }
             var stub = typeof(Engine).Assembly;
             for (var t = from.GetType(); t != null && t != typeof(Behaviour) && !bookkeeping.Contains(t); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -53,7 +53,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int b) => up.Contains(KeyCode.Mouse0 + b);
         public static Touch[] touches => touchesNow.ToArray();
         public static int touchCount => touchesNow.Length;
-        public static Touch GetTouch(int i) => touchesNow[i];
 
         internal static void BeginFrame()
         {

@@ -12,14 +12,12 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly string methodName;
-        internal readonly IEnumerator routine;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object wait;
         double wakeAt;
         internal int frame;
         internal bool done;
-        internal Coroutine(MonoBehaviour owner, IEnumerator e, string methodName) { this.owner = owner; routine = e; this.methodName = methodName; stack.Push(e); }
+        internal Coroutine(MonoBehaviour owner, IEnumerator e) { this.owner = owner; stack.Push(e); }
 
         internal bool Ready()
         {
@@ -54,30 +52,25 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public static void print(object message) => Debug.Log(message);
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
         public Coroutine StartCoroutine(string methodName, object value)
         {
             var m = Engine.FindMethod(GetType(), methodName);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
             var e = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
-            return Begin(e, methodName);
+            return Begin(e);
         }
-        Coroutine Begin(IEnumerator e, string n)
+        Coroutine Begin(IEnumerator e)
         {
             if (e == null) return null;
             if (!go.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!"); return null; }
-            var c = new Coroutine(this, e, n);
+            var c = new Coroutine(this, e);
             Engine.routines.Add(c);
             c.Step();
             return c;
         }
-        public void StopCoroutine(string methodName) { foreach (var c in Engine.routines) if (c.owner == this && c.methodName == methodName) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.routines) if (c.owner == this && c.routine == routine) c.done = true; }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
-        public void StopAllCoroutines() => Engine.StopRoutines(this);
 
     }
 }

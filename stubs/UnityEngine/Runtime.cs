@@ -10,17 +10,15 @@ namespace UnityEngine
         public static float time => (float)timeD;
         public static float realtimeSinceStartup => (float)unscaledD;
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         internal static void Advance()
         {
             frameCount++;
-            unscaledDeltaTime = Engine.FrameTime; deltaTime = Engine.FrameTime * timeScale;
+            deltaTime = Engine.FrameTime * timeScale;
             timeD += deltaTime; unscaledD += Engine.FrameTime;
         }
-        internal static void Reset() { timeD = unscaledD = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; fixedDeltaTime = Engine.FrameTime; }
+        internal static void Reset() { timeD = unscaledD = 0; deltaTime = 0; timeScale = 1; frameCount = 0; }
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
@@ -32,7 +30,6 @@ namespace UnityEngine
         public static string LastOpenedURL { get; private set; }
         public static void LoadLevel(int index) => Engine.RequestLoad(index, false);
         public static void LoadLevel(string name) => Engine.RequestLoad(Index(name), false);
-        public static void LoadLevelAdditive(int index) => Engine.RequestLoad(index, true);
         public static void LoadLevelAdditive(string name) => Engine.RequestLoad(Index(name), true);
         static int Index(string name) { int i = Engine.SceneIndex(name); if (i < 0) Debug.LogError("Level '" + name + "' couldn't be loaded: it is not registered."); return i < 0 ? int.MinValue : i; }
         public static void Quit() => Engine.QuitRequested = true;
@@ -60,24 +57,18 @@ namespace UnityEngine
         public static TextWriter Output { get; set; } = Console.Out;
         static void Write(string s) => Output?.WriteLine(s);
         public static void Log(object message) => Write(message?.ToString() ?? "Null");
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogWarning(object message) => Write("Warning: " + message);
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogError(object message) => Write("Error: " + message);
-        public static void LogError(object message, Object context) => LogError(message);
     }
 
     public static class Random
     {
         static System.Random rng = new System.Random();
         public static void InitState(int seed) => rng = new System.Random(seed);
-        public static int seed { set => InitState(value); }
         public static float value => (float)rng.NextDouble();
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         public static Vector2 insideUnitCircle { get { float a = Range(0, Mathf.PI * 2), r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); } }
         public static Vector3 onUnitSphere { get { float z = Range(-1f, 1f), a = Range(0, Mathf.PI * 2), r = Mathf.Sqrt(1 - z * z); return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z); } }
-        public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
     }
 
     public static class Handheld
@@ -88,11 +79,7 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } public RequireComponent(Type t, Type t2) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } public AddComponentMenu(string menu, int order) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float h) { } }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
 }

@@ -13,10 +13,6 @@ public class iTween : MonoBehaviour
 {
     public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad }
 
-    /// <summary>Opacity the last CameraFade* call asked for (0 clear, 1 black); nothing is drawn.</summary>
-    public static float CameraFadeLevel;
-    static iTween() { Engine.Resetting += () => CameraFadeLevel = 0; }
-
     Vector3[] points;
     Transform toTarget;
     Vector3 toPosition;
@@ -154,9 +150,9 @@ public class iTween : MonoBehaviour
                        + (3f * p1 - p0 - 3f * p2 + p3) * (u * u * u));
     }
 
-    public static void CameraFadeAdd() { CameraFadeLevel = 0; }
-    public static void CameraFadeTo(float amount, float time) { CameraFadeLevel = amount; }
+    public static void CameraFadeAdd() { }
+    public static void CameraFadeTo(float amount, float time) { }
     /// <summary>Fades from the amount back to clear.</summary>
-    public static void CameraFadeFrom(float amount, float time) { CameraFadeLevel = 0; }
-    public static void CameraFadeDestroy() { CameraFadeLevel = 0; }
+    public static void CameraFadeFrom(float amount, float time) { }
+    public static void CameraFadeDestroy() { }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         public float time, value, inTangent, outTangent;
         public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0; }
-        public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
     }
 
     [Serializable]
@@ -22,15 +21,6 @@ namespace UnityEngine
         List<Keyframe> k = new List<Keyframe>();
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
         public Keyframe[] keys { get => k.ToArray(); set => k = (value ?? new Keyframe[0]).OrderBy(x => x.time).ToList(); }
-        public int length => k.Count;
-        public Keyframe this[int i] => k[i];
-        public int AddKey(float time, float value) { keys = k.Append(new Keyframe(time, value)).ToArray(); return k.FindIndex(x => x.time == time); }
-        public static AnimationCurve Linear(float t0, float v0, float t1, float v1)
-        {
-            float s = t1 == t0 ? 0 : (v1 - v0) / (t1 - t0);
-            return new AnimationCurve(new Keyframe(t0, v0, 0, s), new Keyframe(t1, v1, s, 0));
-        }
-        public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) => new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1));
 
         /// <summary>Unity's Hermite curve through the keys with their tangents; clamped outside the keys.</summary>
         public float Evaluate(float t)
@@ -49,7 +39,6 @@ namespace UnityEngine
     {
         public float length { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
-        public AnimationClip() { }
         public AnimationClip(string name, float length, WrapMode wrapMode = WrapMode.Default) { this.name = name; this.length = length; this.wrapMode = wrapMode; }
     }
 
@@ -64,8 +53,6 @@ namespace UnityEngine
         public WrapMode wrapMode { get; set; }
         public float length => clip != null ? clip.length : 0f;
         public float speed { get { owner?.Sync(); return sp; } set { owner?.Sync(); sp = value; } }
-        public float time { get { owner?.Sync(); return t; } set { owner?.Sync(); t = value; } }
-        public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
         internal bool Loops(WrapMode def)
         {
             var w = wrapMode != WrapMode.Default ? wrapMode : def != WrapMode.Default ? def : clip?.wrapMode ?? WrapMode.Default;
@@ -132,7 +119,6 @@ namespace UnityEngine
         }
 
         public bool isPlaying { get { Sync(); return s.list.Any(x => x.playing); } }
-        public bool IsPlaying(string n) { Sync(); return Find(n)?.playing ?? false; }
 
         public bool Play() => clip != null && Play(clip.name);
         public bool Play(string n, PlayMode mode = PlayMode.StopSameLayer)
@@ -162,7 +148,6 @@ namespace UnityEngine
             return st;
         }
         public void Stop() { Own(); foreach (var o in s.list) { o.playing = false; o.Raw = 0; } s.queue.Clear(); }
-        public void Stop(string n) { var st = Find(n); if (st != null) { st.playing = false; st.Raw = 0; } }
     }
 
     public class Animator : Behaviour
@@ -170,10 +155,7 @@ namespace UnityEngine
         class Params { public Animator owner; public Dictionary<string, object> v = new Dictionary<string, object>(); }
         Params p;
         Dictionary<string, object> V { get { if (p == null || p.owner != this) p = new Params { owner = this, v = p == null ? new Dictionary<string, object>() : new Dictionary<string, object>(p.v) }; return p.v; } }
-        public string playing { get; private set; }     // state last asked for with Play (stand-in only)
         public void SetBool(string n, bool b) => V[n] = b;
         public bool GetBool(string n) => V.TryGetValue(n, out var o) && o is bool b && b;
-        public void SetTrigger(string n) => V[n] = true;
-        public void Play(string state, int layer = -1, float normalizedTime = 0) => playing = state;
     }
 }

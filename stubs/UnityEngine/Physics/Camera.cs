@@ -18,8 +18,6 @@ namespace UnityEngine
         public static Camera main => Engine.comps.OfType<Camera>().FirstOrDefault(c => !c.dead && c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera");
 
         public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
-        public int pixelWidth => (int)pixelRect.width;
-        public int pixelHeight => (int)pixelRect.height;
         public float aspect => pixelRect.height > 0 ? pixelRect.width / pixelRect.height : 1f;
         float TanHalf => (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 
@@ -40,7 +38,6 @@ namespace UnityEngine
         }
         public Vector3 WorldToScreenPoint(Vector3 p) { var v = WorldToViewportPoint(p); var r = pixelRect; return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z); }
         public Vector3 ScreenToViewportPoint(Vector3 s) { var r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
-        public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
         public Ray ViewportPointToRay(Vector3 v)
         {
             Vector3 a = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane)), b = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane + 1));

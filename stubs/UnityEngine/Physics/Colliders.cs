@@ -76,19 +76,9 @@ namespace UnityEngine
         }
     }
 
-    public struct ContactPoint
-    {
-        public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
-    }
-
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
         public GameObject gameObject => collider?.gameObject;
-        public Transform transform => collider?.transform;
-        public Vector3 relativeVelocity { get; internal set; }
-        public ContactPoint[] contacts { get; internal set; }
     }
 }

@@ -6,7 +6,6 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length { get; set; }
-        public AudioClip() { }
         public AudioClip(string name, float length) { this.name = name; this.length = length; }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
             => new AudioClip(name, (float)lengthSamples / frequency);
@@ -20,15 +19,12 @@ namespace UnityEngine
         bool on;
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;   // kept, not acted on: scene sounds start when the game plays them
         public float volume { get; set; } = 1f;
         // a clip that does not loop stops by itself when its length has passed (in scaled game time)
         public bool isPlaying => (on && paused < 0 && (loop || clip == null || Time.time - start < clip.length)) || Time.time < oneShotEnd;
         public void Play() { on = true; paused = -1; start = Time.time; Played?.Invoke(this, clip); }
         public void Stop() { on = false; paused = -1; oneShotEnd = float.NegativeInfinity; }
-        public void Pause() { if (on && paused < 0) paused = Time.time - start; }
-        public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1f);
         public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + c.length); Played?.Invoke(this, c); }
     }
 
@@ -40,20 +36,19 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        public byte[] bytes { get; private set; }   // stand-in: the encoded image last loaded
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         /// <summary>Reads the size from PNG or JPEG data; false (and no change) for anything else.</summary>
         public bool LoadImage(byte[] data)
         {
             if (data == null || data.Length < 24) return false;
-            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G') { width = Be(data, 16); height = Be(data, 20); bytes = data; return true; }
+            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G') { width = Be(data, 16); height = Be(data, 20); return true; }
             if (data[0] != 0xFF || data[1] != 0xD8) return false;
             for (int i = 2; i + 9 < data.Length;)
             {
                 if (data[i] != 0xFF) { i++; continue; }
                 byte m = data[i + 1];
                 if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC)
-                { height = data[i + 5] << 8 | data[i + 6]; width = data[i + 7] << 8 | data[i + 8]; bytes = data; return true; }
+                { height = data[i + 5] << 8 | data[i + 6]; width = data[i + 7] << 8 | data[i + 8]; return true; }
                 i += 2 + (data[i + 2] << 8 | data[i + 3]);
             }
             return false;
@@ -63,16 +58,12 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-        public Sprite(string name, Texture2D texture = null) { this.name = name; this.texture = texture; if (texture != null) rect = new Rect(0, 0, texture.width, texture.height); }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite(texture?.name ?? "", texture) { rect = rect, pivot = pivot };
+        public Sprite(string name) { this.name = name; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite(texture?.name ?? "");
     }
 
     public class Shader : Object
     {
-        public static Shader Find(string name) => new Shader { name = name };
     }
 
     public class Material : Object
@@ -82,16 +73,12 @@ namespace UnityEngine
         public Texture mainTexture { get; set; }
         public Shader shader { get; set; }
         internal Material() { }
-        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
     }
 
     public class Renderer : Component
     {
         Material mat;
-        public bool enabled { get; set; } = true;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
-        public Material sharedMaterial { get => mat; set => mat = value; }
         /// <summary>Like Unity, the first read makes this renderer its own copy of the shared material.</summary>
         public Material material
         {

@@ -11,16 +11,13 @@ namespace UnityEngine
         public Vector3 origin;
         public Vector3 direction { get => dir; set => dir = value.normalized; }
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
-        public Vector3 GetPoint(float d) => origin + dir * d;
     }
 
     public struct RaycastHit
     {
-        public Vector3 point, normal;
         public float distance;
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public static class Physics
@@ -61,7 +58,7 @@ namespace UnityEngine
             {
                 if ((layerMask & (1 << b.c.gameObject.layer)) == 0) continue;
                 if (Slab(ray.origin, ray.direction, b.min, b.max, out float tin, out float tout, out Vector3 n) && tin > 0 && tin <= maxDistance)
-                    hits.Add(new RaycastHit { collider = b.c, distance = tin, point = ray.GetPoint(tin), normal = n });
+                    hits.Add(new RaycastHit { collider = b.c, distance = tin });
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }
@@ -191,10 +188,9 @@ namespace UnityEngine
             if (rb == null || other == null) return;
             var own = rb.GetComponent<Collider>() ?? rb.GetComponentInChildren<Collider>();
             Vector3 ov = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector3.zero;
-            var cp = new ContactPoint { point = point, thisCollider = own, otherCollider = other };
-            rb.gameObject.SendMessage(msg, new Collision { collider = other, relativeVelocity = rb.velocity - ov, contacts = new[] { cp } }, SendMessageOptions.DontRequireReceiver);
+            rb.gameObject.SendMessage(msg, new Collision { collider = other }, SendMessageOptions.DontRequireReceiver);
             if (own != null && other.gameObject != rb.gameObject)
-                other.gameObject.SendMessage(msg, new Collision { collider = own, relativeVelocity = ov - rb.velocity, contacts = new[] { new ContactPoint { point = point, thisCollider = other, otherCollider = own } } }, SendMessageOptions.DontRequireReceiver);
+                other.gameObject.SendMessage(msg, new Collision { collider = own }, SendMessageOptions.DontRequireReceiver);
         }
 
         // Unity sends the trigger messages to both colliders' objects, and to their bodies' objects when those differ.

@@ -9,8 +9,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
 }
@@ -24,8 +22,6 @@ namespace UnityEngine.UI
 {
     public class Graphic : EventSystems.UIBehaviour
     {
-        public Color color { get; set; } = Color.white;
-        public RectTransform rectTransform => transform as RectTransform;
     }
 
     public class Text : Graphic
@@ -35,7 +31,6 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public Sprite sprite { get; set; }
     }
 
     public class Selectable : EventSystems.UIBehaviour
