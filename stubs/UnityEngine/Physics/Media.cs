@@ -15,16 +15,16 @@ namespace UnityEngine
     {
         /// <summary>Stand-in hook: every sound started (Play or PlayOneShot), for the host and tests to read.</summary>
         public static event Action<AudioSource, AudioClip> Played;
-        float start = float.NegativeInfinity, paused = -1, oneShotEnd = float.NegativeInfinity;
+        float start = float.NegativeInfinity, oneShotEnd = float.NegativeInfinity;
         bool on;
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;   // kept, not acted on: scene sounds start when the game plays them
         public float volume { get; set; } = 1f;
         // a clip that does not loop stops by itself when its length has passed (in scaled game time)
-        public bool isPlaying => (on && paused < 0 && (loop || clip == null || Time.time - start < clip.length)) || Time.time < oneShotEnd;
-        public void Play() { on = true; paused = -1; start = Time.time; Played?.Invoke(this, clip); }
-        public void Stop() { on = false; paused = -1; oneShotEnd = float.NegativeInfinity; }
+        public bool isPlaying => (on && (loop || clip == null || Time.time - start < clip.length)) || Time.time < oneShotEnd;
+        public void Play() { on = true; start = Time.time; Played?.Invoke(this, clip); }
+        public void Stop() { on = false; oneShotEnd = float.NegativeInfinity; }
         public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + c.length); Played?.Invoke(this, c); }
     }
 

@@ -187,7 +187,6 @@ namespace UnityEngine
         {
             if (rb == null || other == null) return;
             var own = rb.GetComponent<Collider>() ?? rb.GetComponentInChildren<Collider>();
-            Vector3 ov = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector3.zero;
             rb.gameObject.SendMessage(msg, new Collision { collider = other }, SendMessageOptions.DontRequireReceiver);
             if (own != null && other.gameObject != rb.gameObject)
                 other.gameObject.SendMessage(msg, new Collision { collider = own }, SendMessageOptions.DontRequireReceiver);
