@@ -143,7 +143,7 @@ public static class Scenes
         banner.GetComponent<UISprite>().spriteName = "more_apps_frame";
         var more = banner.AddComponent<MoreApp>();
         banner.AddComponent<MouseClickEvent>();
-        more.androidID = "com.nordaro.cricketplaypremierleague"; more.WPID = more.androidID; more.OverICON = Spr("more_apps_icon");
+        more.androidID = "YOUR_ANDROID_APP_ID"; more.WPID = more.androidID; more.OverICON = Spr("more_apps_icon");
         more.InternalPart = Obj("MoreAppsImage", banner, typeof(UITexture), typeof(onclickcross));
 
         // gift screen: GiftManager stays on an always-active object, its panel is a screen

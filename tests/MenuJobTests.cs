@@ -318,7 +318,7 @@ public class MenuJobTests
             {
                 Play.Start(keepPrefs: run > 0);
                 Play.Do("wait 1");
-                Assert.Contains(MoreAppsServer.Requests, r => r.StartsWith("/MoreApps/MoreApp/search?val=com.nordaro.cricketplaypremierleague"));
+                Assert.Contains(MoreAppsServer.Requests, r => r.StartsWith("/MoreApps/MoreApp/search?val=YOUR_ANDROID_APP_ID"));
                 Assert.Equal(1, Play.Find("MoreAppsImage").GetComponent<UITexture>().mainTexture.width);   // the served 1x1 image
                 Assert.Equal(1f, Play.Find("MoreAppsBanner").GetComponent<UISprite>().alpha);
                 Play.Do("click MoreAppsBanner");
@@ -332,18 +332,16 @@ public class MenuJobTests
         Assert.Equal(0f, Play.Find("MoreAppsBanner").GetComponent<UISprite>().alpha);
     }
 
-    const string RemoveAdsSku = "com.nordaro.cricketplaypremierleague.removead";
-
     [Fact]
     public void Job16_RemoveAds_StaysAfterTheUnpaidAnswer_GoesAfterAPurchase()
     {
         Play.Start();
         Play.Do("click RemoveAdsButton", "wait 0.2");
-        Assert.Contains(RemoveAdsSku, Prime31.GoogleIAB.PurchasesAsked);
+        string sku = Assert.Single(Prime31.GoogleIAB.PurchasesAsked);
         Assert.True(M.On("RemoveAdsButton"));
         Assert.NotEqual("true", PlayerPrefs.GetString("removeads"));
 
-        Prime31.GoogleIABManager.RaisePurchaseSucceeded(RemoveAdsSku);
+        Prime31.GoogleIABManager.RaisePurchaseSucceeded(sku);
         Play.Do("wait 0.2");
         Assert.Equal("true", PlayerPrefs.GetString("removeads"));
         Assert.Null(M.Any("RemoveAdsButton"));
