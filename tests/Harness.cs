@@ -62,5 +62,7 @@ public static class Play
 
     public static GameObject Find(string name) => Commands.FindActive(name);
 
+    public static bool On(string name) => Find(name) != null;
+
     public static string Label(string name) => Find(name).GetComponent<UILabel>().text;
 }

@@ -11,7 +11,6 @@ static class MatchPlay
     public static GameStateManager G => GameStateManager.gsm;
     public static OverManager Ovm => OverManager.ovm;
     public static STATES State => G.CurrentState;
-    public static bool On(string name) => Play.Find(name) != null;
     public static readonly HashSet<STATES> Seen = new HashSet<STATES>();
 
     /// <summary>Runs frames until the condition holds (false after that much game time).</summary>
@@ -33,7 +32,7 @@ static class MatchPlay
     public static void Launch(int seed = 1, bool keepPrefs = false)
     {
         Play.Start(seed: seed, keepPrefs: keepPrefs);
-        Assert.True(On("QuickMatchButton"), Play.Screen());
+        Assert.True(Play.On("QuickMatchButton"), Play.Screen());
     }
 
     public static void FromMenu(bool complete, bool bat = true, int oversRight = 0)
@@ -43,9 +42,9 @@ static class MatchPlay
         if (complete) Play.Do("click GameModeRightButton");
         for (int i = 0; i < oversRight; i++) Play.Do("click OversRightButton");
         Play.Do("click GoToTossButton");
-        if (complete && Until(() => On("BatButton") || On("BowlButton"), 10))
-            Play.Do("click " + (bat && On("BatButton") || !On("BowlButton") ? "BatButton" : "BowlButton"));
-        Assert.True(Until(() => On("GameStateManager") && State == STATES.FIRST_BATTING_SHEET, 10), Play.Screen());
+        if (complete && Until(() => Play.On("BatButton") || Play.On("BowlButton"), 10))
+            Play.Do("click " + (bat && Play.On("BatButton") || !Play.On("BowlButton") ? "BatButton" : "BowlButton"));
+        Assert.True(Until(() => Play.On("GameStateManager") && State == STATES.FIRST_BATTING_SHEET, 10), Play.Screen());
     }
 
     static int shotFor = -1, side;
@@ -59,16 +58,16 @@ static class MatchPlay
         Seen.Add(State);
         int balls = Ovm.currentInnings.deliveries.Count;
         var ballZ = BallInformationHolder.ballInfo.transform.position.z;
-        if (On("TargetContinueButton")) Play.Do("click TargetContinueButton");
-        else if (On("VsNextButton")) Play.Do("click VsNextButton");
-        else if (On("SheetNextButton")) Play.Do("click SheetNextButton");
-        else if (State == STATES.TUTORIAL_SCREEN) Play.Do(On("TutorialSwipe") ? "click TutorialSwipe" : "click TutorialTouch");
-        else if (State == STATES.CONTROLS_READY && G.isBowlingUIOn && On("SpeedArrow") && !BowlingUIControls.instance.isBallAvailable)
+        if (Play.On("TargetContinueButton")) Play.Do("click TargetContinueButton");
+        else if (Play.On("VsNextButton")) Play.Do("click VsNextButton");
+        else if (Play.On("SheetNextButton")) Play.Do("click SheetNextButton");
+        else if (State == STATES.TUTORIAL_SCREEN) Play.Do(Play.On("TutorialSwipe") ? "click TutorialSwipe" : "click TutorialTouch");
+        else if (State == STATES.CONTROLS_READY && G.isBowlingUIOn && Play.On("SpeedArrow") && !BowlingUIControls.instance.isBallAvailable)
             Play.Do("click SpeedArrow", "wait 0.4", "click SpeedArrow", "click " + Swings[side++ % Swings.Length]);
-        else if (State == STATES.CONTROLS_READY && G.isBattingUIOn && On("ReadyButton")) Play.Do("click ReadyButton");
+        else if (State == STATES.CONTROLS_READY && G.isBattingUIOn && Play.On("ReadyButton")) Play.Do("click ReadyButton");
         else if (shot != null && shotFor != balls && G.isBattingUIOn && ballZ > (shot.StartsWith("swipe") ? -3.6f : -1.6f) && ballZ < 1
                  && (State == STATES.BOWLER_BALLED || State == STATES.BATSMAN_TRIGGER)) { shotFor = balls; Play.Do(shot); }
-        else if (On("RunButton")) Play.Do("click RunButton");
+        else if (Play.On("RunButton")) Play.Do("click RunButton");
         else Engine.Frame();
     }
 
@@ -104,7 +103,7 @@ public class MatchTests
         Assert.Equal(1, MatchMakingData.mmd.noOfOvers);
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.TUTORIAL_SCREEN || MatchPlay.State == STATES.CONTROLS_READY, null);
         Assert.Equal(STATES.TUTORIAL_SCREEN, MatchPlay.State);   // the first match: the tutorial after the walk-in
-        Assert.True(MatchPlay.On("TutorialTouch"));
+        Assert.True(Play.On("TutorialTouch"));
 
         // the user bats; the AI bowls; shots by button
         MatchPlay.PlayUntil(() => MatchPlay.TargetUp);
@@ -123,13 +122,13 @@ public class MatchTests
         Assert.Contains(chase.deliveries, b => b.isStruckByBat);
         Assert.Contains(STATES.UMPIRE_DECISIONS, MatchPlay.Seen);
         Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
-        Assert.True(MatchPlay.On(MatchPlay.ExpectedWindow(first, chase)));
+        Assert.True(Play.On(MatchPlay.ExpectedWindow(first, chase)));
         Assert.Equal(chase.runsScored + "/" + chase.wicketsFallen, Play.Label("RunsAndWickets"));
 
         Play.Do("click ResultMainMenuButton");
         Assert.Equal("MenuScene", Engine.LoadedScene);
-        Assert.True(MatchPlay.On("QuickMatchButton"));
-        Assert.False(MatchPlay.On("GameStateManager"));
+        Assert.True(Play.On("QuickMatchButton"));
+        Assert.False(Play.On("GameStateManager"));
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -153,7 +152,7 @@ public class MatchTests
         Assert.Same(MatchMakingData.mmd.yourTeam, chase.battingTeam);
         Assert.Contains(chase.deliveries, b => b.isStruckByBat);
         Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
-        Assert.True(MatchPlay.On(MatchPlay.ExpectedWindow(first, chase)));
+        Assert.True(Play.On(MatchPlay.ExpectedWindow(first, chase)));
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -162,7 +161,7 @@ public class MatchTests
     {
         MatchPlay.ToMatch(complete: true, bat: false);   // the user bowls first
         var inn = OverManager.ovm.currentInnings;
-        MatchPlay.PlayUntil(() => inn.deliveries.Count >= 2 && MatchPlay.State == STATES.CONTROLS_READY && !MatchPlay.On("SheetNextButton"), null);
+        MatchPlay.PlayUntil(() => inn.deliveries.Count >= 2 && MatchPlay.State == STATES.CONTROLS_READY && !Play.On("SheetNextButton"), null);
 
         Play.Do("click BattingCardButton");
         var bat = inn.battingTeam.hoosterPlayers;
@@ -210,23 +209,23 @@ public class MatchTests
 
         Play.Do("click PauseButton", "wait 3");
         Assert.Equal(0, Time.timeScale);
-        Assert.True(MatchPlay.On("PauseDialog"));
+        Assert.True(Play.On("PauseDialog"));
         Assert.Equal(state, MatchPlay.State);
         Assert.Equal(bowler, GameObject.Find("Bowler").transform.position);   // nothing moves while paused
 
         Play.Do("click ResumeButton", "wait 0.5");
         Assert.Equal(1, Time.timeScale);
-        Assert.False(MatchPlay.On("PauseDialog"));
+        Assert.False(Play.On("PauseDialog"));
         Assert.NotEqual(bowler, GameObject.Find("Bowler").transform.position);
 
         Play.Do("key Escape");
         Assert.Equal(0, Time.timeScale);
-        Assert.True(MatchPlay.On("PauseDialog"));
+        Assert.True(Play.On("PauseDialog"));
         Play.Do("click PauseMenuButton");
         Assert.Equal(1, Time.timeScale);
         Assert.Equal("MenuScene", Engine.LoadedScene);
-        Assert.True(MatchPlay.On("QuickMatchButton"));
-        Assert.False(MatchPlay.On("ScorePanel"));
+        Assert.True(Play.On("QuickMatchButton"));
+        Assert.False(Play.On("ScorePanel"));
         Assert.Empty(Engine.Exceptions);
     }
 }

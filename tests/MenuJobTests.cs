@@ -10,7 +10,6 @@ using Xunit;
 static class M
 {
     public static GameObject Any(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
-    public static bool On(string name) => Play.Find(name) != null;
     public static string Sprite(string name) => Play.Find(name).GetComponent<UISprite>().spriteName;
     public static string Icon(string name) => Play.Find(name).GetComponent<UI2DSprite>().sprite2D.name;
     public static string Text(string name) => Play.Find(name).GetComponent<UnityEngine.UI.Text>().text;
@@ -69,12 +68,12 @@ public class MenuJobTests
         {
             Play.Do("click " + button);
             Assert.Same(mode, MatchMakingData.mmd.mode);
-            Assert.True(M.On("TeamSelectionScreen"));
-            Assert.False(M.On("MainMenu"));
+            Assert.True(Play.On("TeamSelectionScreen"));
+            Assert.False(Play.On("MainMenu"));
             Assert.Equal(ScreenStates.TeamSelection, ReturnButtonHandeller.rbh.CurrentScreen);
             Play.Do("click TeamBackButton");
         }
-        Assert.False(M.On("T20LockedButton"));   // T20 starts unlocked
+        Assert.False(Play.On("T20LockedButton"));   // T20 starts unlocked
         Play.Do("click ODILockedButton");
         Assert.Equal("inAppStore 1", Engine.LoadedScene);
         Assert.Empty(Engine.Exceptions);
@@ -104,8 +103,8 @@ public class MenuJobTests
         Play.Do("click TeamNextButton");
         Assert.Equal("Punjab", MatchMakingData.mmd.yourTeam.fullName);
         Assert.Equal("Kolkata", MatchMakingData.mmd.opponentTeam.fullName);
-        Assert.True(M.On("GameSettingsScreen"));
-        Assert.False(M.On("TeamSelectionScreen"));
+        Assert.True(Play.On("GameSettingsScreen"));
+        Assert.False(Play.On("TeamSelectionScreen"));
         Assert.Equal(20, MatchMakingData.mmd.noOfOvers);   // T20's default overs
         Assert.Equal("20", Play.Label("OversLabel"));
     }
@@ -146,14 +145,14 @@ public class MenuJobTests
             Play.Start(seed: seed);
             M.ToToss(complete: true);
             Assert.Equal(ScreenStates.NOPROCESSING, ReturnButtonHandeller.rbh.CurrentScreen);
-            bool won = M.On("TossWonImage");
-            Assert.NotEqual(won, M.On("TossLostImage"));
+            bool won = Play.On("TossWonImage");
+            Assert.NotEqual(won, Play.On("TossLostImage"));
             Assert.Equal(won, MatchMakingData.mmd.tossWon);
-            if (won) Assert.True(M.On("BatButton") && M.On("BowlButton"));
+            if (won) Assert.True(Play.On("BatButton") && Play.On("BowlButton"));
             else
             {
-                Assert.NotEqual(M.On("BatButton"), M.On("BowlButton"));
-                Assert.Equal(M.On("BatButton"), MatchMakingData.mmd.userBatsFirst);
+                Assert.NotEqual(Play.On("BatButton"), Play.On("BowlButton"));
+                Assert.Equal(Play.On("BatButton"), MatchMakingData.mmd.userBatsFirst);
             }
             sawWon |= won; sawLost |= !won;
         }
@@ -168,8 +167,8 @@ public class MenuJobTests
         Play.Start();
         M.ToToss(complete: false);
         Assert.False(MatchMakingData.mmd.userBatsFirst);   // bowls first, so the user chases
-        Assert.False(M.On("TossScreen"));
-        Assert.True(M.On("ScorePanel"));   // the bowling sheet loaded the match
+        Assert.False(Play.On("TossScreen"));
+        Assert.True(Play.On("ScorePanel"));   // the bowling sheet loaded the match
     }
 
     [Fact]
@@ -183,9 +182,9 @@ public class MenuJobTests
         Assert.Equal("M Agarwal", names[0]);
         Assert.Equal("Z Khan", names[10]);
         Assert.True(MatchMakingData.mmd.userBatsFirst);
-        Assert.False(M.On("MenuRoot"));   // the menu closed
+        Assert.False(Play.On("MenuRoot"));   // the menu closed
         Assert.Equal("MenuScene", Engine.LoadedScene);   // the match was loaded over it
-        Assert.True(M.On("ScorePanel"));
+        Assert.True(Play.On("ScorePanel"));
         Assert.Equal("DEL", Play.Label("Country"));
         Assert.Empty(Engine.Exceptions);
     }
@@ -223,7 +222,7 @@ public class MenuJobTests
         Assert.False(music.isPlaying);
 
         Play.Do("click SettingsBackButton");
-        Assert.True(M.On("MainMenu"));
+        Assert.True(Play.On("MainMenu"));
         Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
         Play.Do("click SoundIcon");   // the menu's own sound icon
         Assert.True(Prefences.p.IsSoundActive());
@@ -247,12 +246,12 @@ public class MenuJobTests
         Assert.Equal(25, M.Coins);
         Assert.Equal(2, PlayerPrefs.GetInt("HelicopterShot"));
         Assert.Equal("SORRY YOU DON'T HAVE ENOUGH COINS", M.Text("NotificationText"));
-        Assert.True(M.On("ShotPanel"));
+        Assert.True(Play.On("ShotPanel"));
         Play.Do("click NotificationCrossButton");
-        Assert.True(M.On("CoinPanel"));   // the coin tab once the message closed
-        Assert.False(M.On("ShotPanel"));
+        Assert.True(Play.On("CoinPanel"));   // the coin tab once the message closed
+        Assert.False(Play.On("ShotPanel"));
         Play.Do("click ShotsTab");
-        Assert.True(M.On("ShotPanel"));
+        Assert.True(Play.On("ShotPanel"));
         Play.Do("click StoreBackButton");
         Assert.Equal("MenuScene", Engine.LoadedScene);
         Assert.Empty(Engine.Exceptions);
@@ -263,14 +262,14 @@ public class MenuJobTests
     {
         Play.Start();
         Play.Do("click GiftButton");
-        Assert.True(M.On("GiftScreen"));
+        Assert.True(Play.On("GiftScreen"));
         var note = M.Any("RewardNotification").GetComponent<Animator>();
         Play.Do("click FacebookLoginButton");
         Assert.Equal(350, M.Coins);
         Assert.Equal("YOU HAVE EARNED 300 COINS", M.Text("NotificationText"));
         Assert.True(note.GetBool("Start"));
-        Assert.True(M.On("FacebookLogoutButton"));
-        Assert.False(M.On("FacebookLoginButton"));
+        Assert.True(Play.On("FacebookLogoutButton"));
+        Assert.False(Play.On("FacebookLoginButton"));
         Play.Do("wait 3.1");
         Assert.False(note.GetBool("Start"));   // shown for 3 s
 
@@ -287,8 +286,8 @@ public class MenuJobTests
         Assert.Equal("YOU HAVE EARNED 20 COINS", M.Text("NotificationText"));
 
         Play.Do("click GiftBackButton");
-        Assert.True(M.On("MainMenu"));
-        Assert.False(M.On("GiftScreen"));
+        Assert.True(Play.On("MainMenu"));
+        Assert.False(Play.On("GiftScreen"));
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -297,10 +296,10 @@ public class MenuJobTests
     {
         Play.Start();
         Play.Do("key Escape");
-        Assert.True(M.On("QuitDialog"));
+        Assert.True(Play.On("QuitDialog"));
         Assert.Equal(ScreenStates.QuitDialog, ReturnButtonHandeller.rbh.CurrentScreen);
         Play.Do("key Escape");
-        Assert.False(M.On("QuitDialog"));
+        Assert.False(Play.On("QuitDialog"));
         Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
         Play.Do("key Escape", "click QuitYesButton");
         Assert.True(Engine.QuitRequested);
@@ -338,7 +337,7 @@ public class MenuJobTests
         Play.Start();
         Play.Do("click RemoveAdsButton", "wait 0.2");
         string sku = Assert.Single(Prime31.GoogleIAB.PurchasesAsked);
-        Assert.True(M.On("RemoveAdsButton"));
+        Assert.True(Play.On("RemoveAdsButton"));
         Assert.NotEqual("true", PlayerPrefs.GetString("removeads"));
 
         Prime31.GoogleIABManager.RaisePurchaseSucceeded(sku);
@@ -415,11 +414,11 @@ public class MenuJobTests
     {
         Play.Start(Scenes.TapjoyDemo);
         Assert.Equal("Auto Cache: DISABLED", M.Text("AutoCacheStatus"));
-        Assert.True(M.On("DemoOfferwallButton"));
+        Assert.True(Play.On("DemoOfferwallButton"));
         Application.platform = RuntimePlatform.IPhonePlayer;
         Engine.LoadScene(Array.IndexOf(Scenes.Names, Scenes.TapjoyDemo));
         Commands.Frames(3);
-        Assert.False(M.On("DemoOfferwallButton"));
+        Assert.False(Play.On("DemoOfferwallButton"));
         Play.Do("key Escape");
         Assert.True(Engine.QuitRequested);
     }

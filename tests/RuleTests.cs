@@ -52,7 +52,7 @@ public class RuleTests
             Assert.Equal(coins -= price, M.Coins);
         }
         foreach (var k in new[] { "HelicopterShot", "ScoopShot", "UpperShot", "PowerShot" }) Assert.Equal(2 + 5 + 2, PlayerPrefs.GetInt(k));
-        Assert.True(M.On("ShotPanel"));
+        Assert.True(Play.On("ShotPanel"));
         Play.Do("click BuyScoopButton");
         Assert.Equal("SORRY YOU DON'T HAVE ENOUGH COINS", M.Text("NotificationText"));
         Assert.Equal(0, M.Coins);
@@ -85,7 +85,7 @@ public class RuleTests
         Play.Start();
         Play.Do("click ODILockedButton", "click StoreBackButton");
         Assert.Equal("MenuScene", Engine.LoadedScene);
-        Assert.True(M.On("MainMenu"));
+        Assert.True(Play.On("MainMenu"));
         Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
     }
 
@@ -94,28 +94,28 @@ public class RuleTests
     {
         Play.Start();
         Play.Do("click SettingsButton", "key Escape");   // settings: the menu scene again
-        Assert.True(M.On("MainMenu"));
-        Assert.False(M.On("SettingsScreen"));
-        Assert.False(M.On("QuitDialog"));
+        Assert.True(Play.On("MainMenu"));
+        Assert.False(Play.On("SettingsScreen"));
+        Assert.False(Play.On("QuitDialog"));
         Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
 
         Play.Do("click IPLButton", "key Escape");   // team selection: back to the menu
-        Assert.True(M.On("MainMenu"));
-        Assert.False(M.On("TeamSelectionScreen"));
+        Assert.True(Play.On("MainMenu"));
+        Assert.False(Play.On("TeamSelectionScreen"));
         Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
 
         M.ToToss(complete: true);
         Play.Do("key Escape");   // the toss takes no back key
-        Assert.True(M.On("TossScreen"));
-        Assert.False(M.On("MainMenu"));
+        Assert.True(Play.On("TossScreen"));
+        Assert.False(Play.On("MainMenu"));
 
         Play.Start();
         Play.Do("click StoreButton", "click BuyPowerButton", "key Escape");   // the store: an open message closes first
         Assert.Equal("inAppStore 1", Engine.LoadedScene);
-        Assert.False(M.On("NotificationPanel"));
+        Assert.False(Play.On("NotificationPanel"));
         Play.Do("key Escape");
         Assert.Equal("MenuScene", Engine.LoadedScene);
-        Assert.True(M.On("MainMenu"));
+        Assert.True(Play.On("MainMenu"));
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -127,7 +127,7 @@ public class RuleTests
         Facebook.Unity.FB.LoginSucceeds = false;
         Play.Do("click FacebookLoginButton");
         Assert.Equal(50, M.Coins);
-        Assert.True(M.On("FacebookLoginButton"));
+        Assert.True(Play.On("FacebookLoginButton"));
 
         Facebook.Unity.FB.LoginSucceeds = true;
         Facebook.Unity.FB.SharePosted = false;

@@ -105,8 +105,8 @@ public class ScoringTests
             Assert.Equal(c.chase.Length, chase.deliveries.Count);   // the chase stops at the ball that passes the target
             Assert.True(chase.isInningOver);
             Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
-            Assert.True(MatchPlay.On(c.window), c.window);
-            Assert.Equal(1, new[] { "WonWindow", "LostWindow", "TiedWindow" }.Count(MatchPlay.On));
+            Assert.True(Play.On(c.window), c.window);
+            Assert.Equal(1, new[] { "WonWindow", "LostWindow", "TiedWindow" }.Count(Play.On));
             Assert.Equal(c.status, Play.Label("ResultStatus"));
         }
     }
@@ -116,7 +116,7 @@ public class ScoringTests
     {
         MatchPlay.Launch();
         Play.Do("click StoreButton", "click BuyUpperCutButton", "click StoreBackButton");
-        Assert.True(MatchPlay.On("QuickMatchButton"), Play.Screen());
+        Assert.True(Play.On("QuickMatchButton"), Play.Screen());
         MatchPlay.FromMenu(complete: false);
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY, null);
         var sp = ScorePanel.sp;
@@ -139,10 +139,10 @@ public class ScoringTests
         Assert.Equal(0, PlayerPrefs.GetInt("TutorialCount"));
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.TUTORIAL_SCREEN || MatchPlay.State == STATES.CONTROLS_READY, null);
         Assert.Equal(STATES.TUTORIAL_SCREEN, MatchPlay.State);
-        Assert.True(MatchPlay.On("TutorialTouch"));
+        Assert.True(Play.On("TutorialTouch"));
         Play.Do("click TutorialTouch");
         Assert.Equal(STATES.CONTROLS_READY, MatchPlay.State);
-        Assert.False(MatchPlay.On("TutorialTouch"));
+        Assert.False(Play.On("TutorialTouch"));
 
         MatchPlay.ToMatch(complete: false, keepPrefs: true);   // a later match, in the next run
         MatchPlay.PlayUntil(() => MatchPlay.Seen.Contains(STATES.FIRST_WALKIN) && MatchPlay.State != STATES.FIRST_WALKIN, null);
