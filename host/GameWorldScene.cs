@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using static Scenes;
 
 public static class GameWorldScene
 {
@@ -12,8 +13,6 @@ public static class GameWorldScene
         go.transform.position = new Vector3(x, y, z);
         return go;
     }
-    static GameObject Off(GameObject go) { go.SetActive(false); return go; }
-    static UILabel L(string name, GameObject parent, string text) { var l = Scenes.Obj(name, parent).AddComponent<UILabel>(); l.text = text; return l; }
     static UISprite S(string name, GameObject parent, string sprite) { var s = Scenes.Obj(name, parent).AddComponent<UISprite>(); s.spriteName = sprite; return s; }
     static GameObject B(string name, GameObject parent, string caption, params EventDelegate.Callback[] calls) => Scenes.Button(name, parent, caption, calls);
     static BoxCollider Box(GameObject go, float sx, float sy, float sz, bool trigger)
@@ -196,15 +195,15 @@ public static class GameWorldScene
         // score bar, with the pause dialog, the scorecard buttons and the radar (a map camera fitted into the bar by UIViewport)
         var spGo = Scenes.Obj("ScorePanel", ui, typeof(UIPanel));
         var sp = spGo.AddComponent<ScorePanel>();
-        sp.Country = L("Country", spGo, ""); sp.RunsAndWickets = L("RunsAndWickets", spGo, "0/0"); sp.Over = L("Over", spGo, "0.0");
-        sp.ThisOverScore = L("ThisOverScore", spGo, ""); sp.generalStatus = L("GeneralStatus", spGo, ""); sp.yourSmallFlag = S("SmallFlag", spGo, "");
+        sp.Country = Label("Country", spGo, ""); sp.RunsAndWickets = Label("RunsAndWickets", spGo, "0/0"); sp.Over = Label("Over", spGo, "0.0");
+        sp.ThisOverScore = Label("ThisOverScore", spGo, ""); sp.generalStatus = Label("GeneralStatus", spGo, ""); sp.yourSmallFlag = S("SmallFlag", spGo, "");
         sp.PauseButton = B("PauseButton", spGo, "II", sp.pauseButtonPressed).GetComponent<UIButton>();
         sp.PauseDialog = Off(Scenes.Obj("PauseDialog", spGo));
-        L("PausedTitle", sp.PauseDialog, "PAUSED");
+        Label("PausedTitle", sp.PauseDialog, "PAUSED");
         B("ResumeButton", sp.PauseDialog, "RESUME", sp.pauseButtonPressed);
         B("PauseMenuButton", sp.PauseDialog, "MAIN MENU", sp.menuButtonPressed);
         sp.swipe = Scenes.Obj("SwipeZone", spGo);
-        sp.displayDialogSpecialShotInfo = L("SpecialShotInfo", spGo, "SPECIAL SHOTS: TAP ONE ONCE YOU ARE READY").gameObject;
+        sp.displayDialogSpecialShotInfo = Label("SpecialShotInfo", spGo, "SPECIAL SHOTS: TAP ONE ONCE YOU ARE READY").gameObject;
         var radar = O("Radar", spGo, 0, 150, 0, typeof(Camera));
         radar.transform.rotation = Quaternion.Euler(90, 0, 0);
         radar.GetComponent<Camera>().orthographic = true;
@@ -222,22 +221,22 @@ public static class GameWorldScene
         var row = Scenes.Obj("SheetRow", prefabs, typeof(UISprite));
         var item = row.AddComponent<TeamSheetItem>();
         item.thisButton = row.AddComponent<UIButton>();
-        item.firstColumn = L("Name", row, ""); item.SecondColumn = L("Column2", row, ""); item.ThirdColumn = L("Column3", row, ""); item.FourthColumn = L("Column4", row, "");
+        item.firstColumn = Label("Name", row, ""); item.SecondColumn = Label("Column2", row, ""); item.ThirdColumn = Label("Column3", row, ""); item.FourthColumn = Label("Column4", row, "");
         item.GlowLine = S("GlowLine", row, "glow_line");
         its.battingSheetItemPrefab = its.vsSheetItemPrefab = row;
         its.buttonSpacing = -40; its.buttonPositionDelta = new Vector2(0, 200);
         its.parentUIPanel = Scenes.Obj("ScoreCard", itsGo, typeof(UIPanel));
         its.BattingPanel = Scenes.Obj("BattingHeader", its.parentUIPanel);
-        L("Columns", its.BattingPanel, "BATSMAN  STATUS  RUNS  BALLS");
+        Label("Columns", its.BattingPanel, "BATSMAN  STATUS  RUNS  BALLS");
         its.BowlingPanel = Off(Scenes.Obj("BowlingHeader", its.parentUIPanel));
-        L("Columns", its.BowlingPanel, "BOWLER  OVERS  RUNS  (tap a bowler to bowl next)");
+        Label("Columns", its.BowlingPanel, "BOWLER  OVERS  RUNS  (tap a bowler to bowl next)");
         its.parentOfBattingSheetItems = Scenes.Obj("Rows", its.parentUIPanel);
         its.HolderOversExtrasTotal = Scenes.Obj("Totals", its.parentUIPanel);
-        its.totalOversPlayed = L("TotalOvers", its.HolderOversExtrasTotal, ""); its.totalRunsScored = L("TotalRuns", its.HolderOversExtrasTotal, "");
-        its.totalExtras = L("TotalExtras", its.HolderOversExtrasTotal, ""); its.Wickets = L("TotalWickets", its.HolderOversExtrasTotal, "");
+        its.totalOversPlayed = Label("TotalOvers", its.HolderOversExtrasTotal, ""); its.totalRunsScored = Label("TotalRuns", its.HolderOversExtrasTotal, "");
+        its.totalExtras = Label("TotalExtras", its.HolderOversExtrasTotal, ""); its.Wickets = Label("TotalWickets", its.HolderOversExtrasTotal, "");
         B("SheetNextButton", its.parentUIPanel, "NEXT", its.NextBtn);
         its.VsPanel = Scenes.Obj("VsCard", itsGo);
-        its.yourTeamName = L("YourTeamName", its.VsPanel, ""); its.opponentTeamName = L("OpponentTeamName", its.VsPanel, "");
+        its.yourTeamName = Label("YourTeamName", its.VsPanel, ""); its.opponentTeamName = Label("OpponentTeamName", its.VsPanel, "");
         its.parentOfVsSheetItems = Scenes.Obj("VsRows", its.VsPanel);
         B("VsNextButton", its.VsPanel, "NEXT", its.NextBtn);
         its.StartCoroutine(NameRows(its.parentOfBattingSheetItems.transform, "SheetRow", its.parentOfVsSheetItems.transform, "VsRow"));
@@ -245,26 +244,26 @@ public static class GameWorldScene
         // target sheet (between the innings) and the result screen
         var tsGo = Off(Scenes.Obj("TargetSheet", ui));
         var ts = tsGo.AddComponent<TargetSheet>();
-        L("TargetTitle", tsGo, "TARGET");
-        ts.targetMessage = L("TargetMessage", tsGo, ""); ts.yourTeam = S("YourFlag", tsGo, ""); ts.opponentTeam = S("OpponentFlag", tsGo, "");
+        Label("TargetTitle", tsGo, "TARGET");
+        ts.targetMessage = Label("TargetMessage", tsGo, ""); ts.yourTeam = S("YourFlag", tsGo, ""); ts.opponentTeam = S("OpponentFlag", tsGo, "");
         B("TargetContinueButton", tsGo, "CONTINUE", ts.Hide);
         gsm.targetSheetGo = ump.targetSheetGo = tsGo;
         var mrs = Scenes.Obj("MatchResult", ui).AddComponent<MatchResultScreen>();
         mrs.uiRoot = Scenes.Obj("ResultPanel", mrs.gameObject);
         mrs.bg = S("ResultBackground", mrs.uiRoot, "result_bg").gameObject;
-        mrs.wonWindow = Scenes.Obj("WonWindow", mrs.uiRoot); L("WonText", mrs.wonWindow, "YOU WON");
-        mrs.lossWindow = Scenes.Obj("LostWindow", mrs.uiRoot); L("LostText", mrs.lossWindow, "YOU LOST");
-        mrs.tiedWindow = Off(Scenes.Obj("TiedWindow", mrs.uiRoot)); L("TiedText", mrs.tiedWindow, "MATCH TIED");
-        mrs.teamName = L("ResultTeamName", mrs.uiRoot, ""); mrs.status = L("ResultStatus", mrs.uiRoot, "");
+        mrs.wonWindow = Scenes.Obj("WonWindow", mrs.uiRoot); Label("WonText", mrs.wonWindow, "YOU WON");
+        mrs.lossWindow = Scenes.Obj("LostWindow", mrs.uiRoot); Label("LostText", mrs.lossWindow, "YOU LOST");
+        mrs.tiedWindow = Off(Scenes.Obj("TiedWindow", mrs.uiRoot)); Label("TiedText", mrs.tiedWindow, "MATCH TIED");
+        mrs.teamName = Label("ResultTeamName", mrs.uiRoot, ""); mrs.status = Label("ResultStatus", mrs.uiRoot, "");
         B("ResultMainMenuButton", mrs.uiRoot, "MAIN MENU", mrs.mainButton);
 
         // running button, status pop-up, the umpire's signal pops
         running.RunningUI = Off(Scenes.Obj("RunningUI", ui));
         B("RunButton", running.RunningUI, "RUN", running.runButtonPressed);
         var pop = Scenes.Obj("PopStatus", ui).AddComponent<PopStatus>();
-        pop.firstLine = L("StatusLine1", pop.gameObject, ""); pop.secondLine = L("StatusLine2", pop.gameObject, ""); pop.thirdLine = L("StatusLine3", pop.gameObject, "");
+        pop.firstLine = Label("StatusLine1", pop.gameObject, ""); pop.secondLine = Label("StatusLine2", pop.gameObject, ""); pop.thirdLine = Label("StatusLine3", pop.gameObject, "");
         var pops = Scenes.Obj("UmpirePops", ui).AddComponent<UmpireDecisionPops>();
-        Transform Pop(string n, string text) { var go = Off(L(n, pops.gameObject, text).gameObject); Anim(go, 1f, "pop_" + text.ToLowerInvariant()); return go.transform; }
+        Transform Pop(string n, string text) { var go = Off(Label(n, pops.gameObject, text).gameObject); Anim(go, 1f, "pop_" + text.ToLowerInvariant()); return go.transform; }
         pops.OUT = Pop("OutPop", "OUT"); pops.SIX = Pop("SixPop", "SIX"); pops.FOUR = Pop("FourPop", "FOUR");
         pops.NOBALL = Pop("NoBallPop", "NO BALL"); pops.WIDE = Pop("WidePop", "WIDE"); pops.FREEHIT = Pop("FreeHitPop", "FREE HIT");
         pops.StartCoroutine(HideEndedPops(pops.transform));
@@ -293,12 +292,12 @@ public static class GameWorldScene
         buc.newControls = sp.ShotButton = Scenes.Obj("SpecialShots", batGo);
         GameObject Special(string n, string caption, EventDelegate.Callback call, string sprite, out UILabel count)
         {
-            var go = B(n, buc.newControls, caption, call); count = L(n + "Count", go, "0"); Switch(go, sprite + "_off", sprite + "_on"); return go;
+            var go = B(n, buc.newControls, caption, call); count = Label(n + "Count", go, "0"); Switch(go, sprite + "_off", sprite + "_on"); return go;
         }
         sp.helicopterShotTextureSwitcher = Special("HelicopterShot", "HELICOPTER", buc.OnHelicopterClick, "helicopter", out sp.helicopterShots).GetComponent<SpriteTextureSwitcher>();
         sp.scoopShotTextureSwitcher = Special("ScoopShot", "SCOOP", buc.OnScoopClick, "scoop", out sp.scoopShots).GetComponent<SpriteTextureSwitcher>();
         sp.upperCutTextureSwitcher = Special("UpperCutShot", "UPPER CUT", buc.OnUpperCut, "uppercut", out sp.upperCuts).GetComponent<SpriteTextureSwitcher>();
-        sp.powerHits = L("PowerHitCount", power, "0");
+        sp.powerHits = Label("PowerHitCount", power, "0");
 
         // bowling controls: the speed arrow (a 3D collider seen only by its own camera), swing, side and power ball GUITextures,
         // the bounce marker dragged by touch; the earlier panel (BowlingControl) reads the same buttons

@@ -24,9 +24,9 @@ public static class Scenes
         if (parent != null) go.transform.SetParent(parent.transform, false);
         return go;
     }
-    static GameObject Off(GameObject go) { go.SetActive(false); return go; }
+    public static GameObject Off(GameObject go) { go.SetActive(false); return go; }
     static T Add<T>(string name, GameObject parent) where T : Component => Obj(name, parent, typeof(T)).GetComponent<T>();
-    static UILabel Label(string name, GameObject parent, string text) { var l = Add<UILabel>(name, parent); l.text = text; return l; }
+    public static UILabel Label(string name, GameObject parent, string text) { var l = Add<UILabel>(name, parent); l.text = text; return l; }
     static GameObject Picture(string name, GameObject parent, string texture) { var t = Add<UITexture>(name, parent); t.mainTexture = texture == null ? null : Tex(texture); return t.gameObject; }
     static Text UText(string name, GameObject parent, string text) { var t = Obj(name, parent, typeof(RectTransform), typeof(Text)).GetComponent<Text>(); t.text = text; return t; }
 
