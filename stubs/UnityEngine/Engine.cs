@@ -219,7 +219,7 @@ namespace UnityEngine
         }
 
         // Instantiate: copies the whole hierarchy, then points references into the original at the copy.
-        internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        internal static Object Clone(Object original)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.go;
@@ -235,8 +235,6 @@ namespace UnityEngine
                 root.name = src.name + "(Clone)";
                 var rt = root.transform; var st = src.transform;
                 rt.lp = st.position; rt.lr = st.rotation; rt.ls = st.lossyScale;
-                if ((object)parent != null) { rt.SetParent(parent, worldStays); if (!worldStays) { rt.lp = st.lp; rt.lr = st.lr; rt.ls = st.ls; } }
-                if (pos.HasValue) { rt.position = pos.Value; rt.rotation = rot.Value; }
             }
             finally { building = was; }
             RefreshTree(root);

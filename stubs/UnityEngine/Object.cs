@@ -33,7 +33,7 @@ namespace UnityEngine
             if ((object)g != null) g.transform.root.gameObject.keep = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, false, null, null);
+        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original);
     }
 
     public sealed class GameObject : Object
