@@ -153,6 +153,10 @@ public class MatchTests
         Assert.Contains(chase.deliveries, b => b.isStruckByBat);
         Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
         Assert.True(Play.On(MatchPlay.ExpectedWindow(first, chase)));
+
+        Play.Do("key Escape");   // the result screen's back key: the menu, and time still runs
+        Assert.Equal("MenuScene", Engine.LoadedScene);
+        Assert.Equal(1, Time.timeScale);
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -134,6 +134,11 @@ public class MenuJobTests
         Assert.Equal("Batting Only", Play.Label("GameModeLabel"));
         Play.Do("click GameModeLeftButton");
         Assert.False(MatchMakingData.mmd.mode.isBattingOnly);
+
+        // another format: the screen opens on Batting Only again, and that format's mode says so
+        Play.Do("click GameSettingsBackButton", "click IPLButton", "click TeamNextButton");
+        Assert.True(MatchMakingData.mmd.mode.isBattingOnly);
+        Assert.Equal("Batting Only", Play.Label("GameModeLabel"));
     }
 
     [Fact]
@@ -223,6 +228,7 @@ public class MenuJobTests
 
         Play.Do("click SettingsBackButton");
         Assert.True(Play.On("MainMenu"));
+        Assert.Equal("sound_off", Play.Find("SoundIcon").GetComponent<GUITexture>().texture.name);
         Assert.Equal(ScreenStates.Menu, ReturnButtonHandeller.rbh.CurrentScreen);
         Play.Do("click SoundIcon");   // the menu's own sound icon
         Assert.True(Prefences.p.IsSoundActive());

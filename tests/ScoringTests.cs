@@ -133,6 +133,20 @@ public class ScoringTests
     }
 
     [Fact]
+    public void PowerBall_OneTapMakesOneDelivery()
+    {
+        MatchPlay.ToMatch(complete: true, bat: false);
+        var inn = Ovm.currentInnings;
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY && Play.On("SpeedArrow"), null);
+        Play.Do("click PowerBall");
+        Assert.Equal(1, Prefences.p.getPowerBall());
+        MatchPlay.PlayUntil(() => inn.deliveries.Count >= 2, null);
+        Assert.True(inn.deliveries[0].isPowerBall);
+        Assert.False(inn.deliveries[1].isPowerBall);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void Tutorial_FirstMatchOnly()
     {
         MatchPlay.ToMatch(complete: false);

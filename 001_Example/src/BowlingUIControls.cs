@@ -69,6 +69,7 @@ public class BowlingUIControls : MonoBehaviour {
         isSpeedControleClicked = false;
         isMovementofballClicked = false;
         isRotating = false;
+        isPowerBall = false;
 
         resetBouncePosition();
     }

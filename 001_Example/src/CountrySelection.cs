@@ -567,10 +567,12 @@ public class CountrySelection : MonoBehaviour
         PlayerPrefs.SetInt("OTI", opponentTeamIndex);
         gameSettingsScreen.SetActive(true);
         // The over choices come from the current mode, so the mode must be set on MatchMakingData
-        // before this screen opens. Calling Start again resets the over panel to its first entry.
+        // before this screen opens. Calling Start again resets the over panel to its first entry
+        // and the game mode to batting only.
         OverSelectionPanel.osp.allowedOvers = MatchMakingData.mmd.mode.allowedOvers;
         OverSelectionPanel.osp.activeIndex = 0;
         OverSelectionPanel.osp.Start();
+        GameModeSelection.gms.Start();
         // Screen id 9 tells the return-button handler which screen is showing.
         ReturnButtonHandeller.rbh.CurrentScreen = 9;
         NeocortexData.Neocortex.onCustomEventG("OnCustomStadiumScreen", NeocortexData.Neocortex.AdPlacement.AdPlacement_rewarded_video);

@@ -141,6 +141,7 @@ public class ManageScenesinMenu : MonoBehaviour {
 			OnClickBack_Setting.backclickSetting = false;
 			scene1_mainmenu.SetActive (true);
 			scene5_Setting.SetActive (false);
+			soundTexture.texture = (Prefences.p.IsSoundActive())?soundOnTexture:soundOffTexture;
 			
 			ReturnButtonHandeller.rbh.CurrentScreen = ScreenStates.Menu;
 			

@@ -39,7 +39,7 @@ public class ScorePanel : MonoBehaviour {
 	void Update ()
 	{
 		//for pausing game using keypad
-		if (Input.GetKeyUp (KeyCode.Escape) || Input.GetKeyUp (KeyCode.Home) && ReturnButtonHandeller.rbh.CurrentScreen == 9)
+		if ((Input.GetKeyUp (KeyCode.Escape) || Input.GetKeyUp (KeyCode.Home)) && ReturnButtonHandeller.rbh.CurrentScreen == 9)
 			pauseButtonPressed ();
 	}
 
