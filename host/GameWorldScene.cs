@@ -274,22 +274,24 @@ public static class GameWorldScene
         buc.Player1 = buc.batmansTrans = batsman.transform; buc.Player2 = buc.Runner = runner.transform; buc.battingCrease = battingCrease.transform; buc.bowlingCrease = bowlingCrease.transform;
         var indicator = O("BounceIndicator", field, 0, -100, 0, typeof(MeshRenderer));
         buc.arrow = indicator.transform; buc.ballIndicater = buc.ArrowPointer = indicator; buc.maxSpeed = 26;
-        buc.readyBttn = G("ReadyButton", batGo, 0.5f, 0.5f, 160, 80); Off(buc.readyBttn.gameObject);
-        buc.onoffBttncontrol = Scenes.Obj("ShotButtons", batGo);
+        // the holder that the pause hides and the resume shows; the batting code shows and hides the buttons inside it
+        var buttons = sp.ShotButton = Scenes.Obj("BattingButtons", batGo);
+        buc.readyBttn = G("ReadyButton", buttons, 0.5f, 0.5f, 160, 80); Off(buc.readyBttn.gameObject);
+        buc.onoffBttncontrol = Scenes.Obj("ShotButtons", buttons);
         string[] shots = { "SquareCut", "CoverDrive", "OffDrive", "Straight", "OnDrive", "Pull", "Hook" };
         var shotTex = new GUITexture[7];
         for (int i = 0; i < 7; i++) shotTex[i] = G(shots[i], buc.onoffBttncontrol, 0.3f + 0.1f * i, 0.08f, 150, 110);
         buc.shot_Squarecut = shotTex[0]; buc.shot_Coverdrive = shotTex[1]; buc.shot_Offdrive = shotTex[2]; buc.shot_Staright = shotTex[3];
         buc.shot_Ondrive = shotTex[4]; buc.shot_Pull = shotTex[5]; buc.shot_Hook = shotTex[6];
-        buc.buttonControl = Scenes.Obj("MoveButtons", batGo);
+        buc.buttonControl = Scenes.Obj("MoveButtons", buttons);
         buc.leftPosition = G("MoveLeft", buc.buttonControl, 0.06f, 0.35f, 150, 150);
         buc.rightPosition = G("MoveRight", buc.buttonControl, 0.16f, 0.35f, 150, 150);
         var swipe = G("SwipeIndicator", batGo, 0.5f, 0.2f, 600, 100);
         swipe.gameObject.AddComponent<FadeinandfadeOut>().Swipe_indicator = swipe;
         buc.swipeIndicator = swipe.gameObject;
-        var power = B("PowerHitButton", batGo, "POWER", buc.powerBtnPressed);
+        var power = B("PowerHitButton", buttons, "POWER", buc.powerBtnPressed);
         buc.powerBtnTextureSwitcher = Switch(power, "power_off", "power_on");
-        buc.newControls = sp.ShotButton = Scenes.Obj("SpecialShots", batGo);
+        buc.newControls = Scenes.Obj("SpecialShots", buttons);
         GameObject Special(string n, string caption, EventDelegate.Callback call, string sprite, out UILabel count)
         {
             var go = B(n, buc.newControls, caption, call); count = Label(n + "Count", go, "0"); Switch(go, sprite + "_off", sprite + "_on"); return go;

@@ -15,6 +15,8 @@ public static class Scenes
     {
         Action[] builds = { Splash, Menu, GameWorldScene.Build, Store, DailyRewards, Facebook, LeanTweenExamples, Tapjoy };
         for (int i = 0; i < Names.Length; i++) Engine.RegisterScene(Names[i], builds[i]);
+        // MoreApp's host name goes to this machine in every run: the replacement, or a port where nothing listens.
+        MoreAppsServer.PointHere();
     }
 
     // ---- small helpers ----
@@ -127,7 +129,7 @@ public static class Scenes
         mli.locked_t20 = Button("T20LockedButton", main, "T20 (LOCKED)", new[] { typeof(Onclickstore) }, mli.onclickT20Locked);
         mli.unlock_odi = Button("ODIButton", main, "ONE DAY", new[] { typeof(OnClickOneDayInternational) }, mli.onClickOneDayInternational);
         mli.locked_odi = Button("ODILockedButton", main, "ONE DAY (LOCKED)", new[] { typeof(Onclickstore) }, mli.onClickOneDayInternationalLocked);
-        Button("IPLButton", main, "PREMIER LEAGUE", new[] { typeof(OnClickIPL) }, mli.onclickIpl);
+        Button("IPLButton", main, AllModeData.ipl.name, new[] { typeof(OnClickIPL) }, mli.onclickIpl);
         Button("SettingsButton", main, "SETTINGS", new[] { typeof(OnClickSetting) });
         Button("StoreButton", main, "STORE", new[] { typeof(Onclickstore) });
         Button("MoreGamesButton", main, "MORE GAMES", new[] { typeof(OnClickMore) });

@@ -230,6 +230,13 @@ public class MatchTests
         Assert.Equal("MenuScene", Engine.LoadedScene);
         Assert.True(Play.On("QuickMatchButton"));
         Assert.False(Play.On("ScorePanel"));
+
+        // paused and resumed while bowling: the batting buttons stay hidden
+        MatchPlay.ToMatch(complete: true, bat: false);
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY && Play.On("SpeedArrow"), null);
+        Play.Do("click PauseButton", "click ResumeButton");
+        Assert.True(Play.On("SpeedArrow"));
+        Assert.False(Play.On("HelicopterShot"));
         Assert.Empty(Engine.Exceptions);
     }
 }
