@@ -31,7 +31,8 @@ namespace UnityEngine
     // Ended/Canceled ones are dropped.
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), downNext = new HashSet<KeyCode>(), upNext = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), downNext = new HashSet<KeyCode>(),
+            upNext = new HashSet<KeyCode>();
         static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         static Touch[] touchesNow = new Touch[0], touchesNext;
 
@@ -40,8 +41,18 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool isDown) => SetKey(KeyCode.Mouse0 + button, isDown);
         public static void SetKey(KeyCode k, bool isDown)
         {
-            if (isDown == held.Contains(k)) return;
-            if (isDown) { held.Add(k); downNext.Add(k); } else { held.Remove(k); upNext.Add(k); }
+            if (isDown == held.Contains(k))
+                return;
+            if (isDown)
+            {
+                held.Add(k);
+                downNext.Add(k);
+            }
+            else
+            {
+                held.Remove(k);
+                upNext.Add(k);
+            }
         }
         public static void SetTouches(params Touch[] touches) => touchesNext = touches ?? new Touch[0];
 
@@ -56,20 +67,39 @@ namespace UnityEngine
 
         internal static void BeginFrame()
         {
-            down = new HashSet<KeyCode>(downNext); up = new HashSet<KeyCode>(upNext);
-            downNext.Clear(); upNext.Clear();
-            if (touchesNext != null) { touchesNow = touchesNext; touchesNext = null; }
+            down = new HashSet<KeyCode>(downNext);
+            up = new HashSet<KeyCode>(upNext);
+            downNext.Clear();
+            upNext.Clear();
+            if (touchesNext != null)
+            {
+                touchesNow = touchesNext;
+                touchesNext = null;
+            }
         }
         internal static void EndFrame()
         {
-            down.Clear(); up.Clear();
+            down.Clear();
+            up.Clear();
             touchesNow = touchesNow.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
-                .Select(t => { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; return t; }).ToArray();
+                .Select(t =>
+                {
+                    t.phase = TouchPhase.Stationary;
+                    t.deltaPosition = Vector2.zero;
+                    return t;
+                })
+                .ToArray();
         }
         internal static void Reset()
         {
-            held.Clear(); downNext.Clear(); upNext.Clear(); down.Clear(); up.Clear();
-            touchesNow = new Touch[0]; touchesNext = null; mousePosition = Vector3.zero;
+            held.Clear();
+            downNext.Clear();
+            upNext.Clear();
+            down.Clear();
+            up.Clear();
+            touchesNow = new Touch[0];
+            touchesNext = null;
+            mousePosition = Vector3.zero;
         }
     }
 }

@@ -7,7 +7,14 @@ using System.Reflection;
 namespace UnityEngine
 {
     public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds)
+        {
+            this.seconds = seconds;
+        }
+    }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -17,16 +24,25 @@ namespace UnityEngine
         double wakeAt;
         internal int frame;
         internal bool done;
-        internal Coroutine(MonoBehaviour owner, IEnumerator e) { this.owner = owner; stack.Push(e); }
+        internal Coroutine(MonoBehaviour owner, IEnumerator e)
+        {
+            this.owner = owner;
+            stack.Push(e);
+        }
 
         internal bool Ready()
         {
             switch (wait)
             {
-                case WaitForSeconds _: return Time.timeD >= wakeAt - 1e-6;
-                case Coroutine c: return c.done;
-                case WWW w: w.Await(); return w.isDone;
-                default: return true;
+                case WaitForSeconds _:
+                    return Time.timeD >= wakeAt - 1e-6;
+                case Coroutine c:
+                    return c.done;
+                case WWW w:
+                    w.Await();
+                    return w.isDone;
+                default:
+                    return true;
             }
         }
 
@@ -38,12 +54,29 @@ namespace UnityEngine
             {
                 var e = stack.Peek();
                 bool moved;
-                try { moved = e.MoveNext(); }
-                catch (Exception ex) { Engine.Report(ex); done = true; break; }
-                if (!moved) { stack.Pop(); continue; }
+                try
+                {
+                    moved = e.MoveNext();
+                }
+                catch (Exception ex)
+                {
+                    Engine.Report(ex);
+                    done = true;
+                    break;
+                }
+                if (!moved)
+                {
+                    stack.Pop();
+                    continue;
+                }
                 wait = e.Current;
-                if (wait is IEnumerator inner) { stack.Push(inner); continue; }
-                if (wait is WaitForSeconds ws) wakeAt = Time.timeD + ws.seconds;
+                if (wait is IEnumerator inner)
+                {
+                    stack.Push(inner);
+                    continue;
+                }
+                if (wait is WaitForSeconds ws)
+                    wakeAt = Time.timeD + ws.seconds;
                 return;
             }
             done = true;
@@ -55,17 +88,27 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Begin(routine);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
+        Coroutine StartCoroutine(string methodName, object value)
         {
             var m = Engine.FindMethod(GetType(), methodName);
-            if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
+            if (m == null)
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                return null;
+            }
             var e = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }) as IEnumerator;
             return Begin(e);
         }
         Coroutine Begin(IEnumerator e)
         {
-            if (e == null) return null;
-            if (!go.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!"); return null; }
+            if (e == null)
+                return null;
+            if (!go.activeInHierarchy)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + name
+                    + "' is inactive!");
+                return null;
+            }
             var c = new Coroutine(this, e);
             Engine.routines.Add(c);
             c.Step();

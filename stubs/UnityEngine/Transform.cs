@@ -15,48 +15,81 @@ namespace UnityEngine
         public Vector3 localPosition { get => lp; set => lp = value; }
         public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
-        public Vector3 position { get => (object)parentT == null ? lp : parentT.TransformPoint(lp); set => lp = (object)parentT == null ? value : parentT.InverseTransformPoint(value); }
-        public Quaternion rotation { get => (object)parentT == null ? lr : parentT.rotation * lr; set => lr = (object)parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
+        public Vector3 position
+        {
+            get => (object)parentT == null ? lp : parentT.TransformPoint(lp);
+            set => lp = (object)parentT == null ? value : parentT.InverseTransformPoint(value);
+        }
+        public Quaternion rotation
+        {
+            get => (object)parentT == null ? lr : parentT.rotation * lr;
+            set => lr = (object)parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+        }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 lossyScale => (object)parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
+        internal Vector3 lossyScale => (object)parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
-        public Transform root { get { var t = this; while ((object)t.parentT != null) t = t.parentT; return t; } }
+        internal Transform root
+        {
+            get
+            {
+                var t = this;
+                while ((object)t.parentT != null)
+                    t = t.parentT;
+                return t;
+            }
+        }
         public int childCount => kids.Count;
         public Transform GetChild(int i) => kids[i];
         public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
-            if (ReferenceEquals(p, parentT)) return;
-            Vector3 wp = position, sc = lossyScale; Quaternion wr = rotation;
+            if (ReferenceEquals(p, parentT))
+                return;
+            Vector3 wp = position, sc = lossyScale;
+            Quaternion wr = rotation;
             parentT?.kids.Remove(this);
             parentT = p;
             p?.kids.Add(this);
             if (worldPositionStays)
             {
-                position = wp; rotation = wr;
-                if ((object)p != null) { var ps = p.lossyScale; ls = new Vector3(D(sc.x, ps.x), D(sc.y, ps.y), D(sc.z, ps.z)); } else ls = sc;
+                position = wp;
+                rotation = wr;
+                if ((object)p != null)
+                {
+                    var ps = p.lossyScale;
+                    ls = new Vector3(D(sc.x, ps.x), D(sc.y, ps.y), D(sc.z, ps.z));
+                }
+                else
+                    ls = sc;
             }
-            if ((object)go != null) Engine.RefreshTree(go);
+            if ((object)go != null)
+                Engine.RefreshTree(go);
         }
         static float D(float a, float b) => b == 0 ? a : a / b;
 
-        public Transform Find(string n)
+        internal Transform Find(string n)
         {
             var t = this;
             foreach (var part in n.Split('/'))
             {
-                if (part.Length == 0) continue;
+                if (part.Length == 0)
+                    continue;
                 t = part == ".." ? t.parentT : t.kids.Find(k => k.go.name == part && !k.dead);
-                if ((object)t == null) return null;
+                if ((object)t == null)
+                    return null;
             }
             return t;
         }
 
-        public Vector3 TransformPoint(Vector3 p) { var l = lp + lr * Vector3.Scale(ls, p); return (object)parentT == null ? l : parentT.TransformPoint(l); }
-        public Vector3 InverseTransformPoint(Vector3 w)
+        Vector3 TransformPoint(Vector3 p)
+        {
+            var l = lp + lr * Vector3.Scale(ls, p);
+            return (object)parentT == null ? l : parentT.TransformPoint(l);
+        }
+        Vector3 InverseTransformPoint(Vector3 w)
         {
             var l = Quaternion.Inverse(lr) * (((object)parentT == null ? w : parentT.InverseTransformPoint(w)) - lp);
             return new Vector3(D(l.x, ls.x), D(l.y, ls.y), D(l.z, ls.z));
@@ -64,8 +97,14 @@ namespace UnityEngine
 
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
         public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp) { var d = worldPosition - position; if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp); }
-        public void RotateAround(Vector3 axis, float radians) => rotation = Quaternion.AngleAxis(radians * Mathf.Rad2Deg, axis) * rotation;
+        void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        {
+            var d = worldPosition - position;
+            if (d.sqrMagnitude > 1e-12f)
+                rotation = Quaternion.LookRotation(d, worldUp);
+        }
+        public void RotateAround(Vector3 axis, float radians) =>
+            rotation = Quaternion.AngleAxis(radians * Mathf.Rad2Deg, axis) * rotation;
     }
 
     public sealed class RectTransform : Transform
