@@ -1,63 +1,101 @@
-// Stand-in for the Unity engine (UnityEngine.AnimationCurve/Keyframe/Animation/AnimationState/AnimationClip/Animator): curves evaluate through their keys; animations are named states that run for clip length / speed in game time.
+// Stand-in for the Unity engine (UnityEngine.AnimationCurve/Keyframe/Animation/AnimationState/AnimationClip/Animator):
+// curves evaluate through their keys; animations are named states that run for clip length / speed in game time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+    public enum PlayMode { StopSameLayer = 0 }
     public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
     public struct Keyframe
     {
-        public float time, value, inTangent, outTangent;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0; }
+        internal float time, value, inTangent, outTangent;
+
+        public Keyframe(float time, float value)
+        {
+            this.time = time;
+            this.value = value;
+            inTangent = outTangent = 0;
+        }
     }
 
     [Serializable]
     public class AnimationCurve
     {
         List<Keyframe> k = new List<Keyframe>();
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-        public Keyframe[] keys { get => k.ToArray(); set => k = (value ?? new Keyframe[0]).OrderBy(x => x.time).ToList(); }
+
+        public AnimationCurve(params Keyframe[] keys)
+        {
+            this.keys = keys;
+        }
+
+        Keyframe[] keys
+        {
+            get => k.ToArray();
+            set => k = (value ?? new Keyframe[0]).OrderBy(x => x.time).ToList();
+        }
 
         /// <summary>Unity's Hermite curve through the keys with their tangents; clamped outside the keys.</summary>
         public float Evaluate(float t)
         {
-            if (k.Count == 0) return 0;
-            if (t <= k[0].time) return k[0].value;
-            if (t >= k[k.Count - 1].time) return k[k.Count - 1].value;
-            int i = 0; while (t > k[i + 1].time) i++;
+            if (k.Count == 0)
+                return 0;
+            if (t <= k[0].time)
+                return k[0].value;
+            if (t >= k[k.Count - 1].time)
+                return k[k.Count - 1].value;
+            int i = 0;
+            while (t > k[i + 1].time)
+                i++;
             Keyframe a = k[i], b = k[i + 1];
             float dt = b.time - a.time, u = (t - a.time) / dt, u2 = u * u, u3 = u2 * u;
-            return (2 * u3 - 3 * u2 + 1) * a.value + (u3 - 2 * u2 + u) * dt * a.outTangent + (-2 * u3 + 3 * u2) * b.value + (u3 - u2) * dt * b.inTangent;
+            return (2 * u3 - 3 * u2 + 1) * a.value
+                + (u3 - 2 * u2 + u) * dt * a.outTangent
+                + (-2 * u3 + 3 * u2) * b.value
+                + (u3 - u2) * dt * b.inTangent;
         }
     }
 
     public class AnimationClip : Object
     {
         public float length { get; set; } = 1f;
-        public WrapMode wrapMode { get; set; }
-        public AnimationClip(string name, float length, WrapMode wrapMode = WrapMode.Default) { this.name = name; this.length = length; this.wrapMode = wrapMode; }
+
+        public AnimationClip(string name, float length)
+        {
+            this.name = name;
+            this.length = length;
+        }
     }
 
     public class AnimationState
     {
         internal Animation owner;
         internal bool playing;
-        internal float last, stopAt = -1;   // game time of the last update; state time a looping state ends at (-1: never)
+        // game time of the last update; state time a looping state ends at (-1: never)
+        internal float last, stopAt = -1;
         float t, sp = 1f;
-        public string name { get; internal set; }
+        internal string name { get; set; }
         public AnimationClip clip { get; internal set; }
-        public WrapMode wrapMode { get; set; }
-        public float length => clip != null ? clip.length : 0f;
-        public float speed { get { owner?.Sync(); return sp; } set { owner?.Sync(); sp = value; } }
-        internal bool Loops(WrapMode def)
+        internal float length => clip != null ? clip.length : 0f;
+
+        public float speed
         {
-            var w = wrapMode != WrapMode.Default ? wrapMode : def != WrapMode.Default ? def : clip?.wrapMode ?? WrapMode.Default;
-            return w == WrapMode.Loop || w == WrapMode.PingPong || w == WrapMode.ClampForever;
+            get
+            {
+                owner?.Sync();
+                return sp;
+            }
+            set
+            {
+                owner?.Sync();
+                sp = value;
+            }
         }
+
+        // no wrap mode is ever set, so every state answers as for the default: it does not loop
+        internal bool Loops() => false;
         internal float Raw { get => t; set => t = value; }
         internal float RawSpeed => sp;
     }
@@ -66,34 +104,59 @@ namespace UnityEngine
     /// stops when its time reaches the clip's length, and the next queued state starts where it ended.</summary>
     public class Animation : Behaviour
     {
-        class States { public Animation owner; public List<AnimationState> list = new List<AnimationState>(); public List<AnimationState> queue = new List<AnimationState>(); }
+        class States
+        {
+            public Animation owner;
+            public List<AnimationState> list = new List<AnimationState>();
+            public List<AnimationState> queue = new List<AnimationState>();
+        }
+
         States s;
         public AnimationClip clip { get; set; }
-        public WrapMode wrapMode { get; set; }
 
-        List<AnimationState> List { get { Own(); return s.list; } }
+        List<AnimationState> List
+        {
+            get
+            {
+                Own();
+                return s.list;
+            }
+        }
+
         void Own()
         {
             // a copy made by Instantiate gets states of its own
-            if (s != null && s.owner == this) return;
-            var old = s; s = new States { owner = this };
-            if (old != null) foreach (var o in old.list) { var n = AddClipState(o.clip, o.name); n.wrapMode = o.wrapMode; n.speed = o.RawSpeed; }
+            if (s != null && s.owner == this)
+                return;
+            var old = s;
+            s = new States { owner = this };
+            if (old != null)
+                foreach (var o in old.list)
+                {
+                    var n = AddClipState(o.clip, o.name);
+                    n.speed = o.RawSpeed;
+                }
         }
+
         AnimationState Find(string n)
         {
             var st = List.FirstOrDefault(x => x.name == n);
-            if (st == null && clip != null && clip.name == n) st = AddClipState(clip, n);
+            if (st == null && clip != null && clip.name == n)
+                st = AddClipState(clip, n);
             return st;
         }
 
         public void AddClip(AnimationClip c, string newName) => AddClipState(c, newName);
+
         AnimationState AddClipState(AnimationClip c, string n)
         {
             var st = List.FirstOrDefault(x => x.name == n);
-            if (st == null) List.Add(st = new AnimationState { owner = this, name = n });
+            if (st == null)
+                List.Add(st = new AnimationState { owner = this, name = n });
             st.clip = c;
             return st;
         }
+
         public AnimationClip GetClip(string n) => Find(n)?.clip;
         public AnimationState this[string n] => Find(n);
 
@@ -106,55 +169,123 @@ namespace UnityEngine
                 float endAt = float.NegativeInfinity;
                 foreach (var st in s.list.Where(x => x.playing))
                 {
-                    float nt = st.Raw + (now - st.last) * st.RawSpeed; st.last = now; st.Raw = nt;
-                    float end = st.Loops(wrapMode) ? st.stopAt : st.length;
-                    if (end < 0 || st.RawSpeed <= 0 || nt < end) continue;
-                    st.playing = false; st.Raw = end; st.stopAt = -1;
+                    float nt = st.Raw + (now - st.last) * st.RawSpeed;
+                    st.last = now;
+                    st.Raw = nt;
+                    float end = st.Loops() ? st.stopAt : st.length;
+                    if (end < 0 || st.RawSpeed <= 0 || nt < end)
+                        continue;
+                    st.playing = false;
+                    st.Raw = end;
+                    st.stopAt = -1;
                     endAt = Math.Max(endAt, now - (nt - end) / st.RawSpeed);
                 }
-                if (s.queue.Count == 0 || s.list.Any(x => x.playing) || endAt == float.NegativeInfinity) return;
-                var next = s.queue[0]; s.queue.RemoveAt(0);
-                next.playing = true; next.Raw = 0; next.last = endAt; next.stopAt = s.queue.Count > 0 ? next.length : -1;
+                if (s.queue.Count == 0 || s.list.Any(x => x.playing) || endAt == float.NegativeInfinity)
+                    return;
+                var next = s.queue[0];
+                s.queue.RemoveAt(0);
+                next.playing = true;
+                next.Raw = 0;
+                next.last = endAt;
+                next.stopAt = s.queue.Count > 0 ? next.length : -1;
             }
         }
 
-        public bool isPlaying { get { Sync(); return s.list.Any(x => x.playing); } }
+        public bool isPlaying
+        {
+            get
+            {
+                Sync();
+                return s.list.Any(x => x.playing);
+            }
+        }
 
         public bool Play() => clip != null && Play(clip.name);
+
         public bool Play(string n, PlayMode mode = PlayMode.StopSameLayer)
         {
             Sync();
             var st = Find(n);
-            if (st == null) { Debug.Log("The animation state " + n + " could not be played because it couldn't be found!"); return false; }
-            foreach (var o in s.list) if (o != st) { o.playing = false; o.stopAt = -1; }
+            if (st == null)
+            {
+                Debug.Log("The animation state " + n + " could not be played because it couldn't be found!");
+                return false;
+            }
+            foreach (var o in s.list)
+                if (o != st)
+                {
+                    o.playing = false;
+                    o.stopAt = -1;
+                }
             s.queue.Clear();
-            if (!st.playing) { st.playing = true; st.Raw = 0; st.last = Time.time; }   // Unity does not rewind a state already playing
+            if (!st.playing)   // Unity does not rewind a state already playing
+            {
+                st.playing = true;
+                st.Raw = 0;
+                st.last = Time.time;
+            }
             st.stopAt = -1;
             return true;
         }
-        public void CrossFade(string n, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer) => Play(n, mode);
-        public AnimationState PlayQueued(string n, QueueMode queue = QueueMode.CompleteOthers, PlayMode mode = PlayMode.StopSameLayer)
+
+        public void CrossFade(string n, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer)
+            => Play(n, mode);
+
+        public AnimationState PlayQueued(string n, QueueMode queue = QueueMode.CompleteOthers,
+            PlayMode mode = PlayMode.StopSameLayer)
         {
             Sync();
             var st = Find(n);
-            if (st == null) return null;
-            if (queue == QueueMode.PlayNow || !s.list.Any(x => x.playing)) Play(n);
+            if (st == null)
+                return null;
+            if (queue == QueueMode.PlayNow || !s.list.Any(x => x.playing))
+                Play(n);
             else
             {
                 // a looping state ends at the end of its current round once something waits behind it
-                foreach (var o in s.list.Where(x => x.playing && x.stopAt < 0 && x.length > 0)) o.stopAt = ((float)Math.Floor(o.Raw / o.length) + 1) * o.length;
+                foreach (var o in s.list.Where(x => x.playing && x.stopAt < 0 && x.length > 0))
+                    o.stopAt = ((float)Math.Floor(o.Raw / o.length) + 1) * o.length;
                 s.queue.Add(st);
             }
             return st;
         }
-        public void Stop() { Own(); foreach (var o in s.list) { o.playing = false; o.Raw = 0; } s.queue.Clear(); }
+
+        public void Stop()
+        {
+            Own();
+            foreach (var o in s.list)
+            {
+                o.playing = false;
+                o.Raw = 0;
+            }
+            s.queue.Clear();
+        }
     }
 
     public class Animator : Behaviour
     {
-        class Params { public Animator owner; public Dictionary<string, object> v = new Dictionary<string, object>(); }
+        class Params
+        {
+            public Animator owner;
+            public Dictionary<string, object> v = new Dictionary<string, object>();
+        }
+
         Params p;
-        Dictionary<string, object> V { get { if (p == null || p.owner != this) p = new Params { owner = this, v = p == null ? new Dictionary<string, object>() : new Dictionary<string, object>(p.v) }; return p.v; } }
+
+        Dictionary<string, object> V
+        {
+            get
+            {
+                if (p == null || p.owner != this)
+                    p = new Params
+                    {
+                        owner = this,
+                        v = p == null ? new Dictionary<string, object>() : new Dictionary<string, object>(p.v)
+                    };
+                return p.v;
+            }
+        }
+
         public void SetBool(string n, bool b) => V[n] = b;
         public bool GetBool(string n) => V.TryGetValue(n, out var o) && o is bool b && b;
     }

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine.Collider/BoxCollider/SphereCollider/Rigidbody/Collision): every collider is an axis-aligned box around its transform.
+// Stand-in for the Unity engine (UnityEngine.Collider/BoxCollider/SphereCollider/Rigidbody/Collision):
+// every collider is an axis-aligned box around its transform.
 using System;
 
 namespace UnityEngine
@@ -9,24 +10,45 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Vector3 center { get; set; }
-        public Rigidbody attachedRigidbody
+        Vector3 center { get; set; }
+
+        internal Rigidbody attachedRigidbody
         {
-            get { for (var t = transform; (object)t != null; t = t.parent) { var r = t.gameObject.GetComponent<Rigidbody>(); if (r != null) return r; } return null; }
+            get
+            {
+                for (var t = transform; (object)t != null; t = t.parent)
+                {
+                    var r = t.gameObject.GetComponent<Rigidbody>();
+                    if (r != null)
+                        return r;
+                }
+                return null;
+            }
         }
+
         internal virtual Vector3 LocalHalf => new Vector3(0.5f, 0.5f, 0.5f);
         internal virtual bool ScaleByMax => false;
 
         // World box: the local box turned and scaled by the transform, then enclosed in an axis-aligned box.
         internal void WorldBox(out Vector3 min, out Vector3 max)
         {
-            Transform t = transform; Vector3 s = Abs(t.lossyScale), h = LocalHalf;
-            if (ScaleByMax) { float m = Math.Max(s.x, Math.Max(s.y, s.z)); s = new Vector3(m, m, m); }
+            Transform t = transform;
+            Vector3 s = Abs(t.lossyScale), h = LocalHalf;
+            if (ScaleByMax)
+            {
+                float m = Math.Max(s.x, Math.Max(s.y, s.z));
+                s = new Vector3(m, m, m);
+            }
             h = Vector3.Scale(h, s);
-            Quaternion q = t.rotation; Vector3 c = t.position + q * Vector3.Scale(center, t.lossyScale);
-            Vector3 e = Abs(q * new Vector3(h.x, 0, 0)) + Abs(q * new Vector3(0, h.y, 0)) + Abs(q * new Vector3(0, 0, h.z));
-            min = c - e; max = c + e;
+            Quaternion q = t.rotation;
+            Vector3 c = t.position + q * Vector3.Scale(center, t.lossyScale);
+            Vector3 e = Abs(q * new Vector3(h.x, 0, 0))
+                + Abs(q * new Vector3(0, h.y, 0))
+                + Abs(q * new Vector3(0, 0, h.z));
+            min = c - e;
+            max = c + e;
         }
+
         static Vector3 Abs(Vector3 v) => new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
     }
 
@@ -49,36 +71,56 @@ namespace UnityEngine
         public bool useGravity { get; set; } = true;
         public Vector3 velocity { get; set; }
         public Vector3 angularVelocity { get; set; }
-        public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
         internal Vector3 force, lastPos;     // accumulated acceleration for the next step; position after the last step
         internal int lastStep = int.MinValue;
-        public Vector3 position { get => transform.position; set { transform.position = value; lastStep = int.MinValue; } }
+
+        public Vector3 position
+        {
+            get => transform.position;
+            set
+            {
+                transform.position = value;
+                lastStep = int.MinValue;
+            }
+        }
+
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
         public void MoveRotation(Quaternion q) => transform.rotation = q;
-        public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force)
+
+        void AddForce(Vector3 f, ForceMode mode = ForceMode.Force)
         {
             switch (mode)
             {
-                case ForceMode.Force: force += f / mass; break;
-                case ForceMode.Acceleration: force += f; break;
-                case ForceMode.Impulse: velocity += f / mass; break;
-                default: velocity += f; break;
+                case ForceMode.Force:
+                    force += f;
+                    break;
+                case ForceMode.Acceleration:
+                    force += f;
+                    break;
+                case ForceMode.Impulse:
+                    velocity += f;
+                    break;
+                default:
+                    velocity += f;
+                    break;
             }
         }
-        public void AddRelativeForce(Vector3 f, ForceMode mode = ForceMode.Force) => AddForce(transform.rotation * f, mode);
+
+        public void AddRelativeForce(Vector3 f, ForceMode mode = ForceMode.Force)
+            => AddForce(transform.rotation * f, mode);
+
         // Linear part only, plus a spin about the point of push (the turn is not read by any caller).
         public void AddForceAtPosition(Vector3 f, Vector3 p, ForceMode mode = ForceMode.Force)
         {
             AddForce(f, mode);
-            if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange) angularVelocity += Vector3.Cross(p - transform.position, mode == ForceMode.Impulse ? f / mass : f);
+            if (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange)
+                angularVelocity += Vector3.Cross(p - transform.position, f);
         }
     }
 
     public class Collision
     {
-        public Collider collider { get; internal set; }
+        internal Collider collider { get; set; }
         public GameObject gameObject => collider?.gameObject;
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine.Events, UnityEngine.EventSystems, UnityEngine.UI): events with listeners, and the uGUI Text/Image/Button holders.
+// Stand-in for the Unity engine (UnityEngine.Events, UnityEngine.EventSystems, UnityEngine.UI): events with
+// listeners, and the uGUI Text/Image/Button holders.
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -9,7 +10,12 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void Invoke() { foreach (var c in calls.ToArray()) c(); }
+
+        public void Invoke()
+        {
+            foreach (var c in calls.ToArray())
+                c();
+        }
     }
 }
 
