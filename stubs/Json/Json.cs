@@ -1,4 +1,5 @@
-// Working replacement for JsonFx's JsonReader (Pathfinding.Serialization.JsonFx) and Facebook.MiniJSON.Json: both read through Newtonsoft.Json.
+// Working replacement for JsonFx's JsonReader (Pathfinding.Serialization.JsonFx) and Facebook.MiniJSON.Json: both
+// read through Newtonsoft.Json.
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
@@ -8,7 +9,10 @@ namespace Pathfinding.Serialization.JsonFx
 {
     public class JsonReader
     {
-        /// <summary>Objects become Dictionary&lt;string, object&gt;, arrays object[], whole numbers int (long when too big), others double.</summary>
+        /// <summary>
+        /// Objects become Dictionary&lt;string, object&gt;, arrays object[], whole numbers int (long when too big),
+        /// others double.
+        /// </summary>
         public static object Deserialize(string json)
         {
             return string.IsNullOrWhiteSpace(json) ? null : JsonTree.Convert(JsonTree.Parse(json), true);
@@ -26,7 +30,8 @@ namespace Pathfinding.Serialization.JsonFx
     {
         internal static JToken Parse(string json)
         {
-            using (JsonTextReader r = new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None })
+            using (JsonTextReader r =
+                new JsonTextReader(new StringReader(json)) { DateParseHandling = DateParseHandling.None })
                 return JToken.ReadFrom(r);
         }
 
@@ -36,21 +41,27 @@ namespace Pathfinding.Serialization.JsonFx
             {
                 case JTokenType.Object:
                     Dictionary<string, object> d = new Dictionary<string, object>();
-                    foreach (JProperty p in ((JObject)t).Properties()) d[p.Name] = Convert(p.Value, jsonFx);
+                    foreach (JProperty p in ((JObject)t).Properties())
+                        d[p.Name] = Convert(p.Value, jsonFx);
                     return d;
                 case JTokenType.Array:
                     List<object> l = new List<object>();
-                    foreach (JToken c in (JArray)t) l.Add(Convert(c, jsonFx));
+                    foreach (JToken c in (JArray)t)
+                        l.Add(Convert(c, jsonFx));
                     return jsonFx ? (object)l.ToArray() : l;
                 case JTokenType.Integer:
                     object v = ((JValue)t).Value;
-                    if (v is System.Numerics.BigInteger) return (double)(System.Numerics.BigInteger)v;
+                    if (v is System.Numerics.BigInteger)
+                        return (double)(System.Numerics.BigInteger)v;
                     long n = System.Convert.ToInt64(v);
                     return jsonFx && n >= int.MinValue && n <= int.MaxValue ? (object)(int)n : n;
-                case JTokenType.Float: return System.Convert.ToDouble(((JValue)t).Value);
+                case JTokenType.Float:
+                    return System.Convert.ToDouble(((JValue)t).Value);
                 case JTokenType.Null:
-                case JTokenType.Undefined: return null;
-                default: return ((JValue)t).Value;
+                case JTokenType.Undefined:
+                    return null;
+                default:
+                    return ((JValue)t).Value;
             }
         }
     }
@@ -60,12 +71,23 @@ namespace Facebook.MiniJSON
 {
     public static class Json
     {
-        /// <summary>Objects become Dictionary&lt;string, object&gt;, arrays List&lt;object&gt;, numbers long or double; bad text gives null.</summary>
+        /// <summary>
+        /// Objects become Dictionary&lt;string, object&gt;, arrays List&lt;object&gt;, numbers long or double; bad
+        /// text gives null.
+        /// </summary>
         public static object Deserialize(string json)
         {
-            if (json == null) return null;
-            try { return Pathfinding.Serialization.JsonFx.JsonTree.Convert(Pathfinding.Serialization.JsonFx.JsonTree.Parse(json), false); }
-            catch (JsonException) { return null; }
+            if (json == null)
+                return null;
+            try
+            {
+                return Pathfinding.Serialization.JsonFx.JsonTree.Convert(
+                    Pathfinding.Serialization.JsonFx.JsonTree.Parse(json), false);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
-// Working replacement for LeanTween: event listeners (addListener/dispatchEvent) and value/rotateAround/move tweens run frame by frame.
+// Working replacement for LeanTween: event listeners (addListener/dispatchEvent) and value/rotateAround/move tweens
+// run frame by frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,7 +8,7 @@ using UnityEngine;
 public class LTEvent
 {
     public object data;
-    public LTEvent(int id, object data) { this.data = data; }
+    internal LTEvent(int id, object data) { this.data = data; }
 }
 
 /// <summary>
@@ -26,15 +27,44 @@ public class LTDescr
     internal Action begin;
     internal Action<float> apply;
 
-    public LTDescr setDelay(float delay) { this.delay = delay; return this; }
-    public LTDescr setRepeat(int repeat) { legs = repeat; return this; }
-    public LTDescr setLoopPingPong() { pingPong = true; if (legs == 0) legs = -1; return this; }
-    public LTDescr setLoopClamp() { pingPong = false; if (legs == 0) legs = -1; return this; }
-    public LTDescr setEase(AnimationCurve curve) { this.curve = curve; return this; }
+    public LTDescr setDelay(float delay)
+    {
+        this.delay = delay;
+        return this;
+    }
+
+    public LTDescr setRepeat(int repeat)
+    {
+        legs = repeat;
+        return this;
+    }
+
+    public LTDescr setLoopPingPong()
+    {
+        pingPong = true;
+        if (legs == 0)
+            legs = -1;
+        return this;
+    }
+
+    public LTDescr setLoopClamp()
+    {
+        pingPong = false;
+        if (legs == 0)
+            legs = -1;
+        return this;
+    }
+
+    public LTDescr setEase(AnimationCurve curve)
+    {
+        this.curve = curve;
+        return this;
+    }
 
     float Value(float ratio)
     {
-        if (pingPong && legsDone % 2 == 1) ratio = 1f - ratio;
+        if (pingPong && legsDone % 2 == 1)
+            ratio = 1f - ratio;
         return curve != null ? curve.Evaluate(ratio) : ratio;
     }
 
@@ -43,17 +73,27 @@ public class LTDescr
         if (delay > 0)
         {
             delay -= dt;
-            if (delay > 0) return;
+            if (delay > 0)
+                return;
             dt = -delay;
             delay = 0;
         }
-        if (!begun) { begun = true; if (begin != null) begin(); }
+        if (!begun)
+        {
+            begun = true;
+            if (begin != null)
+                begin();
+        }
         passed += dt;
         while (time <= 0 || passed >= time)
         {
             apply(Value(1f));
             legsDone++;
-            if (time <= 0 || legs >= 0 && legsDone >= Math.Max(legs, 1)) { done = true; return; }
+            if (time <= 0 || legs >= 0 && legsDone >= Math.Max(legs, 1))
+            {
+                done = true;
+                return;
+            }
             passed -= time;
         }
         apply(Value(passed / time));
@@ -69,17 +109,35 @@ public static class LeanTween
         new Dictionary<int, List<KeyValuePair<GameObject, Action<LTEvent>>>>();
     static LeanTweenRunner runner;
 
-    static LeanTween() { Engine.Resetting += () => { listeners.Clear(); runner = null; EVENTS_MAX = LISTENERS_MAX = 10; }; }
+    static LeanTween()
+    {
+        Engine.Resetting += () =>
+        {
+            listeners.Clear();
+            runner = null;
+            EVENTS_MAX = LISTENERS_MAX = 10;
+        };
+    }
 
     /// <summary>Listens for an event id while the caller object lives; the same pair is kept once.</summary>
     public static void addListener(GameObject caller, int eventId, Action<LTEvent> callback)
     {
-        if (eventId < 0 || eventId >= EVENTS_MAX) { Debug.LogError("LeanTween: event id " + eventId + " is not below EVENTS_MAX " + EVENTS_MAX); return; }
+        if (eventId < 0 || eventId >= EVENTS_MAX)
+        {
+            Debug.LogError("LeanTween: event id " + eventId + " is not below EVENTS_MAX " + EVENTS_MAX);
+            return;
+        }
         List<KeyValuePair<GameObject, Action<LTEvent>>> list;
-        if (!listeners.TryGetValue(eventId, out list)) listeners[eventId] = list = new List<KeyValuePair<GameObject, Action<LTEvent>>>();
+        if (!listeners.TryGetValue(eventId, out list))
+            listeners[eventId] = list = new List<KeyValuePair<GameObject, Action<LTEvent>>>();
         list.RemoveAll(l => l.Key == null);
-        if (list.Exists(l => l.Key == caller && l.Value == callback)) return;
-        if (list.Count >= LISTENERS_MAX) { Debug.LogError("LeanTween: more than LISTENERS_MAX " + LISTENERS_MAX + " listeners for event " + eventId); return; }
+        if (list.Exists(l => l.Key == caller && l.Value == callback))
+            return;
+        if (list.Count >= LISTENERS_MAX)
+        {
+            Debug.LogError("LeanTween: more than LISTENERS_MAX " + LISTENERS_MAX + " listeners for event " + eventId);
+            return;
+        }
         list.Add(new KeyValuePair<GameObject, Action<LTEvent>>(caller, callback));
     }
 
@@ -89,11 +147,17 @@ public static class LeanTween
     public static void dispatchEvent(int eventId, object data)
     {
         List<KeyValuePair<GameObject, Action<LTEvent>>> list;
-        if (!listeners.TryGetValue(eventId, out list)) return;
-        foreach (var l in list.ToArray()) if (l.Key != null) l.Value(new LTEvent(eventId, data));
+        if (!listeners.TryGetValue(eventId, out list))
+            return;
+        foreach (var l in list.ToArray())
+        {
+            if (l.Key != null)
+                l.Value(new LTEvent(eventId, data));
+        }
     }
 
-    public static LTDescr value(GameObject gameObject, Action<Vector3> callOnUpdate, Vector3 from, Vector3 to, float time)
+    public static LTDescr value(GameObject gameObject, Action<Vector3> callOnUpdate, Vector3 from, Vector3 to,
+        float time)
     {
         return Add(gameObject, time, r => callOnUpdate(from + (to - from) * r));
     }
@@ -113,7 +177,8 @@ public static class LeanTween
         return d;
     }
 
-    public static LTDescr rotateAround(GameObject gameObject, Vector3 axis, float degrees, float time, Hashtable optional)
+    public static LTDescr rotateAround(GameObject gameObject, Vector3 axis, float degrees, float time,
+        Hashtable optional)
     {
         return Options(rotateAround(gameObject, axis, degrees, time), optional);
     }
@@ -125,7 +190,8 @@ public static class LeanTween
         LTDescr d = Add(gameObject, time, r => gameObject.transform.position = from + (to - from) * r);
         d.begin = () => from = gameObject.transform.position;
         Hashtable h = new Hashtable();
-        for (int i = 0; i + 1 < optional.Length; i += 2) h[optional[i]] = optional[i + 1];
+        for (int i = 0; i + 1 < optional.Length; i += 2)
+            h[optional[i]] = optional[i + 1];
         return Options(d, h);
     }
 
@@ -133,8 +199,10 @@ public static class LeanTween
     {
         foreach (DictionaryEntry e in optional)
         {
-            if (e.Key.ToString() == "delay") d.setDelay(Convert.ToSingle(e.Value));
-            else Debug.LogError("LeanTween: option " + e.Key + " is not supported");
+            if (e.Key.ToString() == "delay")
+                d.setDelay(Convert.ToSingle(e.Value));
+            else
+                Debug.LogError("LeanTween: option " + e.Key + " is not supported");
         }
         return d;
     }
@@ -154,7 +222,7 @@ public static class LeanTween
 }
 
 /// <summary>The hidden object that advances every tween once a frame by the scaled frame time.</summary>
-public class LeanTweenRunner : MonoBehaviour
+internal class LeanTweenRunner : MonoBehaviour
 {
     internal readonly List<LTDescr> tweens = new List<LTDescr>();
 
@@ -162,8 +230,10 @@ public class LeanTweenRunner : MonoBehaviour
     {
         foreach (LTDescr d in tweens.ToArray())
         {
-            if (d.target == null) d.done = true;
-            if (!d.done) d.Tick(Time.deltaTime);
+            if (d.target == null)
+                d.done = true;
+            if (!d.done)
+                d.Tick(Time.deltaTime);
         }
         tweens.RemoveAll(d => d.done);
     }

@@ -1,4 +1,5 @@
-// Stand-in for NGUI: widgets keep what the game sets (text, sprite names, colour, textures), UIButton runs its onClick list, NGUITools.AddChild clones prefabs.
+// Stand-in for NGUI: widgets keep what the game sets (text, sprite names, colour, textures), UIButton runs its onClick
+// list, NGUITools.AddChild clones prefabs.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,7 +7,16 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     public Color color = Color.white;
-    public float alpha { get { return color.a; } set { Color c = color; c.a = value; color = c; } }
+    public float alpha
+    {
+        get { return color.a; }
+        set
+        {
+            Color c = color;
+            c.a = value;
+            color = c;
+        }
+    }
     /// <summary>NGUI redraws a changed widget; there is no picture here to redraw.</summary>
     public void SetDirty() { }
 }
@@ -17,13 +27,25 @@ public class UILabel : UIWidget
     public void UpdateNGUIText() { }
 }
 
-public class UISprite : UIWidget { public string spriteName = ""; }
+public class UISprite : UIWidget
+{
+    public string spriteName = "";
+}
 
-public class UI2DSprite : UIWidget { public Sprite sprite2D; }
+public class UI2DSprite : UIWidget
+{
+    public Sprite sprite2D;
+}
 
-public class UITexture : UIWidget { public Texture mainTexture; }
+public class UITexture : UIWidget
+{
+    public Texture mainTexture;
+}
 
-public class UIPanel : MonoBehaviour { public void Refresh() { } }
+public class UIPanel : MonoBehaviour
+{
+    public void Refresh() { }
+}
 
 /// <summary>A callback kept in a button's onClick list.</summary>
 [System.Serializable]
@@ -32,12 +54,21 @@ public class EventDelegate
     public delegate void Callback();
     Callback mCallback;
     public EventDelegate(Callback call) { mCallback = call; }
-    public void Execute() { if (mCallback != null) mCallback(); }
-    /// <summary>Runs every delegate of the list in order (a copy, so a callback may change the list).</summary>
-    public static void Execute(List<EventDelegate> list)
+    void Execute()
     {
-        if (list == null) return;
-        foreach (EventDelegate d in list.ToArray()) if (d != null) d.Execute();
+        if (mCallback != null)
+            mCallback();
+    }
+    /// <summary>Runs every delegate of the list in order (a copy, so a callback may change the list).</summary>
+    internal static void Execute(List<EventDelegate> list)
+    {
+        if (list == null)
+            return;
+        foreach (EventDelegate d in list.ToArray())
+        {
+            if (d != null)
+                d.Execute();
+        }
     }
 }
 
@@ -45,12 +76,18 @@ public class EventDelegate
 public class UIButton : MonoBehaviour
 {
     public List<EventDelegate> onClick = new List<EventDelegate>();
-    public void OnClick() { if (enabled) EventDelegate.Execute(onClick); }
+    public void OnClick()
+    {
+        if (enabled)
+            EventDelegate.Execute(onClick);
+    }
 }
 
 public static class NGUITools
 {
-    /// <summary>A copy of the prefab placed under the parent at its origin, unrotated, unscaled, on the parent's layer.</summary>
+    /// <summary>
+    /// A copy of the prefab placed under the parent at its origin, unrotated, unscaled, on the parent's layer.
+    /// </summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         GameObject go = (GameObject)Object.Instantiate(prefab);

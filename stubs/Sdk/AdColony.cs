@@ -1,4 +1,5 @@
-// Stand-in for the AdColony plug-in (AdColony): a zone's video is available as AdNetworks.Fill["AdColony"] says; a shown V4VC video plays to its end and reports its reward.
+// Stand-in for the AdColony plug-in (AdColony): a zone's video is available as AdNetworks.Fill["AdColony"] says; a
+// shown V4VC video plays to its end and reports its reward.
 public static class AdColony
 {
     public delegate void AdAvailabilityChangeDelegate(bool available, string zoneId);
@@ -7,16 +8,18 @@ public static class AdColony
     public static AdAvailabilityChangeDelegate OnAdAvailabilityChange;
     public static V4VCResultDelegate OnV4VCResult;
     /// <summary>The zone's reward (its dashboard's setting).</summary>
-    public static int RewardAmount = 20;
-    public static string RewardName = "coins";
+    static int RewardAmount = 20;
+    static string RewardName = "coins";
 
     public static bool IsVideoAvailable(string zoneId) { return AdNetworks.Fills("AdColony"); }
 
     public static bool ShowV4VC(bool popupResult, string zoneId)
     {
-        if (!AdNetworks.Ask("AdColony", "Video")) return false;
+        if (!AdNetworks.Ask("AdColony", "Video"))
+            return false;
         AdNetworks.Shown.Add("AdColony Video");
-        if (OnV4VCResult != null) OnV4VCResult(true, RewardName, RewardAmount);
+        if (OnV4VCResult != null)
+            OnV4VCResult(true, RewardName, RewardAmount);
         return true;
     }
 }

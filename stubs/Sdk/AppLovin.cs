@@ -1,10 +1,11 @@
-// Stand-in for the AppLovin plug-in (AppLovin): every load answers through onAppLovinEventReceived on "NCAdsEventHandler", as AdNetworks.Fill["AppLovin"] says.
+// Stand-in for the AppLovin plug-in (AppLovin): every load answers through onAppLovinEventReceived on
+// "NCAdsEventHandler", as AdNetworks.Fill["AppLovin"] says.
 public static class AppLovin
 {
     public const float AD_POSITION_CENTER = -10000, AD_POSITION_BOTTOM = -50000;
     /// <summary>The reward the network grants for a watched video (its dashboard's setting).</summary>
-    public static int RewardAmount = 5;
-    public static string RewardCurrency = "coins";
+    static int RewardAmount = 5;
+    static string RewardCurrency = "coins";
     static bool interReady, rewardedReady;
 
     internal static void Reset() { interReady = rewardedReady = false; }
@@ -15,7 +16,8 @@ public static class AppLovin
     public static void ShowAd(float x, float y)
     {
         bool f = AdNetworks.Ask("AppLovin", "Banner");
-        if (f) AdNetworks.Shown.Add("AppLovin Banner");
+        if (f)
+            AdNetworks.Shown.Add("AppLovin Banner");
         Send(f ? "LOADEDBANNER" : "LOADBANNERFAILED");
     }
 
@@ -29,10 +31,12 @@ public static class AppLovin
 
     public static void ShowInterstitial()
     {
-        if (!interReady) return;
+        if (!interReady)
+            return;
         interReady = false;
         AdNetworks.Shown.Add("AppLovin Full");
-        Send("DISPLAYEDINTER"); Send("HIDDENINTER");
+        Send("DISPLAYEDINTER");
+        Send("HIDDENINTER");
     }
 
     public static void LoadRewardedInterstitial()
@@ -46,7 +50,8 @@ public static class AppLovin
     /// <summary>The video plays to its end: the reward is approved, then the video is hidden.</summary>
     public static void ShowRewardedInterstitial()
     {
-        if (!rewardedReady) return;
+        if (!rewardedReady)
+            return;
         rewardedReady = false;
         AdNetworks.Shown.Add("AppLovin Video");
         Send("REWARDAPPROVEDINFO|" + RewardAmount + "|" + RewardCurrency);

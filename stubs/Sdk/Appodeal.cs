@@ -1,8 +1,18 @@
-// Stand-in for the Appodeal plug-in (AppodealAds.Unity.Api.Appodeal and its listener interfaces): show() answers the listener at once, as AdNetworks.Fill["Appodeal"] says.
+// Stand-in for the Appodeal plug-in (AppodealAds.Unity.Api.Appodeal and its listener interfaces): show() answers the
+// listener at once, as AdNetworks.Fill["Appodeal"] says.
 namespace AppodealAds.Unity.Common
 {
-    public interface IBannerAdListener { void onBannerLoaded(); void onBannerFailedToLoad(); }
-    public interface IInterstitialAdListener { void onInterstitialLoaded(); void onInterstitialFailedToLoad(); }
+    public interface IBannerAdListener
+    {
+        void onBannerLoaded();
+        void onBannerFailedToLoad();
+    }
+
+    public interface IInterstitialAdListener
+    {
+        void onInterstitialLoaded();
+        void onInterstitialFailedToLoad();
+    }
 }
 
 namespace AppodealAds.Unity.Api
@@ -16,15 +26,31 @@ namespace AppodealAds.Unity.Api
         static IInterstitialAdListener interstitialListener;
 
         public static void setBannerCallbacks(IBannerAdListener listener) { bannerListener = listener; }
-        public static void setInterstitialCallbacks(IInterstitialAdListener listener) { interstitialListener = listener; }
+        public static void setInterstitialCallbacks(IInterstitialAdListener listener)
+        {
+            interstitialListener = listener;
+        }
 
         public static bool show(int adType)
         {
             bool banner = adType == BANNER_BOTTOM;
             bool f = AdNetworks.Ask("Appodeal", banner ? "Banner" : "Full");
-            if (f) AdNetworks.Shown.Add(banner ? "Appodeal Banner" : "Appodeal Full");
-            if (banner && bannerListener != null) { if (f) bannerListener.onBannerLoaded(); else bannerListener.onBannerFailedToLoad(); }
-            if (!banner && interstitialListener != null) { if (f) interstitialListener.onInterstitialLoaded(); else interstitialListener.onInterstitialFailedToLoad(); }
+            if (f)
+                AdNetworks.Shown.Add(banner ? "Appodeal Banner" : "Appodeal Full");
+            if (banner && bannerListener != null)
+            {
+                if (f)
+                    bannerListener.onBannerLoaded();
+                else
+                    bannerListener.onBannerFailedToLoad();
+            }
+            if (!banner && interstitialListener != null)
+            {
+                if (f)
+                    interstitialListener.onInterstitialLoaded();
+                else
+                    interstitialListener.onInterstitialFailedToLoad();
+            }
             return f;
         }
     }

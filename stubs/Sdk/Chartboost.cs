@@ -1,4 +1,5 @@
-// Stand-in for the Chartboost plug-in (ChartboostSDK.Chartboost, CBLocation): showInterstitial raises didDisplayInterstitial or didFailToLoadInterstitial, as AdNetworks.Fill["Chartboost"] says.
+// Stand-in for the Chartboost plug-in (ChartboostSDK.Chartboost, CBLocation): showInterstitial raises
+// didDisplayInterstitial or didFailToLoadInterstitial, as AdNetworks.Fill["Chartboost"] says.
 using System;
 
 namespace ChartboostSDK
@@ -22,9 +23,11 @@ namespace ChartboostSDK
             if (AdNetworks.Ask("Chartboost", "Full"))
             {
                 AdNetworks.Shown.Add("Chartboost Full");
-                if (didDisplayInterstitial != null) didDisplayInterstitial(location);
+                if (didDisplayInterstitial != null)
+                    didDisplayInterstitial(location);
             }
-            else if (didFailToLoadInterstitial != null) didFailToLoadInterstitial(location);
+            else if (didFailToLoadInterstitial != null)
+                didFailToLoadInterstitial(location);
         }
     }
 }

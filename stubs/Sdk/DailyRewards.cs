@@ -1,4 +1,6 @@
-// Stand-in for the Daily Rewards asset (com.niobiumstudios.dailyrewards): a reward is due when a day has passed since the last claim (kept in PlayerPrefs); DailyRewardsCanvas is the plainest form of its "DailyRewardsExampleCanvas" scene.
+// Stand-in for the Daily Rewards asset (com.niobiumstudios.dailyrewards): a reward is due when a day has passed since
+// the last claim (kept in PlayerPrefs); DailyRewardsCanvas is the plainest form of its "DailyRewardsExampleCanvas"
+// scene.
 using System;
 using UnityEngine;
 
@@ -6,7 +8,7 @@ namespace com.niobiumstudios.dailyrewards
 {
     public class DailyRewards
     {
-        public const string LastClaimKey = "DailyRewardsLastClaim";
+        const string LastClaimKey = "DailyRewardsLastClaim";
         static readonly DailyRewards one = new DailyRewards();
         public static DailyRewards instance { get { return one; } }
 
@@ -14,10 +16,11 @@ namespace com.niobiumstudios.dailyrewards
         public bool isRewardAvailable()
         {
             long ticks;
-            return !long.TryParse(PlayerPrefs.GetString(LastClaimKey), out ticks) || DateTime.UtcNow - new DateTime(ticks, DateTimeKind.Utc) >= TimeSpan.FromDays(1);
+            return !long.TryParse(PlayerPrefs.GetString(LastClaimKey), out ticks)
+                || DateTime.UtcNow - new DateTime(ticks, DateTimeKind.Utc) >= TimeSpan.FromDays(1);
         }
 
-        public void claimReward() { PlayerPrefs.SetString(LastClaimKey, DateTime.UtcNow.Ticks.ToString()); }
+        internal void claimReward() { PlayerPrefs.SetString(LastClaimKey, DateTime.UtcNow.Ticks.ToString()); }
     }
 
     /// <summary>The asset's scene: records the claim and goes on to the menu.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for the Facebook SDK's example scene base (Facebook.Unity.Example.MenuBase, LogView): immediate-mode buttons pressed by MenuBase.Click, results written to Status and LogView.Lines.
+// Stand-in for the Facebook SDK's example scene base (Facebook.Unity.Example.MenuBase, LogView): immediate-mode
+// buttons pressed by MenuBase.Click, results written to Status and LogView.Lines.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,7 +13,6 @@ namespace Facebook.Unity.Example
         readonly List<string> drawn = new List<string>();
 
         public string Status = "Ready";
-        public string LastResponse = string.Empty;
 
         /// <summary>Queues a press that the next OnGUI's Button(label) returns true for.</summary>
         public static void Click(string label) { pressed.Add(label); }
@@ -21,26 +21,38 @@ namespace Facebook.Unity.Example
 
         protected bool Button(string label)
         {
-            drawn.Add(label); Labels.Add(label);
+            drawn.Add(label);
+            Labels.Add(label);
             return pressed.Remove(label);
         }
 
         protected void OnGUI()
         {
-            foreach (string l in drawn) Labels.Remove(l);
+            foreach (string l in drawn)
+                Labels.Remove(l);
             drawn.Clear();
             GetGui();
         }
 
-        protected void OnDestroy() { foreach (string l in drawn) Labels.Remove(l); }
+        protected void OnDestroy()
+        {
+            foreach (string l in drawn)
+                Labels.Remove(l);
+        }
 
         protected void HandleResult(IResult result)
         {
-            if (result == null) { LastResponse = "Null Response\n"; LogView.AddLog(LastResponse); return; }
-            if (!string.IsNullOrEmpty(result.Error)) { Status = "Error - Check log for details"; LastResponse = "Error Response:\n" + result.Error; }
-            else if (result.Cancelled) { Status = "Cancelled - Check log for details"; LastResponse = "Cancelled Response:\n" + result.RawResult; }
-            else if (!string.IsNullOrEmpty(result.RawResult)) { Status = "Success - Check log for details"; LastResponse = "Success Response:\n" + result.RawResult; }
-            else LastResponse = "Empty Response\n";
+            if (result == null)
+            {
+                LogView.AddLog("Null Response\n");
+                return;
+            }
+            if (!string.IsNullOrEmpty(result.Error))
+                Status = "Error - Check log for details";
+            else if (result.Cancelled)
+                Status = "Cancelled - Check log for details";
+            else if (!string.IsNullOrEmpty(result.RawResult))
+                Status = "Success - Check log for details";
             LogView.AddLog(result.ToString());
         }
     }
@@ -48,6 +60,10 @@ namespace Facebook.Unity.Example
     public static class LogView
     {
         public static List<string> Lines = new List<string>();
-        public static void AddLog(string log) { Lines.Add(log); Debug.Log(log); }
+        public static void AddLog(string log)
+        {
+            Lines.Add(log);
+            Debug.Log(log);
+        }
     }
 }

@@ -11,7 +11,17 @@ public class FlurryAgent
     public List<string> events = new List<string>();
 
     public void init(string key) { apiKey = key; }
-    public void onStartSession(string key) { apiKey = key; sessionActive = true; sessionsStarted++; }
-    public void onEndSession() { if (sessionActive) sessionsEnded++; sessionActive = false; }
+    public void onStartSession(string key)
+    {
+        apiKey = key;
+        sessionActive = true;
+        sessionsStarted++;
+    }
+    public void onEndSession()
+    {
+        if (sessionActive)
+            sessionsEnded++;
+        sessionActive = false;
+    }
     public void logEvent(string name) { events.Add(name); }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Prime31 Google Play billing plug-in (Prime31.GoogleIAB, GoogleIABManager): every purchase is answered unpaid; only a test's call to RaisePurchaseSucceeded reports a paid one.
+// Stand-in for the Prime31 Google Play billing plug-in (Prime31.GoogleIAB, GoogleIABManager): every purchase is
+// answered unpaid; only a test's call to RaisePurchaseSucceeded reports a paid one.
 using System;
 using System.Collections.Generic;
 
@@ -10,10 +11,10 @@ namespace Prime31
 
     public static class GoogleIAB
     {
-        public static List<string> Queried = new List<string>(), PurchasesAsked = new List<string>();
+        public static List<string> PurchasesAsked = new List<string>();
 
         public static void init(string publicKey) { }
-        public static void queryInventory(string[] skus) { Queried.AddRange(skus); }
+        public static void queryInventory(string[] skus) { }
 
         /// <summary>Always unpaid: the purchase fails.</summary>
         public static void purchaseProduct(string sku)
@@ -26,16 +27,26 @@ namespace Prime31
     public static class GoogleIABManager
     {
         public static event Action<GooglePurchase> purchaseSucceededEvent;
-        public static event Action<string, int> purchaseFailedEvent;
+        static event Action<string, int> purchaseFailedEvent;
 
-        internal static void Reset() { purchaseSucceededEvent = null; purchaseFailedEvent = null; GoogleIAB.Queried.Clear(); GoogleIAB.PurchasesAsked.Clear(); }
+        internal static void Reset()
+        {
+            purchaseSucceededEvent = null;
+            purchaseFailedEvent = null;
+            GoogleIAB.PurchasesAsked.Clear();
+        }
 
-        internal static void RaisePurchaseFailed(string error, int response) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, response); }
+        internal static void RaisePurchaseFailed(string error, int response)
+        {
+            if (purchaseFailedEvent != null)
+                purchaseFailedEvent(error, response);
+        }
 
         /// <summary>For tests only: reports a paid purchase of the product.</summary>
         public static void RaisePurchaseSucceeded(string sku)
         {
-            if (purchaseSucceededEvent != null) purchaseSucceededEvent(new GooglePurchase());
+            if (purchaseSucceededEvent != null)
+                purchaseSucceededEvent(new GooglePurchase());
         }
     }
 }

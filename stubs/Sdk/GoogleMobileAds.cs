@@ -1,13 +1,20 @@
-// Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): a load raises OnAdLoaded or OnAdFailedToLoad at once, as AdNetworks.Fill["AdMob"] says.
+// Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): a load raises OnAdLoaded or OnAdFailedToLoad at
+// once, as AdNetworks.Fill["AdMob"] says.
 using System;
 
 namespace GoogleMobileAds.Api
 {
-    public class AdFailedToLoadEventArgs : EventArgs { public string Message; }
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message;
+    }
 
     public class AdRequest
     {
-        public class Builder { public AdRequest Build() { return new AdRequest(); } }
+        public class Builder
+        {
+            public AdRequest Build() { return new AdRequest(); }
+        }
     }
 
     public class AdSize
@@ -15,7 +22,10 @@ namespace GoogleMobileAds.Api
         public static readonly AdSize SmartBanner = new AdSize();
     }
 
-    public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+    public enum AdPosition
+    {
+        Bottom
+    }
 
     public abstract class AdView
     {
@@ -27,9 +37,15 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             loaded = AdNetworks.Ask("AdMob", Kind);
-            if (loaded && this is BannerView) AdNetworks.Shown.Add("AdMob Banner");   // a banner shows itself once loaded
-            if (loaded) { if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty); }
-            else if (OnAdFailedToLoad != null) OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            if (loaded && this is BannerView)
+                AdNetworks.Shown.Add("AdMob Banner");   // a banner shows itself once loaded
+            if (loaded)
+            {
+                if (OnAdLoaded != null)
+                    OnAdLoaded(this, EventArgs.Empty);
+            }
+            else if (OnAdFailedToLoad != null)
+                OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No fill" });
         }
 
         public void Destroy() { loaded = false; }
@@ -40,7 +56,14 @@ namespace GoogleMobileAds.Api
         public InterstitialAd(string adUnitId) { }
         protected override string Kind { get { return "Full"; } }
         public bool IsLoaded() { return loaded; }
-        public void Show() { if (loaded) { loaded = false; AdNetworks.Shown.Add("AdMob Full"); } }
+        public void Show()
+        {
+            if (loaded)
+            {
+                loaded = false;
+                AdNetworks.Shown.Add("AdMob Full");
+            }
+        }
     }
 
     public class BannerView : AdView
