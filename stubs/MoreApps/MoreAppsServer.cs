@@ -13,7 +13,7 @@ using UnityEngine;
 public static class MoreAppsServer
 {
     public const string Host = "dashboard.nordaro.com";
-    /// <summary>Where Host points while the replacement is not running: the discard port, where nothing listens.</summary>
+    /// <summary>Where Host points while the replacement is not running: a port where nothing listens.</summary>
     const string Nowhere = "127.0.0.1:9";
     /// <summary>The list served at /MoreApps/MoreApp/search (its img_url entries name Host).</summary>
     static readonly string DataFile = Path.Combine(AppContext.BaseDirectory, "MoreApps", "moreapps.json");
