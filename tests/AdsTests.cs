@@ -40,7 +40,8 @@ public class AdsTests
         Play.Start();
         AdNetworks.Asked.Clear();
         Play.Do("click GiftButton", "wait 5");   // past the Appodeal timer
-        Assert.Equal(new[] { "AdMob Full", "Fb Full", "Chartboost Full", "AppLovin Full", "Appodeal Full" }, AdNetworks.Asked);
+        Assert.Equal(new[] { "AdMob Full", "Fb Full", "Chartboost Full", "AppLovin Full", "Appodeal Full" },
+            AdNetworks.Asked);
         Assert.True(State.getIsFullFallBackFailed());
         M.Any("NCAdsEventHandler").SendMessage("InterstitialAdDidLoad_fb");   // a late answer: the request is over
         Assert.True(State.getIsFullFallBackFailed());
@@ -93,12 +94,24 @@ public class AdsTests
     [Fact]
     public void Splash_WaitsUntilTheSettingsArrive()
     {
-        string settings = File.ReadAllText(Path.Combine(M.DataRoot, Neocortex.settingsFile)), pipe = null, sceneWhenSent = null;
+        string settings = File.ReadAllText(Path.Combine(M.DataRoot, Neocortex.settingsFile)),
+            pipe = null, sceneWhenSent = null;
         float timeWhenSent = 0;
         // The settings file is a pipe: the mediator's read of it waits until the test writes it.
-        using (M.Data(dir => { pipe = Path.Combine(dir, Neocortex.settingsFile); File.Delete(pipe); Assert.Equal(0, mkfifo(pipe, 0x1B6)); }))
+        using (M.Data(dir =>
         {
-            var writer = new Thread(() => { Thread.Sleep(300); sceneWhenSent = Engine.LoadedScene; timeWhenSent = Time.time; File.WriteAllText(pipe, settings); });
+            pipe = Path.Combine(dir, Neocortex.settingsFile);
+            File.Delete(pipe);
+            Assert.Equal(0, mkfifo(pipe, 0x1B6));
+        }))
+        {
+            var writer = new Thread(() =>
+            {
+                Thread.Sleep(300);
+                sceneWhenSent = Engine.LoadedScene;
+                timeWhenSent = Time.time;
+                File.WriteAllText(pipe, settings);
+            });
             writer.Start();
             Play.Start();
             writer.Join();

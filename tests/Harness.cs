@@ -16,7 +16,8 @@ public static class Play
     public static void Start(string scene = "splash", int seed = 1, bool keepPrefs = false)
     {
         // A new process: the click flags that the menu polls start false (a test may have left one raised).
-        Onclickstore.storeClick = OnClickSetting.Settingclick = OnClickGTCS.openstadiumSelection = GoToToss_Screen.GoToToss = false;
+        Onclickstore.storeClick = OnClickSetting.Settingclick = OnClickGTCS.openstadiumSelection
+            = GoToToss_Screen.GoToToss = false;
         OnClickBack_Setting.backclickSetting = OnClickBack_TeamSel.backclickTS = JumptoMatch.jumpToMatch = false;
         Engine.Reset();
         if (!keepPrefs)

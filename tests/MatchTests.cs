@@ -16,7 +16,8 @@ static class MatchPlay
     /// <summary>Runs frames until the condition holds (false after that much game time).</summary>
     public static bool Until(Func<bool> done, float seconds = 30)
     {
-        for (int i = 0; i < seconds / Engine.FrameTime && !done(); i++) Engine.Frame();
+        for (int i = 0; i < seconds / Engine.FrameTime && !done(); i++)
+            Engine.Frame();
         return done();
     }
 
@@ -37,10 +38,14 @@ static class MatchPlay
 
     public static void FromMenu(bool complete, bool bat = true, int oversRight = 0)
     {
-        Seen.Clear(); side = 0; shotFor = -1;
+        Seen.Clear();
+        side = 0;
+        shotFor = -1;
         Play.Do("click QuickMatchButton", "click TeamNextButton");
-        if (complete) Play.Do("click GameModeRightButton");
-        for (int i = 0; i < oversRight; i++) Play.Do("click OversRightButton");
+        if (complete)
+            Play.Do("click GameModeRightButton");
+        for (int i = 0; i < oversRight; i++)
+            Play.Do("click OversRightButton");
         Play.Do("click GoToTossButton");
         if (complete && Until(() => Play.On("BatButton") || Play.On("BowlButton"), 10))
             Play.Do("click " + (bat && Play.On("BatButton") || !Play.On("BowlButton") ? "BatButton" : "BowlButton"));
@@ -58,24 +63,38 @@ static class MatchPlay
         Seen.Add(State);
         int balls = Ovm.currentInnings.deliveries.Count;
         var ballZ = BallInformationHolder.ballInfo.transform.position.z;
-        if (Play.On("TargetContinueButton")) Play.Do("click TargetContinueButton");
-        else if (Play.On("VsNextButton")) Play.Do("click VsNextButton");
-        else if (Play.On("SheetNextButton")) Play.Do("click SheetNextButton");
-        else if (State == STATES.TUTORIAL_SCREEN) Play.Do(Play.On("TutorialSwipe") ? "click TutorialSwipe" : "click TutorialTouch");
-        else if (State == STATES.CONTROLS_READY && G.isBowlingUIOn && Play.On("SpeedArrow") && !BowlingUIControls.instance.isBallAvailable)
+        if (Play.On("TargetContinueButton"))
+            Play.Do("click TargetContinueButton");
+        else if (Play.On("VsNextButton"))
+            Play.Do("click VsNextButton");
+        else if (Play.On("SheetNextButton"))
+            Play.Do("click SheetNextButton");
+        else if (State == STATES.TUTORIAL_SCREEN)
+            Play.Do(Play.On("TutorialSwipe") ? "click TutorialSwipe" : "click TutorialTouch");
+        else if (State == STATES.CONTROLS_READY && G.isBowlingUIOn && Play.On("SpeedArrow")
+                 && !BowlingUIControls.instance.isBallAvailable)
             Play.Do("click SpeedArrow", "wait 0.4", "click SpeedArrow", "click " + Swings[side++ % Swings.Length]);
-        else if (State == STATES.CONTROLS_READY && G.isBattingUIOn && Play.On("ReadyButton")) Play.Do("click ReadyButton");
-        else if (shot != null && shotFor != balls && G.isBattingUIOn && ballZ > (shot.StartsWith("swipe") ? -3.6f : -1.6f) && ballZ < 1
-                 && (State == STATES.BOWLER_BALLED || State == STATES.BATSMAN_TRIGGER)) { shotFor = balls; Play.Do(shot); }
-        else if (Play.On("RunButton")) Play.Do("click RunButton");
-        else Engine.Frame();
+        else if (State == STATES.CONTROLS_READY && G.isBattingUIOn && Play.On("ReadyButton"))
+            Play.Do("click ReadyButton");
+        else if (shot != null && shotFor != balls && G.isBattingUIOn
+                 && ballZ > (shot.StartsWith("swipe") ? -3.6f : -1.6f) && ballZ < 1
+                 && (State == STATES.BOWLER_BALLED || State == STATES.BATSMAN_TRIGGER))
+        {
+            shotFor = balls;
+            Play.Do(shot);
+        }
+        else if (Play.On("RunButton"))
+            Play.Do("click RunButton");
+        else
+            Engine.Frame();
     }
 
     /// <summary>Plays on until the condition holds.</summary>
     public static void PlayUntil(Func<bool> done, string shot = "click Straight", float seconds = 400)
     {
         float end = Time.realtimeSinceStartup + seconds;
-        while (!done() && Time.realtimeSinceStartup < end) Step(shot);
+        while (!done() && Time.realtimeSinceStartup < end)
+            Step(shot);
         Assert.True(done(), "stuck in " + State + " at " + Ovm.overNumber + "." + Ovm.ballNumber);
     }
 
@@ -87,7 +106,8 @@ static class MatchPlay
     /// <summary>The result window the game must show for the chase, told from the user's side.</summary>
     public static string ExpectedWindow(Innings first, Innings chase)
     {
-        if (chase.runsScored == first.runsScored) return "TiedWindow";
+        if (chase.runsScored == first.runsScored)
+            return "TiedWindow";
         bool userWon = (chase.runsScored > first.runsScored) == (chase.battingTeam == MatchMakingData.mmd.yourTeam);
         return userWon ? "WonWindow" : "LostWindow";
     }
@@ -101,7 +121,8 @@ public class MatchTests
         MatchPlay.ToMatch(complete: true, bat: true);
         Assert.True(MatchMakingData.mmd.userBatsFirst);
         Assert.Equal(1, MatchMakingData.mmd.noOfOvers);
-        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.TUTORIAL_SCREEN || MatchPlay.State == STATES.CONTROLS_READY, null);
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.TUTORIAL_SCREEN
+            || MatchPlay.State == STATES.CONTROLS_READY, null);
         Assert.Equal(STATES.TUTORIAL_SCREEN, MatchPlay.State);   // the first match: the tutorial after the walk-in
         Assert.True(Play.On("TutorialTouch"));
 
@@ -165,7 +186,8 @@ public class MatchTests
     {
         MatchPlay.ToMatch(complete: true, bat: false);   // the user bowls first
         var inn = OverManager.ovm.currentInnings;
-        MatchPlay.PlayUntil(() => inn.deliveries.Count >= 2 && MatchPlay.State == STATES.CONTROLS_READY && !Play.On("SheetNextButton"), null);
+        MatchPlay.PlayUntil(() => inn.deliveries.Count >= 2 && MatchPlay.State == STATES.CONTROLS_READY
+            && !Play.On("SheetNextButton"), null);
 
         Play.Do("click BattingCardButton");
         var bat = inn.battingTeam.hoosterPlayers;
@@ -192,13 +214,15 @@ public class MatchTests
 
         Play.Do("click VsCardButton");
         Assert.Equal(MatchMakingData.mmd.yourTeam.name, Play.Label("YourTeamName"));
-        Assert.Equal(MatchMakingData.mmd.opponentTeam.hoosterPlayers[0].name, MatchPlay.Row("VsRow1").FourthColumn.text);
+        Assert.Equal(MatchMakingData.mmd.opponentTeam.hoosterPlayers[0].name,
+            MatchPlay.Row("VsRow1").FourthColumn.text);
         Play.Do("click VsNextButton");
         Assert.False(IngameTeamSheet.its.isSheetVisible);
 
         int before = opener.totalValidBallsBowled, n = inn.deliveries.Count;
         MatchPlay.PlayUntil(() => inn.deliveries.Count > n, null);
-        Assert.Equal(inn.deliveries.Last().isWideBall || inn.deliveries.Last().isNoBall ? 0 : 1, bowl[pick - 1].totalValidBallsBowled);
+        Assert.Equal(inn.deliveries.Last().isWideBall || inn.deliveries.Last().isNoBall ? 0 : 1,
+            bowl[pick - 1].totalValidBallsBowled);
         Assert.Equal(before, opener.totalValidBallsBowled);
         Assert.Empty(Engine.Exceptions);
     }

@@ -6,7 +6,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Small readers for the menu tests (objects active or not, sprites, uGUI texts) and a copy of the data folder.</summary>
+/// <summary>Small readers for the menu tests (objects active or not, sprites, uGUI texts) and a copy of the data
+/// folder.</summary>
 static class M
 {
     public static GameObject Any(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
@@ -21,16 +22,27 @@ static class M
     {
         string dir = Path.Combine(Path.GetTempPath(), "cricket-data-" + Guid.NewGuid());
         Directory.CreateDirectory(dir);
-        foreach (var f in Directory.GetFiles(DataRoot)) File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+        foreach (var f in Directory.GetFiles(DataRoot))
+            File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
         edit(dir);
         Resources.Root = dir;
         return new Undo { Dir = dir };
     }
-    sealed class Undo : IDisposable { public string Dir; public void Dispose() { Resources.Root = DataRoot; Directory.Delete(Dir, true); } }
+    sealed class Undo : IDisposable
+    {
+        public string Dir;
+        public void Dispose()
+        {
+            Resources.Root = DataRoot;
+            Directory.Delete(Dir, true);
+        }
+    }
 
-    /// <summary>From the menu through team selection and game settings to the toss (Complete) or straight on (Batting Only).</summary>
+    /// <summary>From the menu through team selection and game settings to the toss (Complete) or straight on (Batting
+    /// Only).</summary>
     public static void ToToss(bool complete) =>
-        Play.Do("click T20Button", "click TeamNextButton", complete ? "click GameModeRightButton" : "#", "click GoToTossButton");
+        Play.Do("click T20Button", "click TeamNextButton", complete ? "click GameModeRightButton" : "#",
+            "click GoToTossButton");
 }
 
 public class MenuJobTests
@@ -41,7 +53,8 @@ public class MenuJobTests
         Play.Start();
         Assert.Equal("MenuScene", Engine.LoadedScene);
         Assert.Equal(50, M.Coins);
-        foreach (var k in new[] { "PowerShot", "UpperShot", "ScoopShot", "HelicopterShot" }) Assert.Equal(2, PlayerPrefs.GetInt(k));
+        foreach (var k in new[] { "PowerShot", "UpperShot", "ScoopShot", "HelicopterShot" })
+            Assert.Equal(2, PlayerPrefs.GetInt(k));
         Assert.True(FlurryAgent.Instance.sessionActive);   // the mediator's settings were read before the menu
         Assert.False(PlayerPrefs.HasKey("DailyRewardsLastClaim"));   // the first run goes to the menu
         Play.Do("click StoreButton", "click BuyScoopButton");
@@ -63,7 +76,8 @@ public class MenuJobTests
     public void Job02_ChooseFormat_SetsModeAndOpensTeamSelection_LockedOpensStore()
     {
         Play.Start();
-        var formats = new[] { ("QuickMatchButton", AllModeData.quickPlay), ("T20Button", AllModeData.t20), ("ODIButton", AllModeData.oneDay), ("IPLButton", AllModeData.ipl) };
+        var formats = new[] { ("QuickMatchButton", AllModeData.quickPlay), ("T20Button", AllModeData.t20),
+            ("ODIButton", AllModeData.oneDay), ("IPLButton", AllModeData.ipl) };
         foreach (var (button, mode) in formats)
         {
             Play.Do("click " + button);
@@ -153,20 +167,23 @@ public class MenuJobTests
             bool won = Play.On("TossWonImage");
             Assert.NotEqual(won, Play.On("TossLostImage"));
             Assert.Equal(won, MatchMakingData.mmd.tossWon);
-            if (won) Assert.True(Play.On("BatButton") && Play.On("BowlButton"));
+            if (won)
+                Assert.True(Play.On("BatButton") && Play.On("BowlButton"));
             else
             {
                 Assert.NotEqual(Play.On("BatButton"), Play.On("BowlButton"));
                 Assert.Equal(Play.On("BatButton"), MatchMakingData.mmd.userBatsFirst);
             }
-            sawWon |= won; sawLost |= !won;
+            sawWon |= won;
+            sawLost |= !won;
         }
         Assert.True(sawWon && sawLost);
 
         Assert.Equal("10", Play.Label("TossOversLabel"));
         Play.Do("click TossOversRightButton", "click TossOversRightButton");
         Assert.Equal("20", Play.Label("TossOversLabel"));
-        Play.Do("click TossOversLeftButton", "click TossOversLeftButton", "click TossOversLeftButton", "click TossOversLeftButton");
+        Play.Do("click TossOversLeftButton", "click TossOversLeftButton", "click TossOversLeftButton",
+            "click TossOversLeftButton");
         Assert.Equal("2", Play.Label("TossOversLabel"));
 
         Play.Start();
@@ -182,7 +199,8 @@ public class MenuJobTests
         Play.Start(seed: 1);   // seed 1: the toss is won
         M.ToToss(complete: true);
         Play.Do("click BatButton");
-        var names = BattingTeamSheet.bts.playerNames.text.Split('\n').Select(s => s.Trim()).Where(s => s != "").ToArray();
+        var names = BattingTeamSheet.bts.playerNames.text.Split('\n').Select(s => s.Trim()).Where(s => s != "")
+            .ToArray();
         Assert.Equal(11, names.Length);
         Assert.Equal("M Agarwal", names[0]);
         Assert.Equal("Z Khan", names[10]);
@@ -323,14 +341,19 @@ public class MenuJobTests
             {
                 Play.Start(keepPrefs: run > 0);
                 Play.Do("wait 1");
-                Assert.Contains(MoreAppsServer.Requests, r => r.StartsWith("/MoreApps/MoreApp/search?val=YOUR_ANDROID_APP_ID"));
-                Assert.Equal(1, Play.Find("MoreAppsImage").GetComponent<UITexture>().mainTexture.width);   // the served 1x1 image
+                Assert.Contains(MoreAppsServer.Requests,
+                    r => r.StartsWith("/MoreApps/MoreApp/search?val=YOUR_ANDROID_APP_ID"));
+                Assert.Equal(1,
+                    Play.Find("MoreAppsImage").GetComponent<UITexture>().mainTexture.width);   // the served 1x1 image
                 Assert.Equal(1f, Play.Find("MoreAppsBanner").GetComponent<UISprite>().alpha);
                 Play.Do("click MoreAppsBanner");
                 Assert.EndsWith("example." + urls[run], Application.LastOpenedURL);
             }
         }
-        finally { MoreAppsServer.Stop(); }
+        finally
+        {
+            MoreAppsServer.Stop();
+        }
         Play.Start();
         Play.Do("wait 1");
         Assert.Null(M.Any("MoreAppsImage"));
@@ -359,8 +382,10 @@ public class MenuJobTests
     {
         using (M.Data(dir =>
         {
-            File.WriteAllText(Path.Combine(dir, "PlayerData.json"), File.ReadAllText(Path.Combine(dir, "PlayerData.json")).Replace("\"M Agarwal\"", "\"Mayank A\""));
-            File.WriteAllText(Path.Combine(dir, "Team.json"), File.ReadAllText(Path.Combine(dir, "Team.json")).Replace("\"Delhi\"", "\"Delhi Capitals\""));
+            File.WriteAllText(Path.Combine(dir, "PlayerData.json"),
+                File.ReadAllText(Path.Combine(dir, "PlayerData.json")).Replace("\"M Agarwal\"", "\"Mayank A\""));
+            File.WriteAllText(Path.Combine(dir, "Team.json"),
+                File.ReadAllText(Path.Combine(dir, "Team.json")).Replace("\"Delhi\"", "\"Delhi Capitals\""));
         }))
         {
             Play.Start(seed: 1);
@@ -377,12 +402,14 @@ public class MenuJobTests
     {
         Play.Start(Scenes.FacebookDemo);
         string Status(string menu) => Play.Find(menu).GetComponent<Facebook.Unity.Example.MenuBase>().Status;
-        Play.Do("click Refresh Access Token", "click Log FB App Event", "click Get App Link", "click Fetch Deferred App Link");
+        Play.Do("click Refresh Access Token", "click Log FB App Event", "click Get App Link",
+            "click Fetch Deferred App Link");
         Assert.Equal("Error - Check log for details", Status("AccessTokenMenu"));   // no session to refresh
         Assert.Equal("Logged FB.AppEvent", Status("AppEvents"));
         Assert.Contains("fb_mobile_achievement_unlocked", Facebook.Unity.FB.AppEvents);
         Assert.Equal("Success - Check log for details", Status("AppLinks"));
-        Assert.Equal(2, Facebook.Unity.Example.LogView.Lines.Skip(Facebook.Unity.Example.LogView.Lines.Count - 4).Count(l => l.Contains("did_complete")));
+        Assert.Equal(2, Facebook.Unity.Example.LogView.Lines.Skip(Facebook.Unity.Example.LogView.Lines.Count - 4)
+            .Count(l => l.Contains("did_complete")));
 
         Application.platform = RuntimePlatform.LinuxPlayer;   // not mobile: no deferred link button
         Play.Do("wait 0.1");
@@ -412,7 +439,8 @@ public class MenuJobTests
 
         float[] z = Enumerable.Range(1, 5).Select(i => Of("Listener" + i).position.z).ToArray();
         Play.Do("hold J", "click Listener1", "release J", "wait 0.3");
-        for (int i = 1; i <= 5; i++) Assert.True(Of("Listener" + i).position.z > z[i - 1] + 0.5f, "Listener" + i + " jumps forward");
+        for (int i = 1; i <= 5; i++)
+            Assert.True(Of("Listener" + i).position.z > z[i - 1] + 0.5f, "Listener" + i + " jumps forward");
     }
 
     [Fact]

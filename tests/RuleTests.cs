@@ -24,14 +24,20 @@ public class RuleTests
             File.ReadAllText(Path.Combine(dir, "PlayerData.json")).Replace("\"M Agarwal\"", "\"Mayank A\""));
         string[] broken = {
             "{\"results\": [ {\"name\": \"Delhi\", ",   // cut off
-            File.ReadAllText(Path.Combine(M.DataRoot, "Team.json")).Replace("\"zkhan\"", "\"nobody\"") };   // a key no player has
+            File.ReadAllText(Path.Combine(M.DataRoot, "Team.json"))
+                .Replace("\"zkhan\"", "\"nobody\"") };   // a key no player has
         foreach (string team in broken)
         {
-            using (M.Data(dir => { Rename(dir); File.WriteAllText(Path.Combine(dir, "Team.json"), team); }))
+            using (M.Data(dir =>
+            {
+                Rename(dir);
+                File.WriteAllText(Path.Combine(dir, "Team.json"), team);
+            }))
                 Play.Start();
             Assert.Equal("MenuScene", Engine.LoadedScene);
             Assert.Equal(8, AllTeamData.atd.allTeams.Length);
-            Assert.Equal("M Agarwal", AllTeamData.atd.allTeams[0].hoosterPlayers[0].name);   // not the data file's name
+            Assert.Equal("M Agarwal",
+                AllTeamData.atd.allTeams[0].hoosterPlayers[0].name);   // not the data file's name
             Assert.Equal("Z Khan", AllTeamData.atd.allTeams[0].hoosterPlayers[10].name);
             Play.Do("click QuickMatchButton", "click TeamNextButton");
             Assert.Equal("Gujarat", MatchMakingData.mmd.opponentTeam.fullName);
@@ -44,14 +50,16 @@ public class RuleTests
         Play.Start();
         PlayerPrefs.SetInt("InGameCoins", 315);
         Play.Do("click StoreButton");
-        var packs = new[] { ("BuyHelicopterButton", 50), ("BuyScoopButton", 25), ("BuyUpperCutButton", 50), ("BuyPowerButton", 100), ("BuyAllButton", 90) };
+        var packs = new[] { ("BuyHelicopterButton", 50), ("BuyScoopButton", 25), ("BuyUpperCutButton", 50),
+            ("BuyPowerButton", 100), ("BuyAllButton", 90) };
         int coins = 315;
         foreach (var (button, price) in packs)
         {
             Play.Do("click " + button, "click NotificationCrossButton");
             Assert.Equal(coins -= price, M.Coins);
         }
-        foreach (var k in new[] { "HelicopterShot", "ScoopShot", "UpperShot", "PowerShot" }) Assert.Equal(2 + 5 + 2, PlayerPrefs.GetInt(k));
+        foreach (var k in new[] { "HelicopterShot", "ScoopShot", "UpperShot", "PowerShot" })
+            Assert.Equal(2 + 5 + 2, PlayerPrefs.GetInt(k));
         Assert.True(Play.On("ShotPanel"));
         Play.Do("click BuyScoopButton");
         Assert.Equal("SORRY YOU DON'T HAVE ENOUGH COINS", M.Text("NotificationText"));
@@ -63,7 +71,8 @@ public class RuleTests
     public void Prefences_SettingsKeptAcrossARestart()
     {
         Play.Start();
-        Play.Do("click SettingsButton", "click MusicOffButton", "click VibrationOnButton", "click AssistOnButton", "click SwipeButton");
+        Play.Do("click SettingsButton", "click MusicOffButton", "click VibrationOnButton", "click AssistOnButton",
+            "click SwipeButton");
         Play.Start(keepPrefs: true);
         Assert.False(M.Any("MusicPlayer").GetComponent<AudioSource>().isPlaying);   // sound off: no menu music
         Assert.Equal("sound_off", Play.Find("SoundIcon").GetComponent<GUITexture>().texture.name);

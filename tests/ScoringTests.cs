@@ -9,15 +9,24 @@ public class ScoringTests
     static OverManager Ovm => OverManager.ovm;
 
     /// <summary>A ball from the innings' own factory, then judged as the fielding code would mark it.</summary>
-    static BallChar Ball(int runs = 0, bool wide = false, bool noBall = false, bool wicket = false, OUT_TYPE? how = null)
+    static BallChar Ball(int runs = 0, bool wide = false, bool noBall = false, bool wicket = false,
+        OUT_TYPE? how = null)
     {
         var b = Ovm.currentInnings.getNextBall(Vector3.zero, Vector3.zero, BallType.SPIN, 0, 18);
-        b.runScore = runs; b.isWideBall = wide; b.isNoBall = noBall; b.isWicket = wicket;
-        if (how.HasValue) b.outType = how.Value;
+        b.runScore = runs;
+        b.isWideBall = wide;
+        b.isNoBall = noBall;
+        b.isWicket = wicket;
+        if (how.HasValue)
+            b.outType = how.Value;
         return b;
     }
 
-    static void Feed(params BallChar[] balls) { foreach (var b in balls) Ovm.OverUpdate(b); }
+    static void Feed(params BallChar[] balls)
+    {
+        foreach (var b in balls)
+            Ovm.OverUpdate(b);
+    }
 
     [Fact]
     public void Over_SixLegalBalls_WidesAndNoBallsAddOneAndDoNotCount()
@@ -35,7 +44,8 @@ public class ScoringTests
         Assert.Equal((4, 0), (bowler.runsGiven, bowler.totalValidBallsBowled));
         Assert.Equal(2, inn.evaluateExtras());
 
-        for (int i = 1; i <= 5; i++) Feed(Ball());
+        for (int i = 1; i <= 5; i++)
+            Feed(Ball());
         Assert.Equal((0, 5), (Ovm.overNumber, Ovm.ballNumber));
         Feed(Ball(4));
         Assert.Equal((1, 0, 8), (Ovm.overNumber, Ovm.ballNumber, Ovm.run));
@@ -71,7 +81,8 @@ public class ScoringTests
 
         Feed(Ball(4, wicket: true, how: OUT_TYPE.CATCH));   // caught: the runs do not count
         Assert.Equal(2, Ovm.run);
-        for (int w = 4; w <= 9; w++) Feed(Ball(wicket: true, how: OUT_TYPE.LBW));
+        for (int w = 4; w <= 9; w++)
+            Feed(Ball(wicket: true, how: OUT_TYPE.LBW));
         Assert.False(inn.isInningOver);
         Feed(Ball(wicket: true, how: OUT_TYPE.BOLD));
         Assert.True(inn.isInningOver);
@@ -94,7 +105,8 @@ public class ScoringTests
         {
             MatchPlay.ToMatch(complete: true, bat: c.userFirst);
             Assert.Equal(c.userFirst, MatchMakingData.mmd.userBatsFirst);
-            for (int i = 0; i < 6; i++) Feed(Ball(1));   // 6 from the one over
+            for (int i = 0; i < 6; i++)
+                Feed(Ball(1));   // 6 from the one over
             Assert.Contains("need to score 7 runs", Play.Label("TargetMessage"));
             var chase = Ovm.currentInnings;
             foreach (int r in c.chase)
@@ -102,7 +114,8 @@ public class ScoringTests
                 Assert.False(MatchResultScreen.mrs.isVisible);
                 Feed(Ball(r));
             }
-            Assert.Equal(c.chase.Length, chase.deliveries.Count);   // the chase stops at the ball that passes the target
+            Assert.Equal(c.chase.Length,
+                chase.deliveries.Count);   // the chase stops at the ball that passes the target
             Assert.True(chase.isInningOver);
             Assert.Equal(STATES.MATCH_OVER, MatchPlay.State);
             Assert.True(Play.On(c.window), c.window);
@@ -120,7 +133,8 @@ public class ScoringTests
         MatchPlay.FromMenu(complete: false);
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY, null);
         var sp = ScorePanel.sp;
-        Assert.Equal(("2", "7", "2", "2"), (sp.powerHits.text, sp.upperCuts.text, sp.helicopterShots.text, sp.scoopShots.text));
+        Assert.Equal(("2", "7", "2", "2"),
+            (sp.powerHits.text, sp.upperCuts.text, sp.helicopterShots.text, sp.scoopShots.text));
 
         Play.Do("click ReadyButton", "click PowerHitButton", "click UpperCutShot");
         Assert.Equal((1, 6), (PlayerPrefs.GetInt("PowerShot"), PlayerPrefs.GetInt("UpperShot")));
@@ -151,7 +165,8 @@ public class ScoringTests
     {
         MatchPlay.ToMatch(complete: false);
         Assert.Equal(0, PlayerPrefs.GetInt("TutorialCount"));
-        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.TUTORIAL_SCREEN || MatchPlay.State == STATES.CONTROLS_READY, null);
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.TUTORIAL_SCREEN
+            || MatchPlay.State == STATES.CONTROLS_READY, null);
         Assert.Equal(STATES.TUTORIAL_SCREEN, MatchPlay.State);
         Assert.True(Play.On("TutorialTouch"));
         Play.Do("click TutorialTouch");
@@ -159,7 +174,8 @@ public class ScoringTests
         Assert.False(Play.On("TutorialTouch"));
 
         MatchPlay.ToMatch(complete: false, keepPrefs: true);   // a later match, in the next run
-        MatchPlay.PlayUntil(() => MatchPlay.Seen.Contains(STATES.FIRST_WALKIN) && MatchPlay.State != STATES.FIRST_WALKIN, null);
+        MatchPlay.PlayUntil(() => MatchPlay.Seen.Contains(STATES.FIRST_WALKIN)
+            && MatchPlay.State != STATES.FIRST_WALKIN, null);
         Assert.Equal(STATES.CONTROLS_READY, MatchPlay.State);
         Assert.DoesNotContain(STATES.TUTORIAL_SCREEN, MatchPlay.Seen);
         Assert.Equal(1, PlayerPrefs.GetInt("TutorialCount"));
@@ -171,7 +187,8 @@ public class ScoringTests
     {
         MatchPlay.ToMatch(complete: false);
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY, null);
-        for (int i = 0; i < 5; i++) Feed(Ball());
+        for (int i = 0; i < 5; i++)
+            Feed(Ball());
         Assert.False(MatchResultScreen.mrs.isVisible);
 
         BallInformationHolder.ballInfo.ballchar = Ball();   // a dot ball to the keeper: no signal
