@@ -73,8 +73,8 @@ namespace UnityEngine
     {
         internal Animation owner;
         internal bool playing;
-        // game time of the last update; state time a looping state ends at (-1: never)
-        internal float last, stopAt = -1;
+        // game time of the last update
+        internal float last;
         float t, sp = 1f;
         internal string name { get; set; }
         public AnimationClip clip { get; internal set; }
@@ -94,8 +94,6 @@ namespace UnityEngine
             }
         }
 
-        // no wrap mode is ever set, so every state answers as for the default: it does not loop
-        internal bool Loops() => false;
         internal float Raw { get => t; set => t = value; }
         internal float RawSpeed => sp;
     }
@@ -172,12 +170,11 @@ namespace UnityEngine
                     float nt = st.Raw + (now - st.last) * st.RawSpeed;
                     st.last = now;
                     st.Raw = nt;
-                    float end = st.Loops() ? st.stopAt : st.length;
-                    if (end < 0 || st.RawSpeed <= 0 || nt < end)
+                    float end = st.length;
+                    if (st.RawSpeed <= 0 || nt < end)
                         continue;
                     st.playing = false;
                     st.Raw = end;
-                    st.stopAt = -1;
                     endAt = Math.Max(endAt, now - (nt - end) / st.RawSpeed);
                 }
                 if (s.queue.Count == 0 || s.list.Any(x => x.playing) || endAt == float.NegativeInfinity)
@@ -187,7 +184,6 @@ namespace UnityEngine
                 next.playing = true;
                 next.Raw = 0;
                 next.last = endAt;
-                next.stopAt = s.queue.Count > 0 ? next.length : -1;
             }
         }
 
@@ -213,10 +209,7 @@ namespace UnityEngine
             }
             foreach (var o in s.list)
                 if (o != st)
-                {
                     o.playing = false;
-                    o.stopAt = -1;
-                }
             s.queue.Clear();
             if (!st.playing)   // Unity does not rewind a state already playing
             {
@@ -224,7 +217,6 @@ namespace UnityEngine
                 st.Raw = 0;
                 st.last = Time.time;
             }
-            st.stopAt = -1;
             return true;
         }
 
@@ -241,12 +233,7 @@ namespace UnityEngine
             if (queue == QueueMode.PlayNow || !s.list.Any(x => x.playing))
                 Play(n);
             else
-            {
-                // a looping state ends at the end of its current round once something waits behind it
-                foreach (var o in s.list.Where(x => x.playing && x.stopAt < 0 && x.length > 0))
-                    o.stopAt = ((float)Math.Floor(o.Raw / o.length) + 1) * o.length;
                 s.queue.Add(st);
-            }
             return st;
         }
 

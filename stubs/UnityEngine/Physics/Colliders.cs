@@ -89,21 +89,11 @@ namespace UnityEngine
 
         void AddForce(Vector3 f, ForceMode mode = ForceMode.Force)
         {
-            switch (mode)
-            {
-                case ForceMode.Force:
-                    force += f;
-                    break;
-                case ForceMode.Acceleration:
-                    force += f;
-                    break;
-                case ForceMode.Impulse:
-                    velocity += f;
-                    break;
-                default:
-                    velocity += f;
-                    break;
-            }
+            // mass is 1: a force and an acceleration act over the step, an impulse and a velocity change at once
+            if (mode == ForceMode.Force || mode == ForceMode.Acceleration)
+                force += f;
+            else
+                velocity += f;
         }
 
         public void AddRelativeForce(Vector3 f, ForceMode mode = ForceMode.Force)
