@@ -16,30 +16,21 @@ namespace Prime31
         public static void init(string publicKey) { }
         public static void queryInventory(string[] skus) { }
 
-        /// <summary>Always unpaid: the purchase fails.</summary>
+        /// <summary>Always unpaid: the purchase is recorded and never reported as paid.</summary>
         public static void purchaseProduct(string sku)
         {
             PurchasesAsked.Add(sku);
-            GoogleIABManager.RaisePurchaseFailed("Purchase not paid", 6);
         }
     }
 
     public static class GoogleIABManager
     {
         public static event Action<GooglePurchase> purchaseSucceededEvent;
-        static event Action<string, int> purchaseFailedEvent;
 
         internal static void Reset()
         {
             purchaseSucceededEvent = null;
-            purchaseFailedEvent = null;
             GoogleIAB.PurchasesAsked.Clear();
-        }
-
-        internal static void RaisePurchaseFailed(string error, int response)
-        {
-            if (purchaseFailedEvent != null)
-                purchaseFailedEvent(error, response);
         }
 
         /// <summary>For tests only: reports a paid purchase of the product.</summary>

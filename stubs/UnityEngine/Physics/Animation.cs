@@ -11,33 +11,27 @@ namespace UnityEngine
 
     public struct Keyframe
     {
-        internal float time, value, inTangent, outTangent;
+        internal float time, value;
 
         public Keyframe(float time, float value)
         {
             this.time = time;
             this.value = value;
-            inTangent = outTangent = 0;
         }
     }
 
     [Serializable]
     public class AnimationCurve
     {
-        List<Keyframe> k = new List<Keyframe>();
+        List<Keyframe> k;
 
         public AnimationCurve(params Keyframe[] keys)
         {
-            this.keys = keys;
+            k = (keys ?? new Keyframe[0]).OrderBy(x => x.time).ToList();
         }
 
-        Keyframe[] keys
-        {
-            get => k.ToArray();
-            set => k = (value ?? new Keyframe[0]).OrderBy(x => x.time).ToList();
-        }
-
-        /// <summary>Unity's Hermite curve through the keys with their tangents; clamped outside the keys.</summary>
+        /// <summary>Unity's Hermite curve through the keys, whose tangents (time, value) leaves flat; clamped outside
+        /// the keys.</summary>
         public float Evaluate(float t)
         {
             if (k.Count == 0)
@@ -51,10 +45,7 @@ namespace UnityEngine
                 i++;
             Keyframe a = k[i], b = k[i + 1];
             float dt = b.time - a.time, u = (t - a.time) / dt, u2 = u * u, u3 = u2 * u;
-            return (2 * u3 - 3 * u2 + 1) * a.value
-                + (u3 - 2 * u2 + u) * dt * a.outTangent
-                + (-2 * u3 + 3 * u2) * b.value
-                + (u3 - u2) * dt * b.inTangent;
+            return (2 * u3 - 3 * u2 + 1) * a.value + (-2 * u3 + 3 * u2) * b.value;
         }
     }
 
