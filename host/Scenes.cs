@@ -320,7 +320,6 @@ public static class Scenes
         var tsel = strip.AddComponent<TeamSelection>();
         tsel.teamFlags = new TeamFlag[7];
         tsel.teamFlags[0] = Obj("TeamFlag", strip, typeof(RectTransform)).AddComponent<TeamFlag>();
-        tsel.teamFlags[0].rectTransform = tsel.teamFlags[0].GetComponent<RectTransform>();
 
         // game settings: overs, difficulty, mode
         var gs = msm.scene6_matchSettings = cs.gameSettingsScreen = Off(Obj("GameSettingsScreen", root));

@@ -135,6 +135,19 @@ public class MatchTests
         Assert.Contains("need to score " + (first.runsScored + 1) + " run", Play.Label("TargetMessage"));
         Assert.Equal(0, Time.timeScale);   // the target sheet holds play
 
+        // the earlier bowling panel: its needle is still until its control is tapped, turns, and stops at the next tap
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY && Play.On("SpeedArrow"), null);
+        var needle = Play.Find("OldSpeedNeedle").transform;
+        Play.Do("wait 0.5");
+        Assert.Equal(0, needle.eulerAngles.y);
+        Play.Do("click OldSpeedArrow", "wait 0.5");
+        float turned = needle.eulerAngles.y;
+        Assert.InRange(turned, 50, 90);   // 120 degrees a second
+        Play.Do("click OldSpeedArrow");
+        float stopped = needle.eulerAngles.y;
+        Play.Do("wait 0.5");
+        Assert.Equal(stopped, needle.eulerAngles.y);
+
         // the user bowls with the speed arrow and swings; the AI bats
         MatchPlay.PlayUntil(() => MatchPlay.ResultUp, null);
         var chase = OverManager.ovm.currentInnings;

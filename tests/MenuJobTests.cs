@@ -101,6 +101,9 @@ public class MenuJobTests
         Play.Start();
         Play.Do("click T20Button");
         Assert.Equal("flag_opp_GUJ", Flag("OpponentFlag0"));   // the opponent starts off your team
+        var strip = Engine.Objects.Where(g => g != null && g.name == "TeamFlag(Clone)")
+            .Select(g => g.transform.localPosition.x);
+        Assert.Equal(new float[] { 50, -50, 100, -100, 150, -150 }, strip);   // right and left of the template in turn
         Play.Do("click YourTeamLeftButton");
         Assert.Equal(7, CountrySelection.yourTeamIndex);   // below the first: the last
         Play.Do("click YourTeamRightButton");

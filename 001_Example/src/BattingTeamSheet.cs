@@ -19,12 +19,13 @@ public class BattingTeamSheet : MonoBehaviour {
 		Player[] tp = AllTeamData.atd.allTeams [PlayerPrefs.GetInt ("YTI")].hoosterPlayers;
 		string p = "";
 		runs.text = "";
+		status.text = "";
 		for(int i=0;i<tp.Length;i++)
 		{
 			p += tp[i].name + " \n";
-			status.text = tp[i].battingStatus + "\n";
+			status.text += tp[i].battingStatus + "\n";
 			int first = tp[i].runsScored;
-			int second = tp[i].runsScored;
+			int second = tp[i].ballsFaced;
 			// A player with zero runs gets an empty line, so rows stay aligned with names.
 			runs.text += (first>0 ? (second>0 ? first + "."+ second : first.ToString()) : "")+ "\n";
 		}

@@ -38,8 +38,9 @@ public class BowlingControl : MonoBehaviour {
             }
         }
 
-        // This runs every frame whether or not isRotating is set.
-        ArrowRotation();
+        // The arrow turns only while a tap on the speed control has set isRotating.
+        if (isRotating)
+            ArrowRotation();
 
         if (Input.GetMouseButtonDown(0))
         {
@@ -90,9 +91,8 @@ public class BowlingControl : MonoBehaviour {
         
 
         y_rotation += rotation_Speed * Time.deltaTime;
-        // y_rotation goes straight into the quaternion's y component with w at 0. It is not an
-        // Euler angle in degrees as it is in Quaternion.Euler.
-        arrow_rotation.localRotation = new Quaternion(0, y_rotation, 0, 0);
+        // y_rotation is the arrow's turn about y in degrees.
+        arrow_rotation.localRotation = Quaternion.Euler(0, y_rotation, 0);
 
     }
 }

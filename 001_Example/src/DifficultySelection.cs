@@ -34,7 +34,7 @@ public class DifficultySelection : MonoBehaviour
         difficultyName.text = selectedDifficulty.modeName;
     }
 
-    void OnEnabled()
+    void OnEnable()
     {
         Debug.Log("Difficulty Selection Enabled");
         activeIndex = AllDifficultyMode.defaultDifficultyIndex;

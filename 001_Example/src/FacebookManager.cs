@@ -397,7 +397,7 @@ public class FacebookManager : MonoBehaviour
 
             // 50 coins only when the raw result has a "posted" value whose text contains "true" in
             // any case. An error or cancel gives nothing.
-            if (!dict.ContainsKey("posted"))
+            if (dict == null || !dict.ContainsKey("posted"))
             {
                 Debug.Log(" dint post ");
                 return;

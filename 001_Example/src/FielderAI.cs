@@ -77,9 +77,9 @@ public class FielderAI : MonoBehaviour
 
     IEnumerator runnedAfterAnimation()
     {
-        // This branch does not check isFreeHit, so a clean catch off a free hit plays the catch
-        // sequence without being marked as a wicket.
-        if (!BallInformationHolder.ballInfo.ballchar.hasBounced && !BallInformationHolder.ballInfo.ballchar.isNoBall)
+        // The same test as the catch in AIUpdate: a clean catch off a no-ball or a free hit is
+        // fielded and thrown back like any other ball.
+        if (!BallInformationHolder.ballInfo.ballchar.hasBounced && !BallInformationHolder.ballInfo.ballchar.isNoBall && !BallInformationHolder.ballInfo.ballchar.isFreeHit)
         {
 
             ball.gameObject.SetActive(false);

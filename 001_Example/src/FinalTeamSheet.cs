@@ -16,15 +16,15 @@ public class FinalTeamSheet : MonoBehaviour {
 
 		runs.text = string.Empty;
 		FinalScore.text = string.Empty;
+		status.text = string.Empty;
 		
 		for(int i=0;i<tempPlayerList.Length;i++)
 		{
 			names = names + tempPlayerList[i].name + " \n";
-			// Assigns rather than appends, so only the last player's status remains.
-			status.text = tempPlayerList[i].battingStatus +"\n";
+			status.text = status.text + tempPlayerList[i].battingStatus +"\n";
 
 			int wicket = tempPlayerList[i].runsScored;
-			int balls = tempPlayerList[i].runsScored;
+			int balls = tempPlayerList[i].ballsFaced;
 			// The value is blank when the player has scored no runs.
 			string temp = (wicket>0) ? ((balls>0) ? (wicket + "." + balls) : (wicket.ToString())) : (string.Empty);
 

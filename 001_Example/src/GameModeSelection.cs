@@ -29,7 +29,7 @@ public class GameModeSelection : MonoBehaviour
         modeName.SetDirty();
     }
 
-    void OnEnabled()
+    void OnEnable()
     {
         Debug.Log("GameMode Selection Enabled");
         activeIndex = 0;

@@ -159,6 +159,11 @@ public class IngameTeamSheet : MonoBehaviour
         
         for (int i = currentplayers.Length - 1; i >= 0; --i)
         {
+            // The rows are shared with the batting sheet, so its highlight is cleared here.
+            battingSheetItems[i].firstColumn.color = Color.white;
+            battingSheetItems[i].SecondColumn.color = Color.white;
+            battingSheetItems[i].ThirdColumn.color = Color.white;
+            battingSheetItems[i].FourthColumn.color = Color.white;
             battingSheetItems[i].firstColumn.text = currentplayers[i].name;
             battingSheetItems[i].SecondColumn.text = string.Empty;
             // Overs are shown as completed overs, a dot, then the valid balls beyond the last full

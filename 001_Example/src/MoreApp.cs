@@ -69,6 +69,11 @@ public class MoreApp : MonoBehaviour
 				yield return 0;
 				tempCount = PlayerPrefs.GetInt ("showCrossPromo");
 				Debug.Log ("------finally showing");
+				// An empty list has nothing to show, so the banner part goes as on a failed request.
+				if (robj.AppData.Count == 0) {
+						Destroy (InternalPart);
+						yield break;
+				}
 				// The stored index advances once per run and wraps to 0 after the last entry. A
 				// stale index beyond a shorter list also resets to 0.
 				if (tempCount >= robj.AppData.Count - 1) {

@@ -32,9 +32,9 @@ public class OverSelectionPanel : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unity calls OnEnable, not OnEnabled, so this reset runs only if something calls it by name.
+	/// Each time the panel is shown again, the overs go back to the mode's default.
 	/// </summary>
-	void OnEnabled(){
+	void OnEnable(){
 		Debug.Log ("Over Selection Enabled");
 		
 		activeIndex = MatchMakingData.mmd.mode.defaultOverIndex;

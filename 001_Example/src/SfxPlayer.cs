@@ -40,7 +40,7 @@ public class SfxPlayer : MonoBehaviour {
 	void Start ()
 	{
 		float _size = 1;
-		// AudioSourceCacheSize must be at least 2, because playSound wraps at size minus 2.
+		// AudioSourceCacheSize must be at least 1, because playSound wraps at size minus 1.
 		aS = new AudioSource[AudioSourceCacheSize];
 		size = aS.Length;
 		
@@ -58,8 +58,8 @@ public class SfxPlayer : MonoBehaviour {
 		Debug.Log("sfxPlayer PLAYED >>>>> "+ac.name);
 		// When sound is off, the clip is skipped and the pool index does not advance.
 		if(Prefences.p.IsSoundActive()){
-			// With a pool of 4 the index cycles 1, 2, 0, 1, 2, so the last source is never used.
-			if((++activeIndex)> (size - 2))
+			// With a pool of 4 the index cycles 1, 2, 3, 0, 1, so every source is used in turn.
+			if((++activeIndex)> (size - 1))
 			{
 				activeIndex = 0 ;
 			}

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class TeamFlag : MonoBehaviour
 {
     /// <summary>
-    /// Hidden from the Inspector; TeamSelection fills it in on each cloned flag.
+    /// Hidden from the Inspector; TeamSelection fills it in on the template and each cloned flag.
     /// </summary>
     [HideInInspector]
     public RectTransform rectTransform;

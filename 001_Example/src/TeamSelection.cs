@@ -5,13 +5,14 @@ using UnityEngine.UI;
 public class TeamSelection : MonoBehaviour
 {
     /// <summary>
-    /// Needs seven slots; slot 0 is the template and needs its rectTransform set.
+    /// Needs seven slots; slot 0 is the template.
     /// </summary>
     public TeamFlag[] teamFlags;
 
     // Start is called before the first frame update
     void Start()
     {
+        teamFlags[0].rectTransform = teamFlags[0].GetComponent<RectTransform>();
         // references (1 to 6) are the cloned countries (this can be easily scalable for more countries)
         for (int index = 1; index < 7; index++)
         {

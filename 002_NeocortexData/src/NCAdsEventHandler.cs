@@ -321,10 +321,12 @@ public class NCAdsEventHandler : MonoBehaviour {
         if (ofChannel.Equals("MLSelf"))
         {
             Debug.Log("Devfallback>> MLSelf onBannerAdFailed");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelMLSelf, NeocortexFallBack.AdTypeEnum.AdTypeBanner, Neocortex.requestedAdPosition);
         }
         else if (ofChannel.Equals("Nordaro"))
         {
             Debug.Log("Devfallback>> Nordaro Banner Fail");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelNordaro, NeocortexFallBack.AdTypeEnum.AdTypeBanner, Neocortex.requestedAdPosition);
         }
     }
 
@@ -339,10 +341,12 @@ public class NCAdsEventHandler : MonoBehaviour {
         if (ofChannel.Equals("MLSelf"))
         {
             Debug.Log("Devfallback>> MLSelf onBannerAdNoFill");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelMLSelf, NeocortexFallBack.AdTypeEnum.AdTypeBanner, Neocortex.requestedAdPosition);
         }
         else if (ofChannel.Equals("Nordaro"))
         {
             Debug.Log("Devfallback>> Nordaro onBannerAdNoFill");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelNordaro, NeocortexFallBack.AdTypeEnum.AdTypeBanner, Neocortex.requestedAdPosition);
         }
     }
 
@@ -411,10 +415,12 @@ public class NCAdsEventHandler : MonoBehaviour {
         if (ofChannel.Equals("MLSelf"))
         {
             Debug.Log("devfallback>> MLSelf onFullScreenAdFailed");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelMLSelf, NeocortexFallBack.AdTypeEnum.AdTypeFull, Neocortex.requestedAdPosition);
         }
         else if (ofChannel.Equals("Nordaro"))
         {
             Debug.Log("devfallback>> Nordaro onBannerAdLoaded");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelNordaro, NeocortexFallBack.AdTypeEnum.AdTypeFull, Neocortex.requestedAdPosition);
         }
     }
 
@@ -424,10 +430,12 @@ public class NCAdsEventHandler : MonoBehaviour {
         if (ofChannel.Equals("MLSelf"))
         {
             Debug.Log("devfallback>> MLSelf onFullScreenAdNoFill");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelMLSelf, NeocortexFallBack.AdTypeEnum.AdTypeFull, Neocortex.requestedAdPosition);
         }
         else if (ofChannel.Equals("Nordaro"))
         {
             Debug.Log("devfallback>> Nordaro onBannerAdLoaded");
+            _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelNordaro, NeocortexFallBack.AdTypeEnum.AdTypeFull, Neocortex.requestedAdPosition);
         }
 
     }
