@@ -60,6 +60,27 @@ public class AdsTests
     }
 
     [Fact]
+    public void Mediator_HouseChannelsNoFill_HandOnToTheNextChannel()
+    {
+        using (M.Data(dir =>
+        {
+            string file = Path.Combine(dir, Neocortex.settingsFile);
+            File.WriteAllText(file, File.ReadAllText(file)
+                .Replace("\"Banner\": [", "\"Banner\": [\"MLSelf\", \"Nordaro\", ")
+                .Replace("\"Full\": [", "\"Full\": [\"Nordaro\", \"MLSelf\", "));
+        }))
+            Play.Start();
+        AdNetworks.Fill["AdMob"] = true;
+        AdNetworks.Asked.Clear();
+        Play.Do("click SettingsButton");   // a banner
+        Assert.Equal(new[] { "MLSelf Banner", "Nordaro Banner", "AdMob Banner" }, AdNetworks.Asked);
+        Play.Do("click SettingsBackButton");
+        AdNetworks.Asked.Clear();
+        Play.Do("click GiftButton");   // a full-screen ad
+        Assert.Equal(new[] { "Nordaro FullScreen", "MLSelf FullScreen", "AdMob Full" }, AdNetworks.Asked);
+    }
+
+    [Fact]
     public void Mediator_AppLovinRewardedVideo_Adds5Coins_NoFillAddsNothing()
     {
         Play.Start();

@@ -161,6 +161,23 @@ public class ScoringTests
     }
 
     [Fact]
+    public void FreeHit_CleanCatchIsNotOut_TheBallIsThrownBack()
+    {
+        MatchPlay.ToMatch(complete: false);
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.CONTROLS_READY, null);
+        Feed(Ball(noBall: true));   // the next ball is a free hit
+        MatchPlay.PlayUntil(() => MatchPlay.State == STATES.BALL_HITTED_TRAVELLING);
+        var ball = BallInformationHolder.ballInfo;
+        Assert.True(ball.ballchar.isFreeHit);
+        Engine.Frame();   // the field is set on the first frame of the hit
+        FielderManager.fm.fielderTransforms[0].position = ball.transform.position;   // taken on the full
+        Assert.True(MatchPlay.Until(() => MatchPlay.State != STATES.BALL_HITTED_TRAVELLING, 10));
+        Assert.Equal(STATES.BALL_TRAVELLING_BACK, MatchPlay.State);
+        Assert.False(ball.ballchar.isWicket);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void Tutorial_FirstMatchOnly()
     {
         MatchPlay.ToMatch(complete: false);
