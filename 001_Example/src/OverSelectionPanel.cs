@@ -32,7 +32,7 @@ public class OverSelectionPanel : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each time the panel is shown again, the overs go back to the mode's default.
+	/// Each time the panel is shown, the overs go back to the mode's default.
 	/// </summary>
 	void OnEnable(){
 		Debug.Log ("Over Selection Enabled");
