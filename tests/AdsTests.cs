@@ -66,18 +66,18 @@ public class AdsTests
         {
             string file = Path.Combine(dir, Neocortex.settingsFile);
             File.WriteAllText(file, File.ReadAllText(file)
-                .Replace("\"Banner\": [", "\"Banner\": [\"MLSelf\", \"Nordaro\", ")
-                .Replace("\"Full\": [", "\"Full\": [\"Nordaro\", \"MLSelf\", "));
+                .Replace("\"Banner\": [", "\"Banner\": [\"MLSelf\", ")
+                .Replace("\"Full\": [", "\"Full\": [\"MLSelf\", "));
         }))
             Play.Start();
         AdNetworks.Fill["AdMob"] = true;
         AdNetworks.Asked.Clear();
         Play.Do("click SettingsButton");   // a banner
-        Assert.Equal(new[] { "MLSelf Banner", "Nordaro Banner", "AdMob Banner" }, AdNetworks.Asked);
+        Assert.Equal(new[] { "MLSelf Banner", "AdMob Banner" }, AdNetworks.Asked);
         Play.Do("click SettingsBackButton");
         AdNetworks.Asked.Clear();
         Play.Do("click GiftButton");   // a full-screen ad
-        Assert.Equal(new[] { "Nordaro FullScreen", "MLSelf FullScreen", "AdMob Full" }, AdNetworks.Asked);
+        Assert.Equal(new[] { "MLSelf FullScreen", "AdMob Full" }, AdNetworks.Asked);
     }
 
     [Fact]
