@@ -486,7 +486,7 @@ public static class GameWorldScene
         old.ballspeed_cam = speedCam;
         old.rotation_Speed = 120;
         old.arrow_rotation = O("OldSpeedNeedle", bowlGo, 0, -100, -56).transform;
-        // its own speed control, beside the arrow in the speed camera's view: a tap starts the needle, the next stops it
+        // its own speed control, beside the arrow in the speed camera's view: one tap starts the needle, one stops it
         var oldArrowGo =
             O("OldSpeedArrow", bow.ballspeedCam, -0.7f * hx, -100 - 0.3f * hy, -55, typeof(MeshRenderer));
         oldArrowGo.tag = "BowlingBttn_Controle";
