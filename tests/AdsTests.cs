@@ -1,4 +1,4 @@
-// Job 18 (ad mediation) and the mediator's rules (issue 4), run through the screens' own ad events.
+// Ad mediation and the mediator's rules, run through the screens' own ad events.
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -11,7 +11,7 @@ public class AdsTests
     static NeocortexFallBack State => Neocortex.getInstance().fallBack;
 
     [Fact]
-    public void Job18_AdMediation_FirstChannelAsked_FailureHandsOn_SuccessStops_FlurryFollowsBackground()
+    public void AdMediation_FirstChannelAsked_FailureHandsOn_SuccessStops_FlurryFollowsBackground()
     {
         Play.Start();
         AdNetworks.Fill["Chartboost"] = true;

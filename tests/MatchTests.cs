@@ -1,4 +1,5 @@
-// One test per match job of shared/JOBS.md (rows 7-10), each played through the start's scenes with its typed commands.
+// One test per match job (complete match, batting only, scorecards, pause), each played through the start's scenes
+// with its typed commands.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -116,7 +117,7 @@ static class MatchPlay
 public class MatchTests
 {
     [Fact]
-    public void Job07_CompleteMatch_BatThenBowl_ToResultAndMenu()
+    public void CompleteMatch_BatThenBowl_ToResultAndMenu()
     {
         MatchPlay.ToMatch(complete: true, bat: true);
         Assert.True(MatchMakingData.mmd.userBatsFirst);
@@ -167,7 +168,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job08_BattingOnly_FirstInningsPlayedOut_TargetShown_ChaseToResult()
+    public void BattingOnly_FirstInningsPlayedOut_TargetShown_ChaseToResult()
     {
         MatchPlay.Launch();
         Play.Do("click SettingsButton", "click SwipeButton", "click SettingsBackButton");   // shots by swipe
@@ -195,7 +196,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job09_Scorecards_ShowInningsFigures_BowlingRowPicksNextBowler()
+    public void Scorecards_ShowInningsFigures_BowlingRowPicksNextBowler()
     {
         MatchPlay.ToMatch(complete: true, bat: false);   // the user bowls first
         var inn = OverManager.ovm.currentInnings;
@@ -241,7 +242,7 @@ public class MatchTests
     }
 
     [Fact]
-    public void Job10_Pause_StopsAndResumesTime_MenuFromPause_Escape()
+    public void Pause_StopsAndResumesTime_MenuFromPause_Escape()
     {
         MatchPlay.ToMatch(complete: false);
         MatchPlay.PlayUntil(() => MatchPlay.State == STATES.BOWLER_RUNNING, null);

@@ -1,5 +1,5 @@
-// One test per menu job of shared/JOBS.md (rows 1-6, 11-17, 19-21), each run the way the start joins it.
-// Row 10 (pause) needs the match and is left to the match tests.
+// One test per job outside the match (launch, the menus, store, gift, back key, more apps, remove ads, team data,
+// the SDK demos), each run the way the start joins it. Pause needs the match and is left to the match tests.
 using System;
 using System.IO;
 using System.Linq;
@@ -48,7 +48,7 @@ static class M
 public class MenuJobTests
 {
     [Fact]
-    public void Job01_Launch_SeedsStockOnce_ThenDailyRewardWhenDue_ElseMenu()
+    public void Launch_SeedsStockOnce_ThenDailyRewardWhenDue_ElseMenu()
     {
         Play.Start();
         Assert.Equal("MenuScene", Engine.LoadedScene);
@@ -73,7 +73,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job02_ChooseFormat_SetsModeAndOpensTeamSelection_LockedOpensStore()
+    public void ChooseFormat_SetsModeAndOpensTeamSelection_LockedOpensStore()
     {
         Play.Start();
         var formats = new[] { ("QuickMatchButton", AllModeData.quickPlay), ("T20Button", AllModeData.t20),
@@ -96,7 +96,7 @@ public class MenuJobTests
     static string Flag(string slot) => Play.Find(slot).GetComponent<UITexture>().mainTexture.name;
 
     [Fact]
-    public void Job03_TeamSelection_WrapsBothEnds_SkipsTheOtherSide_NextStoresTeams()
+    public void TeamSelection_WrapsBothEnds_SkipsTheOtherSide_NextStoresTeams()
     {
         Play.Start();
         Play.Do("click T20Button");
@@ -127,7 +127,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job04_GameSettings_OversAndDifficultyClamp_ModeToggles()
+    public void GameSettings_OversAndDifficultyClamp_ModeToggles()
     {
         Play.Start();
         Play.Do("click T20Button", "click TeamNextButton", "click OversRightButton");
@@ -159,7 +159,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job05_Toss_WonOffersBoth_LostOffersTheSideChosen_BattingOnlySkipsIt()
+    public void Toss_WonOffersBoth_LostOffersTheSideChosen_BattingOnlySkipsIt()
     {
         bool sawWon = false, sawLost = false;
         for (int seed = 1; seed <= 12 && !(sawWon && sawLost); seed++)
@@ -197,7 +197,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job06_SquadSheet_ShowsTheElevenAndLoadsTheMatchOverTheMenu()
+    public void SquadSheet_ShowsTheElevenAndLoadsTheMatchOverTheMenu()
     {
         Play.Start(seed: 1);   // seed 1: the toss is won
         M.ToToss(complete: true);
@@ -216,7 +216,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job11_Settings_EachFlips_IconsFollow_MusicStopsAndRestarts_BackToMenu()
+    public void Settings_EachFlips_IconsFollow_MusicStopsAndRestarts_BackToMenu()
     {
         Play.Start();
         var music = M.Any("MusicPlayer").GetComponent<AudioSource>();
@@ -259,7 +259,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job12_Store_BuysAtItsPrice_TooFewCoinsThenCoinTab_BackToMenu()
+    public void Store_BuysAtItsPrice_TooFewCoinsThenCoinTab_BackToMenu()
     {
         Play.Start();
         Play.Do("click StoreButton");
@@ -285,7 +285,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job13_Gift_LoginPaysOnce_SharePostsInvitesAndVideoPay()
+    public void Gift_LoginPaysOnce_SharePostsInvitesAndVideoPay()
     {
         Play.Start();
         Play.Do("click GiftButton");
@@ -319,7 +319,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job14_BackKey_OnMenuTogglesTheQuitDialog_YesQuits()
+    public void BackKey_OnMenuTogglesTheQuitDialog_YesQuits()
     {
         Play.Start();
         Play.Do("key Escape");
@@ -334,7 +334,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job15_MoreApps_RotatesRunByRun_ClickOpensItsUrl_NoServerRemovesTheBanner()
+    public void MoreApps_RotatesRunByRun_ClickOpensItsUrl_NoServerRemovesTheBanner()
     {
         MoreAppsServer.Start();
         try
@@ -364,7 +364,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job16_RemoveAds_StaysAfterTheUnpaidAnswer_GoesAfterAPurchase()
+    public void RemoveAds_StaysAfterTheUnpaidAnswer_GoesAfterAPurchase()
     {
         Play.Start();
         Play.Do("click RemoveAdsButton", "wait 0.2");
@@ -381,7 +381,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job17_TeamData_SquadsComeFromTheDataFiles()
+    public void TeamData_SquadsComeFromTheDataFiles()
     {
         using (M.Data(dir =>
         {
@@ -401,7 +401,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job19_FacebookExampleMenus_EachCallsTheSdkAndShowsItsStatus()
+    public void FacebookExampleMenus_EachCallsTheSdkAndShowsItsStatus()
     {
         Play.Start(Scenes.FacebookDemo);
         string Status(string menu) => Play.Find(menu).GetComponent<Facebook.Unity.Example.MenuBase>().Status;
@@ -421,7 +421,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job20_LeanTweenExamples_ShakeTurnThenMove_RippleOrJump()
+    public void LeanTweenExamples_ShakeTurnThenMove_RippleOrJump()
     {
         Play.Start(Scenes.LeanTweenDemo);
         Transform Of(string n) => Play.Find(n).transform;
@@ -447,7 +447,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job21_TapjoyDemo_AutoCacheDisabled_OfferwallOnlyOnAndroid_EscapeQuits()
+    public void TapjoyDemo_AutoCacheDisabled_OfferwallOnlyOnAndroid_EscapeQuits()
     {
         Play.Start(Scenes.TapjoyDemo);
         Assert.Equal("Auto Cache: DISABLED", M.Text("AutoCacheStatus"));

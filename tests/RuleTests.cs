@@ -1,5 +1,5 @@
-// The rules and error paths the menu jobs rest on: the slips of issue 5, the store's prices, settings kept
-// across a restart, the back key's routes, the gift screen's unpaid answers.
+// The rules and error paths the menu jobs rest on: the upper-cut stock, the team data files, the store's prices,
+// settings kept across a restart, the back key's routes, the gift screen's unpaid answers.
 using System.IO;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,5 @@
-// The rules the match rests on (issue 2's "Done when", issue 5 item 4, the umpire's end of match), fed ball by ball
+// The rules the match rests on (overs, wickets, the chase, shot stock, power ball, free hit, the tutorial, the umpire's
+// end of match), fed ball by ball
 // into the loaded match's own OverManager, Innings, Team and Player, or played through its screens.
 using System.Linq;
 using UnityEngine;
