@@ -53,7 +53,7 @@ public class ReturnButtonHandeller : MonoBehaviour {
 				case ScreenStates.QuitDialog:
 					ManageLockedItems.mli.onReturnButtonPressed();
 					// Closing the dialog returns to Menu, which is 0.
-					CurrentScreen = 0;
+					CurrentScreen = ScreenStates.Menu;
 					break;
 
 				case ScreenStates.Splash:
@@ -67,7 +67,7 @@ public class ReturnButtonHandeller : MonoBehaviour {
 
 				case ScreenStates.Settings:
 					
-					CurrentScreen = 0;
+					CurrentScreen = ScreenStates.Menu;
 					Application.LoadLevel("MenuScene");
 					break;
 
@@ -85,7 +85,7 @@ public class ReturnButtonHandeller : MonoBehaviour {
 
 				case ScreenStates.StadiumSelection:
 					
-					CurrentScreen = 0;
+					CurrentScreen = ScreenStates.Menu;
 					Application.LoadLevel("MenuScene");
 					break;
 
