@@ -16,7 +16,7 @@ public class BowlingUIControls : MonoBehaviour {
     public GUITexture ball_straight, ball_outSwing1, ball_outSwing2, ball_inSwing1, ball_inSwing2, Side_change, Ready_Bttn, ball_powerBttn;
     public bool isStartbttnClicked, isSpeedControleClicked, isMovementofballClicked;
     public Transform arrow_rotation;
-    bool speed_angle;
+    bool isRotatingUp;
     public float rotation_Speed;
     public bool isRotating;
     public float y_rotation;
@@ -305,23 +305,23 @@ public class BowlingUIControls : MonoBehaviour {
 
         // Swings back and forth between 0 and about 220 degrees. On the frame it turns at the top,
         // the downward step also runs, so it can overshoot by one frame's step.
-        if (speed_angle)
+        if (isRotatingUp)
         {
 
             y_rotation += rotation_Speed * Time.deltaTime;
 
             if (y_rotation > 220f)
             {
-                speed_angle = !speed_angle;
+                isRotatingUp = !isRotatingUp;
             }
         }
-        if (!speed_angle)
+        if (!isRotatingUp)
         {
             y_rotation -= rotation_Speed * Time.deltaTime;
 
             if (y_rotation < 0f)
             {
-                speed_angle = !speed_angle;
+                isRotatingUp = !isRotatingUp;
             }
         }
         arrow_rotation.localRotation = Quaternion.Euler(0f, y_rotation, 0f);
