@@ -19,7 +19,7 @@ public class splash : MonoBehaviour {
 		Application.targetFrameRate = 45;
 
         // FOR MULTISCREEN STRETCH BY DEFAULT
-		Screen.SetResolution((int)((float)(Screen.width) * 0.75f), (int)((float)(Screen.height) * 0.75f), true);
+		Screen.SetResolution((int)(Screen.width * 0.75f), (int)(Screen.height * 0.75f), true);
     }
 
     // Use this for initialization
