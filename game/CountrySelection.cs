@@ -573,7 +573,7 @@ public class CountrySelection : MonoBehaviour
         OverSelectionPanel.osp.activeIndex = 0;
         OverSelectionPanel.osp.Start();
         GameModeSelection.gms.Start();
-        // Screen id 9 tells the return-button handler which screen is showing.
+        // The screen id tells the return-button handler which screen is showing.
         ReturnButtonHandeller.rbh.CurrentScreen = ScreenStates.NOPROCESSING;
         NeocortexData.Neocortex.onCustomEventG("OnCustomStadiumScreen", NeocortexData.Neocortex.AdPlacement.AdPlacement_rewarded_video);
         countrySelectionScreen.SetActive(false);
