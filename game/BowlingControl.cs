@@ -23,13 +23,13 @@ public class BowlingControl : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         // The ray is built every frame but is only used when the mouse button is released.
-        Ray ray_1 = ballspeed_cam.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+        Ray ray = ballspeed_cam.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
 
         if (Input.GetMouseButtonUp(0))
         {
             RaycastHit hit;
 
-            if (Physics.Raycast(ray_1, out hit))
+            if (Physics.Raycast(ray, out hit))
             {
                 if (hit.collider.tag == "BowlingBttn_Controle")
                 {
