@@ -39,7 +39,6 @@ public class SfxPlayer : MonoBehaviour {
 	}
 	void Start ()
 	{
-		float _size = 1;
 		// AudioSourceCacheSize must be at least 1, because playSound wraps at size minus 1.
 		aS = new AudioSource[AudioSourceCacheSize];
 		size = aS.Length;
