@@ -48,8 +48,8 @@ public class Team
 	}
 
 	public bool hasPlayer(Player player){
-		foreach(Player player1 in hoosterPlayers) 
-			if (player1 == player)
+		foreach(Player squadPlayer in hoosterPlayers) 
+			if (squadPlayer == player)
 				return true;
 		return false;
 	}
@@ -114,9 +114,9 @@ public class Team
 		currentBatsman.battingStatus="OUT";
 		
 		//update current batsman
-		Player p = getNextBatsman();
-  		if(p != null)
-  			currentBatsman = p;
+		Player nextBatsman = getNextBatsman();
+  		if(nextBatsman != null)
+  			currentBatsman = nextBatsman;
 		else
 			currentBatsman = null;
 		
