@@ -128,15 +128,15 @@ public class FacebookManager : MonoBehaviour
     }
 
     /// <summary>
-    /// str1 and str2 become the shared link's title and description. The result is rewarded in
+    /// The shared link carries title and description. The result is rewarded in
     /// shareCallBack.
     /// </summary>
-    public void postOnWall(string str1, string str2)
+    public void postOnWall(string title, string description)
     {
         FB.ShareLink(
                 new Uri("http://share.example/game"),
-                str1,
-                str2,
+                title,
+                description,
                 new Uri("https://images.example/share.png"),
                 shareCallBack
         );
@@ -154,8 +154,8 @@ public class FacebookManager : MonoBehaviour
             if (!FB.IsLoggedIn)
             {
                 Debug.Log("FBLoginBtn : FB is initialised , not logedIn ");
-                List<string> list = new List<string> { "public_profile", "email", "user_friends" };
-                FB.LogInWithReadPermissions(list, LoginCallback);
+                List<string> permissions = new List<string> { "public_profile", "email", "user_friends" };
+                FB.LogInWithReadPermissions(permissions, LoginCallback);
             }
             else
             {
@@ -337,9 +337,9 @@ public class FacebookManager : MonoBehaviour
                 Debug.Log("FB responce sucess for invite");
 
                 // 3 coins per recipient. For example, 4 invited friends add 12 coins.
-                int value = (result.To.Count()) * 3;
-                PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") + value);
-                GiftManager.instance.NotificationPanel(value);
+                int coins = (result.To.Count()) * 3;
+                PlayerPrefs.SetInt("InGameCoins", PlayerPrefs.GetInt("InGameCoins") + coins);
+                GiftManager.instance.NotificationPanel(coins);
             }
             else
             {
@@ -402,10 +402,10 @@ public class FacebookManager : MonoBehaviour
                 Debug.Log(" dint post ");
                 return;
             }
-            object objectValue;
-            if (dict.TryGetValue("posted", out objectValue))
+            object postedValue;
+            if (dict.TryGetValue("posted", out postedValue))
             {
-                if (objectValue.ToString().ToLower().Contains("true"))
+                if (postedValue.ToString().ToLower().Contains("true"))
                 {
 
                     Debug.Log("FB Shared!!!!!");
