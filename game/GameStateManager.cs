@@ -71,11 +71,11 @@ public class GameStateManager : MonoBehaviour {
     /// previous CurrentState. It clears generatedBall on every transition, so a ball picked in
     /// CONTROLS_READY never carries into the next delivery.
     /// </summary>
-    public void setCurrentState(STATES currentstate)
+    public void setCurrentState(STATES newState)
     {
-        Debug.Log(currentstate);
+        Debug.Log(newState);
         generatedBall = null;
-        if (currentstate == STATES.FIRST_BATTING_SHEET)
+        if (newState == STATES.FIRST_BATTING_SHEET)
         {
             Running.r.resetPositionsForNextBall();
             FielderManager.fm.refreshPositions();
@@ -91,7 +91,7 @@ public class GameStateManager : MonoBehaviour {
             ballInformationHolder.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
             ballInformationHolder.GetComponent<Rigidbody>().rotation = Quaternion.identity;
         }
-        if (currentstate == STATES.CONTROLS_READY)
+        if (newState == STATES.CONTROLS_READY)
         {
             Running.r.HideUI();
             //disable UI
@@ -125,19 +125,19 @@ public class GameStateManager : MonoBehaviour {
             else if (isBowlingUIOn)
                 BowlingUIControls.instance.ShowControls();
         }
-        else if (currentstate == STATES.BATSMAN_REACTION_COMPLETE)
+        else if (newState == STATES.BATSMAN_REACTION_COMPLETE)
         {
             if (isBattingUIOn)
                 BattingUIControls.instance.HideControls();
             else if(isBowlingUIOn)
                 BowlingUIControls.instance.HideControls();
         }
-        else if (currentstate == STATES.UMPIRE_DECISIONS)
+        else if (newState == STATES.UMPIRE_DECISIONS)
         {
             Umpire.ump.resetUmpireBools();
         }
         // Stored last. Code called above that reads CurrentState still sees the old state.
-        _currentState = currentstate;
+        _currentState = newState;
     }
     #endregion
 
