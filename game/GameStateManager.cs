@@ -162,7 +162,7 @@ public class GameStateManager : MonoBehaviour {
         if (MatchMakingData.mmd.mode.isBattingOnly)
         {
             if (!TargetSheet.ts.isVisible)
-                changeState_FirstBattingSheet_SecondBattingSheet(); ;
+                changeState_FirstBattingSheet_SecondBattingSheet();
         }
         else
         {
