@@ -39,7 +39,7 @@ public class ScorePanel : MonoBehaviour {
 	void Update ()
 	{
 		//for pausing game using keypad
-		if ((Input.GetKeyUp (KeyCode.Escape) || Input.GetKeyUp (KeyCode.Home)) && ReturnButtonHandeller.rbh.CurrentScreen == 9)
+		if ((Input.GetKeyUp (KeyCode.Escape) || Input.GetKeyUp (KeyCode.Home)) && ReturnButtonHandeller.rbh.CurrentScreen == ScreenStates.NOPROCESSING)
 			pauseButtonPressed ();
 	}
 
@@ -91,7 +91,7 @@ public class ScorePanel : MonoBehaviour {
 
 	public void menuButtonPressed ()
 	{
-		ReturnButtonHandeller.rbh.CurrentScreen=0;
+		ReturnButtonHandeller.rbh.CurrentScreen=ScreenStates.Menu;
 		// Called while paused, this unpauses so timeScale is back to 1 before the menu scene
 		// loads.
 		pauseButtonPressed();
