@@ -102,10 +102,10 @@ public class BattingTrigger : MonoBehaviour
                             Debug.Log("Shot is Hit:::");
                             GameStateManager.gsm.changeState_battingTrigger_BatsmanReactionComplete();
 
-                            Vector3[] vv = ballInfoHolder.ballchar.finalPath;
+                            Vector3[] finalPath = ballInfoHolder.ballchar.finalPath;
                             // The force combines the shot direction, a random lift, and a third of
                             // the ball's incoming direction, then scales it by the magnitude.
-                            forceAdded = (battingShot.shotDirection + UnityEngine.Random.Range(0.1f, 0.4f) * Vector3.up + (vv[vv.Length - 1] - vv[vv.Length - 2]).normalized / 3f) * magnitude * 2;
+                            forceAdded = (battingShot.shotDirection + UnityEngine.Random.Range(0.1f, 0.4f) * Vector3.up + (finalPath[finalPath.Length - 1] - finalPath[finalPath.Length - 2]).normalized / 3f) * magnitude * 2;
 
                             Debug.Log(magnitude);
 
