@@ -52,17 +52,17 @@ public class IngameTeamSheet : MonoBehaviour
         vsSheetItems = new TeamSheetItem[11];
         for (int i = 0; i < 11; ++i)
         {
-            GameObject go = NGUITools.AddChild(parentOfBattingSheetItems, battingSheetItemPrefab);
-            go.transform.localPosition = new Vector3(buttonPositionDelta.x, buttonPositionDelta.y + i * buttonSpacing);
-            battingSheetItems[i] = go.GetComponent<TeamSheetItem>();
+            GameObject battingItem = NGUITools.AddChild(parentOfBattingSheetItems, battingSheetItemPrefab);
+            battingItem.transform.localPosition = new Vector3(buttonPositionDelta.x, buttonPositionDelta.y + i * buttonSpacing);
+            battingSheetItems[i] = battingItem.GetComponent<TeamSheetItem>();
             battingSheetItems[i].firstColumn.text = string.Empty;
             // playerFunctions must hold at least 11 entries here; assignDelegates supplies 12.
             battingSheetItems[i].thisButton.onClick.Add(playerFunctions[i]);
 
 
-            GameObject go1 = NGUITools.AddChild(parentOfVsSheetItems, vsSheetItemPrefab);
-            go1.transform.localPosition = new Vector3(buttonPositionDelta.x, buttonPositionDelta.y + i * buttonSpacing);
-            vsSheetItems[i] = go1.GetComponent<TeamSheetItem>();
+            GameObject vsItem = NGUITools.AddChild(parentOfVsSheetItems, vsSheetItemPrefab);
+            vsItem.transform.localPosition = new Vector3(buttonPositionDelta.x, buttonPositionDelta.y + i * buttonSpacing);
+            vsSheetItems[i] = vsItem.GetComponent<TeamSheetItem>();
             vsSheetItems[i].firstColumn.text = string.Empty;
         }
         parentUIPanel.GetComponent<UIPanel>().Refresh();
