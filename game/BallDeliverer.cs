@@ -61,15 +61,15 @@ public class BallDeliverer : MonoBehaviour {
                                                                             0.30f * ballChar.balledFrom + 0.70f * ballChar.bouncePosition + Vector3.up*time/10f,
                                                                              ballChar.bouncePosition - new Vector3(0,0,0.1f)
                                                                                                     }, "time", time, "easetype", iTween.EaseType.linear,"onComplete", "bounceback", "onCompleteTarget", gameObject));
-        Vector3 f = calculateFinalPosition(ballChar);
-        ballChar.finalPosition = f;
+        Vector3 finalPosition = calculateFinalPosition(ballChar);
+        ballChar.finalPosition = finalPosition;
 
         // The second leg arcs twice as high, by time/5, from the bounce point to the computed end
         // point.
         ballChar.finalPath = new Vector3[] {  ballChar.bouncePosition,             
-                                            0.3f* f + 0.7f*ballChar.bouncePosition+Vector3.up*time/5f,         
-                                            0.7f * f + 0.3f* ballChar.bouncePosition+ Vector3.up * time / 5f,
-                                            f};
+                                            0.3f* finalPosition + 0.7f*ballChar.bouncePosition+Vector3.up*time/5f,         
+                                            0.7f * finalPosition + 0.3f* ballChar.bouncePosition+ Vector3.up * time / 5f,
+                                            finalPosition};
         
         // This is the fraction of the post-bounce z distance at the stumps, used as the path
         // parameter. It divides by zero if the end point has the same z as the bounce point.
