@@ -5,9 +5,9 @@ public class MouseClickEvent : MonoBehaviour
 {
 		string URL;
 
-		public void setURL (string str)
+		public void setURL (string url)
 		{
-				URL = str;
+				URL = url;
 		}
 
 
