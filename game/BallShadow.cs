@@ -5,7 +5,7 @@ public class BallShadow : MonoBehaviour
 
     Transform myTransform;
     public Transform target;
-    private Vector3 temp;
+    private Vector3 shadowPosition;
     public float atHeight;
    
     // Use this for initialization
@@ -19,9 +19,9 @@ public class BallShadow : MonoBehaviour
     {
 
         // Follows the target on the horizontal plane only, at a fixed height.
-        temp = target.position;
-        temp.y = atHeight;
-        myTransform.position = temp;
+        shadowPosition = target.position;
+        shadowPosition.y = atHeight;
+        myTransform.position = shadowPosition;
       
     }
 }
