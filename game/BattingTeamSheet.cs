@@ -16,20 +16,20 @@ public class BattingTeamSheet : MonoBehaviour {
 	/// </summary>
 	public void showTeamSheet()
 	{
-		Player[] tp = AllTeamData.atd.allTeams [PlayerPrefs.GetInt ("YTI")].hoosterPlayers;
-		string p = "";
+		Player[] players = AllTeamData.atd.allTeams [PlayerPrefs.GetInt ("YTI")].hoosterPlayers;
+		string names = "";
 		runs.text = "";
 		status.text = "";
-		for(int i=0;i<tp.Length;i++)
+		for(int i=0;i<players.Length;i++)
 		{
-			p += tp[i].name + " \n";
-			status.text += tp[i].battingStatus + "\n";
-			int first = tp[i].runsScored;
-			int second = tp[i].ballsFaced;
+			names += players[i].name + " \n";
+			status.text += players[i].battingStatus + "\n";
+			int runsScored = players[i].runsScored;
+			int ballsFaced = players[i].ballsFaced;
 			// A player with zero runs gets an empty line, so rows stay aligned with names.
-			runs.text += (first>0 ? (second>0 ? first + "."+ second : first.ToString()) : "")+ "\n";
+			runs.text += (runsScored>0 ? (ballsFaced>0 ? runsScored + "."+ ballsFaced : runsScored.ToString()) : "")+ "\n";
 		}
-		playerNames.text = p;
+		playerNames.text = names;
 		JumptoMatch.jumpToMatch = true;
 		Application.LoadLevelAdditive ("GameWorld");
 	}
