@@ -610,13 +610,13 @@ public class NCAdsEventHandler : MonoBehaviour {
     /// Reported as a success of the Chartboost fullscreen channel, so the mediator stops its
     /// fallback there.
     /// </summary>
-    public void showInterstitial(ChartboostSDK.CBLocation obj)
+    public void showInterstitial(ChartboostSDK.CBLocation location)
     {
         Debug.Log("Devfallback>> chartboost showInterstitial");
         _mInstance.HandleAdSuccess(NeocortexFallBack.AdChannelEnum.AdChannelChartboost, NeocortexFallBack.AdTypeEnum.AdTypeFull);
     }
 
-    public void didFailToLoadInterstitial(ChartboostSDK.CBLocation arg)
+    public void didFailToLoadInterstitial(ChartboostSDK.CBLocation location)
     {
         Debug.Log("Devfallback>> chartboost didFailToLoadInterstitial");
         _mInstance.HandleAdFailedFallBack(NeocortexFallBack.AdChannelEnum.AdChannelChartboost, NeocortexFallBack.AdTypeEnum.AdTypeFull, Neocortex.requestedAdPosition);
