@@ -19,7 +19,7 @@ public class BallDeliverer : MonoBehaviour {
 
     public void deliverBall()
     {
-       deliverBall2(ballChar);
+       startDelivery(ballChar);
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ public class BallDeliverer : MonoBehaviour {
         return computePath;
     }
   
-    void deliverBall2(BallChar ballChar)
+    void startDelivery(BallChar ballChar)
     {
 
         this.ballChar = ballChar;
