@@ -28,7 +28,7 @@ namespace UnityEngine
             }
         }
         internal static void Invalidate() => loadedFrom = null;
-        static Dictionary<string, object> D
+        static Dictionary<string, object> Loaded
         {
             get
             {
@@ -46,21 +46,20 @@ namespace UnityEngine
         }
         static void Put(string key, object v)
         {
-            D[key] = v;
+            Loaded[key] = v;
             Save();
         }
         static void Save()
         {
-            var d = D;
-            File.WriteAllText(path, JsonConvert.SerializeObject(d, Formatting.Indented));
+            File.WriteAllText(path, JsonConvert.SerializeObject(Loaded, Formatting.Indented));
         }
         public static void SetInt(string key, int value) => Put(key, value);
         public static void SetString(string key, string value) => Put(key, value ?? "");
         public static int GetInt(string key, int defaultValue = 0) =>
-            D.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+            Loaded.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public static string GetString(string key, string defaultValue = "") =>
-            D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        public static bool HasKey(string key) => D.ContainsKey(key);
+            Loaded.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static bool HasKey(string key) => Loaded.ContainsKey(key);
     }
 
     public class TextAsset : Object
