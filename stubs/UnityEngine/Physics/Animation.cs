@@ -23,27 +23,27 @@ namespace UnityEngine
     [Serializable]
     public class AnimationCurve
     {
-        List<Keyframe> k;
+        List<Keyframe> keyframes;
 
         public AnimationCurve(params Keyframe[] keys)
         {
-            k = (keys ?? new Keyframe[0]).OrderBy(x => x.time).ToList();
+            keyframes = (keys ?? new Keyframe[0]).OrderBy(x => x.time).ToList();
         }
 
         /// <summary>Unity's Hermite curve through the keys, whose tangents (time, value) leaves flat; clamped outside
         /// the keys.</summary>
         public float Evaluate(float t)
         {
-            if (k.Count == 0)
+            if (keyframes.Count == 0)
                 return 0;
-            if (t <= k[0].time)
-                return k[0].value;
-            if (t >= k[k.Count - 1].time)
-                return k[k.Count - 1].value;
+            if (t <= keyframes[0].time)
+                return keyframes[0].value;
+            if (t >= keyframes[keyframes.Count - 1].time)
+                return keyframes[keyframes.Count - 1].value;
             int i = 0;
-            while (t > k[i + 1].time)
+            while (t > keyframes[i + 1].time)
                 i++;
-            Keyframe a = k[i], b = k[i + 1];
+            Keyframe a = keyframes[i], b = keyframes[i + 1];
             float dt = b.time - a.time, u = (t - a.time) / dt, u2 = u * u, u3 = u2 * u;
             return (2 * u3 - 3 * u2 + 1) * a.value + (-2 * u3 + 3 * u2) * b.value;
         }
