@@ -100,7 +100,7 @@ namespace UnityEngine
             public List<AnimationState> queue = new List<AnimationState>();
         }
 
-        States s;
+        States states;
         public AnimationClip clip { get; set; }
 
         List<AnimationState> List
@@ -108,17 +108,17 @@ namespace UnityEngine
             get
             {
                 Own();
-                return s.list;
+                return states.list;
             }
         }
 
         void Own()
         {
             // a copy made by Instantiate gets states of its own
-            if (s != null && s.owner == this)
+            if (states != null && states.owner == this)
                 return;
-            var old = s;
-            s = new States { owner = this };
+            var old = states;
+            states = new States { owner = this };
             if (old != null)
                 foreach (var o in old.list)
                 {
@@ -156,7 +156,7 @@ namespace UnityEngine
             for (int guard = 0; guard < 100; guard++)
             {
                 float endAt = float.NegativeInfinity;
-                foreach (var st in s.list.Where(x => x.playing))
+                foreach (var st in states.list.Where(x => x.playing))
                 {
                     float nt = st.Raw + (now - st.last) * st.RawSpeed;
                     st.last = now;
@@ -168,10 +168,10 @@ namespace UnityEngine
                     st.Raw = end;
                     endAt = Math.Max(endAt, now - (nt - end) / st.RawSpeed);
                 }
-                if (s.queue.Count == 0 || s.list.Any(x => x.playing) || endAt == float.NegativeInfinity)
+                if (states.queue.Count == 0 || states.list.Any(x => x.playing) || endAt == float.NegativeInfinity)
                     return;
-                var next = s.queue[0];
-                s.queue.RemoveAt(0);
+                var next = states.queue[0];
+                states.queue.RemoveAt(0);
                 next.playing = true;
                 next.Raw = 0;
                 next.last = endAt;
@@ -183,7 +183,7 @@ namespace UnityEngine
             get
             {
                 Sync();
-                return s.list.Any(x => x.playing);
+                return states.list.Any(x => x.playing);
             }
         }
 
@@ -198,10 +198,10 @@ namespace UnityEngine
                 Debug.Log("The animation state " + n + " could not be played because it couldn't be found!");
                 return false;
             }
-            foreach (var o in s.list)
+            foreach (var o in states.list)
                 if (o != st)
                     o.playing = false;
-            s.queue.Clear();
+            states.queue.Clear();
             if (!st.playing)   // Unity does not rewind a state already playing
             {
                 st.playing = true;
@@ -221,22 +221,22 @@ namespace UnityEngine
             var st = Find(n);
             if (st == null)
                 return null;
-            if (queue == QueueMode.PlayNow || !s.list.Any(x => x.playing))
+            if (queue == QueueMode.PlayNow || !states.list.Any(x => x.playing))
                 Play(n);
             else
-                s.queue.Add(st);
+                states.queue.Add(st);
             return st;
         }
 
         public void Stop()
         {
             Own();
-            foreach (var o in s.list)
+            foreach (var o in states.list)
             {
                 o.playing = false;
                 o.Raw = 0;
             }
-            s.queue.Clear();
+            states.queue.Clear();
         }
     }
 
