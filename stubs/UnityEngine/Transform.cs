@@ -60,7 +60,7 @@ namespace UnityEngine
                 if ((object)p != null)
                 {
                     var ps = p.lossyScale;
-                    ls = new Vector3(D(sc.x, ps.x), D(sc.y, ps.y), D(sc.z, ps.z));
+                    ls = new Vector3(Divide(sc.x, ps.x), Divide(sc.y, ps.y), Divide(sc.z, ps.z));
                 }
                 else
                     ls = sc;
@@ -68,7 +68,7 @@ namespace UnityEngine
             if ((object)go != null)
                 Engine.RefreshTree(go);
         }
-        static float D(float a, float b) => b == 0 ? a : a / b;
+        static float Divide(float a, float b) => b == 0 ? a : a / b;
 
         internal Transform Find(string n)
         {
@@ -92,7 +92,7 @@ namespace UnityEngine
         Vector3 InverseTransformPoint(Vector3 w)
         {
             var l = Quaternion.Inverse(lr) * (((object)parentT == null ? w : parentT.InverseTransformPoint(w)) - lp);
-            return new Vector3(D(l.x, ls.x), D(l.y, ls.y), D(l.z, ls.z));
+            return new Vector3(Divide(l.x, ls.x), Divide(l.y, ls.y), Divide(l.z, ls.z));
         }
 
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
