@@ -71,8 +71,8 @@ namespace UnityEngine
                 return false;
             if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
             {
-                width = Be(data, 16);
-                height = Be(data, 20);
+                width = BigEndianInt(data, 16);
+                height = BigEndianInt(data, 20);
                 return true;
             }
             if (data[0] != 0xFF || data[1] != 0xD8)
@@ -96,7 +96,7 @@ namespace UnityEngine
             return false;
         }
 
-        static int Be(byte[] d, int o) => d[o] << 24 | d[o + 1] << 16 | d[o + 2] << 8 | d[o + 3];
+        static int BigEndianInt(byte[] d, int o) => d[o] << 24 | d[o + 1] << 16 | d[o + 2] << 8 | d[o + 3];
     }
 
     public class Sprite : Object
