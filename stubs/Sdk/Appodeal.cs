@@ -34,24 +34,24 @@ namespace AppodealAds.Unity.Api
         public static bool show(int adType)
         {
             bool banner = adType == BANNER_BOTTOM;
-            bool f = AdNetworks.Ask("Appodeal", banner ? "Banner" : "Full");
-            if (f)
+            bool filled = AdNetworks.Ask("Appodeal", banner ? "Banner" : "Full");
+            if (filled)
                 AdNetworks.Shown.Add(banner ? "Appodeal Banner" : "Appodeal Full");
             if (banner && bannerListener != null)
             {
-                if (f)
+                if (filled)
                     bannerListener.onBannerLoaded();
                 else
                     bannerListener.onBannerFailedToLoad();
             }
             if (!banner && interstitialListener != null)
             {
-                if (f)
+                if (filled)
                     interstitialListener.onInterstitialLoaded();
                 else
                     interstitialListener.onInterstitialFailedToLoad();
             }
-            return f;
+            return filled;
         }
     }
 }
