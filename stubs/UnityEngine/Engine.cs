@@ -395,7 +395,7 @@ namespace UnityEngine
             }
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<(Component from, Component to)>();
-            bool was = building;
+            bool wasBuilding = building;
             building = true;
             GameObject root;
             try
@@ -412,7 +412,7 @@ namespace UnityEngine
             }
             finally
             {
-                building = was;
+                building = wasBuilding;
             }
             RefreshTree(root);
             return original is GameObject ? root : (Object)map[original];
