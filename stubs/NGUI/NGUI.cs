@@ -90,7 +90,7 @@ public static class NGUITools
     /// </summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = (GameObject)Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab);
         if (go != null && parent != null)
         {
             go.transform.parent = parent.transform;
