@@ -87,8 +87,7 @@ public class iTween : MonoBehaviour
             return;
         elapsed += Time.deltaTime;
         float f = time > 0 ? Mathf.Clamp01(elapsed / time) : 1f;
-        Vector3 p = f >= 1f ? points[points.Length - 1] : PointOnPath(points, f);
-        transform.position = p;
+        transform.position = f >= 1f ? points[points.Length - 1] : PointOnPath(points, f);
         if (f < 1f)
             return;
         stopped = true;
