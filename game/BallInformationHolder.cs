@@ -6,17 +6,17 @@ public class BallInformationHolder : MonoBehaviour {
     public BallChar ballchar;
     public Transform myTransform;
     private Vector3 lastPosition;
-    TrailRenderer t;
+    TrailRenderer trail;
     public Vector3 direction;
 
-    private Ray r = new Ray();
-    private RaycastHit rInfo = new RaycastHit();
+    private Ray ray = new Ray();
+    private RaycastHit hitInfo = new RaycastHit();
 
 
     void Awake()
     {
         myTransform = transform;
-        t = GetComponent<TrailRenderer>();
+        trail = GetComponent<TrailRenderer>();
         lastPosition = transform.position;
         ballInfo = this;
     }
@@ -25,25 +25,25 @@ public class BallInformationHolder : MonoBehaviour {
     {
         // The ray follows last frame's movement and starts slightly ahead of the ball, so it only
         // sees what lies in the ball's path.
-        r.direction =  transform.position - lastPosition ;
-        direction = r.direction;
-        r.origin = transform.position + r.direction * 0.1f;
+        ray.direction =  transform.position - lastPosition ;
+        direction = ray.direction;
+        ray.origin = transform.position + ray.direction * 0.1f;
 
-        if (Physics.Raycast(r,out rInfo, 0.5f))
+        if (Physics.Raycast(ray,out hitInfo, 0.5f))
         {   
-            if (rInfo.collider.tag == "wicket")        // Specifically used to detect hit on Wicket A.K.A being bold
+            if (hitInfo.collider.tag == "wicket")        // Specifically used to detect hit on Wicket A.K.A being bold
             {
-                Wicket.wicket.wicketIsHit(r.origin, r.direction);
+                Wicket.wicket.wicketIsHit(ray.origin, ray.direction);
             }
         }
     }
 
-    void OnCollisionEnter(Collision c)
+    void OnCollisionEnter(Collision collision)
     {
-        Debug.Log("NAME:::::::::::::::::::::::::::::::::::::::::::" + c.gameObject.name);
+        Debug.Log("NAME:::::::::::::::::::::::::::::::::::::::::::" + collision.gameObject.name);
         // Bounces count only after the ball has been struck, which is what separates a four from a
         // six.
-        if (GameStateManager.gsm.CurrentState == STATES.BALL_HITTED_TRAVELLING && c.gameObject.tag == "ground")
+        if (GameStateManager.gsm.CurrentState == STATES.BALL_HITTED_TRAVELLING && collision.gameObject.tag == "ground")
         {
             ballchar.hasBounced = true;
             Debug.Log("Ball__HAS_BOUNCED");
@@ -69,18 +69,18 @@ public class BallInformationHolder : MonoBehaviour {
     {
     // Looks up to 4 units along the current travel direction. It relies on direction having been
     // set in Update before the body hit.
-    RaycastHit[] r = Physics.RaycastAll(transform.position, direction, 4f);
-        if (r.Length > 0)
+    RaycastHit[] hits = Physics.RaycastAll(transform.position, direction, 4f);
+        if (hits.Length > 0)
         {
-            foreach (RaycastHit rh in r)
+            foreach (RaycastHit hit in hits)
             {
-                if (rh.collider.tag == "wicket")        // Logic  To check If Ball Is Continued It Will Hit Wicket Are Then Ball Had Hit If Case Of LBW
+                if (hit.collider.tag == "wicket")        // Logic  To check If Ball Is Continued It Will Hit Wicket Are Then Ball Had Hit If Case Of LBW
                 {
-                    Debug.Log(":>>>>>>>>> LBW HIT DETECTED ::"+rh.collider.tag);
+                    Debug.Log(":>>>>>>>>> LBW HIT DETECTED ::"+hit.collider.tag);
                    return true;
                 }
 
-                Debug.Log(rh.collider.tag + "<<<");
+                Debug.Log(hit.collider.tag + "<<<");
             }
         }
         return false;
