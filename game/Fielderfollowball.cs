@@ -6,7 +6,7 @@ public class Fielderfollowball : MonoBehaviour
     public static Fielderfollowball ffd;
     public static float dist = 10;
     public float speed = 7;
-    GameObject[] gos;
+    GameObject[] fielders;
     public Transform ballTransform;
     public GameObject closest;
     public bool follow;
@@ -15,7 +15,7 @@ public class Fielderfollowball : MonoBehaviour
     void Start()
     {
         // The fielder list is fixed at Start. Objects tagged "fielder" later are not included.
-        gos = GameObject.FindGameObjectsWithTag("fielder");
+        fielders = GameObject.FindGameObjectsWithTag("fielder");
     }
 
     void Awake()
@@ -28,33 +28,31 @@ public class Fielderfollowball : MonoBehaviour
     {
     }
 
-    Vector3 temp;
+    Vector3 target;
     public void UpdateFollow()
     {
         // If the list is empty, closest keeps its previous value.
         distance = Mathf.Infinity;
-        foreach (GameObject go in gos)
+        foreach (GameObject fielder in fielders)
         {
-            Vector3 diff = go.transform.position - ballTransform.position;
-
-            float curDistance = Vector3.Distance(go.transform.position, ballTransform.position);
+            float curDistance = Vector3.Distance(fielder.transform.position, ballTransform.position);
             if (curDistance < distance)
             {
-                closest = go;
+                closest = fielder;
                 distance = curDistance;
             }
         }
 
-        temp = ballTransform.position;
+        target = ballTransform.position;
         // The target is pinned near the ground so the fielder does not tilt toward a ball in the
         // air.
-        temp.y = 0.18f;
+        target.y = 0.18f;
 
-        dist = Vector3.Distance(closest.transform.position, temp);
+        dist = Vector3.Distance(closest.transform.position, target);
         // Movement stops within 1 unit of the ball, at speed units per second.
         if (dist > 1f)
         {
-            closest.transform.LookAt(temp);
+            closest.transform.LookAt(target);
             closest.transform.position += closest.transform.forward * speed * Time.deltaTime;
         }
 
