@@ -10,7 +10,7 @@ public class FinalTeamSheet : MonoBehaviour {
 	/// </summary>
 	public void showTeamSheet()
 	{
-		Player[] tempPlayerList = AllTeamData.atd.allTeams[PlayerPrefs.GetInt("YTI")].hoosterPlayers;
+		Player[] players = AllTeamData.atd.allTeams[PlayerPrefs.GetInt("YTI")].hoosterPlayers;
 
 		string names=string.Empty;
 
@@ -18,17 +18,17 @@ public class FinalTeamSheet : MonoBehaviour {
 		FinalScore.text = string.Empty;
 		status.text = string.Empty;
 		
-		for(int i=0;i<tempPlayerList.Length;i++)
+		for(int i=0;i<players.Length;i++)
 		{
-			names = names + tempPlayerList[i].name + " \n";
-			status.text = status.text + tempPlayerList[i].battingStatus +"\n";
+			names = names + players[i].name + " \n";
+			status.text = status.text + players[i].battingStatus +"\n";
 
-			int wicket = tempPlayerList[i].runsScored;
-			int balls = tempPlayerList[i].ballsFaced;
+			int runsScored = players[i].runsScored;
+			int balls = players[i].ballsFaced;
 			// The value is blank when the player has scored no runs.
-			string temp = (wicket>0) ? ((balls>0) ? (wicket + "." + balls) : (wicket.ToString())) : (string.Empty);
+			string runsText = (runsScored>0) ? ((balls>0) ? (runsScored + "." + balls) : (runsScored.ToString())) : (string.Empty);
 
-			runs.text = runs.text + temp + "\n";
+			runs.text = runs.text + runsText + "\n";
 			FinalScore.text = "Total : 50/6\t\t\t\tOvers : 5\t\t\t\tExtras : 5";
 		}
 		
