@@ -41,7 +41,7 @@ public class ExtraAnimation : MonoBehaviour
 		walkinCamTransform.position = cameraWaypoint1.position;
 		// Gameplay cameras are held off while the walk-in camera is active.
 		GameplayCamera.gpc.turnoffAllCameras = true;
-		( (GameObject)walkinCamTransform.gameObject).SetActive(true);
+		walkinCamTransform.gameObject.SetActive(true);
  
 			 // The path runs straight from waypoint1 to waypoint2 through points at 30% and 70% of
 			 // the way, at linear ease.
@@ -81,7 +81,7 @@ public class ExtraAnimation : MonoBehaviour
 	void endFirstWalkin()
 	{
 		GameplayCamera.gpc.turnoffAllCameras = false;
-		((GameObject)walkinCamTransform.gameObject).SetActive(false);
+		walkinCamTransform.gameObject.SetActive(false);
 		firstWalkinGO.transform.position = FirstWalkinCachedPosition;
 		firstWalkinAnim.Stop();
 		iTween.Stop(walkinCamTransform.gameObject);
