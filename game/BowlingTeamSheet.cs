@@ -29,8 +29,7 @@ public class BowlingTeamSheet : MonoBehaviour {
 		playerNameBtn = new GameObject[11];
 		for(int i=0; i<11; i++)
 		{
-			GameObject obj = windowBorder;
-			GameObject instancedBtn = NGUITools.AddChild(obj, btn1);
+			GameObject instancedBtn = NGUITools.AddChild(windowBorder, btn1);
 			playerNameBtn[i] = instancedBtn;
 			// Buttons stack from buttonPositionDelta, buttonSpacing apart. A spacing of 40 puts
 			// the third button at delta.y + 80.
@@ -57,15 +56,15 @@ public class BowlingTeamSheet : MonoBehaviour {
 		}
 		// Team index comes from PlayerPrefs OTI. The team must hold at most 11 players, the button
 		// count.
-		Player[] tp = AllTeamData.atd.allTeams [PlayerPrefs.GetInt ("OTI")].hoosterPlayers;
-		string p = "";
+		Player[] players = AllTeamData.atd.allTeams [PlayerPrefs.GetInt ("OTI")].hoosterPlayers;
+		string names = "";
 		overBowled.text = "";
 		Wickets.text = "";
-		for(int i=tp.Length-1;i>=0;i--)
+		for(int i=players.Length-1;i>=0;i--)
 		{
-			playerNameBtn[i].GetComponentInChildren<UILabel>().text = tp[i].name;
+			playerNameBtn[i].GetComponentInChildren<UILabel>().text = players[i].name;
 		}
-		playerNames.text = p;
+		playerNames.text = names;
 		JumptoMatch.jumpToMatch = true;
 		Application.LoadLevelAdditive ("GameWorld");
 	}
