@@ -389,10 +389,10 @@ public Transform Player2;
 		}
 		
 	}
-	void turn(float f){
+	void turn(float angle){
 		arrow.rotation = Quaternion.identity;
 		
-		arrow.RotateAround(Vector3.up, f);
+		arrow.RotateAround(Vector3.up, angle);
 		arrow.RotateAround(Vector3.right, -0.3f);
 		
 	}
@@ -455,8 +455,8 @@ public Transform Player2;
 	{
 		// maxSpeed defaults to 0, so unless it is set this divides by zero and gives infinity or
 		// NaN.
-		float p=currentSpeed/maxSpeed;
-		speedofchangingolor=maxSpeed-(p);
+		float speedRatio=currentSpeed/maxSpeed;
+		speedofchangingolor=maxSpeed-(speedRatio);
 		// The green channel rises by 1 for every 3 speed units above the bowling AI's minSpeed, so
 		// at minSpeed+3 the indicator is yellow (1,1,0). Color values outside 0..1 are not clamped
 		// here.
