@@ -78,9 +78,9 @@ namespace NeocortexData
 				isInternetAvailable = settingsRequest.error == null;
 				if (isInternetAvailable)
 				{
-					Settings s = JsonReader.Deserialize<Settings>(settingsRequest.text);
-					flurryID = s.flurryID;
-					order = s.order;
+					Settings settings = JsonReader.Deserialize<Settings>(settingsRequest.text);
+					flurryID = settings.flurryID;
+					order = settings.order;
 					FlurryAgent.Instance.init(flurryID);
 					FlurryAgent.Instance.onStartSession(flurryID);
 				}
@@ -150,8 +150,8 @@ namespace NeocortexData
 
 		private bool isAsking(NeocortexFallBack.AdChannelEnum channel, NeocortexFallBack.AdTypeEnum type)
 		{
-			int i = getLastOrder(type);
-			return pending[(int)type] && i >= 0 && channelOf(channels(type)[i]) == channel;
+			int lastOrder = getLastOrder(type);
+			return pending[(int)type] && lastOrder >= 0 && channelOf(channels(type)[lastOrder]) == channel;
 		}
 
 		private void askNext(NeocortexFallBack.AdTypeEnum type)
