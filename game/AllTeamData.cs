@@ -64,37 +64,37 @@ public class AllTeamData : MonoBehaviour
            // That covers a missing key, fewer than eleven players, or too few textures.
            try
            {
-               foreach (jsonCalls.PlayerResult pObj in jsonCalls.instance.pObj.results)
+               foreach (jsonCalls.PlayerResult playerResult in jsonCalls.instance.pObj.results)
                {
                    // Add throws on a duplicate keyname. That also sends control to the fallback,
                    // and entries already added stay in the dictionary.
-                   PlayerNames.Add(pObj.keyname, pObj.shortname);
-                   Debug.Log("Player Full Name Is : " + pObj.fullname + "  Player Short Name Is : " + pObj.shortname);
+                   PlayerNames.Add(playerResult.keyname, playerResult.shortname);
+                   Debug.Log("Player Full Name Is : " + playerResult.fullname + "  Player Short Name Is : " + playerResult.shortname);
                }
                // One team is built per server result. Team i takes flag and figure textures at
                // index i, so the server may not list more teams than there are textures.
                allTeams = new Team[jsonCalls.instance.tObj.results.Count];
                for (int i = 0; i < allTeams.Length; i++)
                {
-                    jsonCalls.TeamResult tObj = jsonCalls.instance.tObj.results[i];
-                    Debug.Log("name"+tObj.name);
-                    Debug.Log("<>>>" + tObj.players[10]);
+                    jsonCalls.TeamResult teamResult = jsonCalls.instance.tObj.results[i];
+                    Debug.Log("name"+teamResult.name);
+                    Debug.Log("<>>>" + teamResult.players[10]);
                     Debug.Log("PPPPP" + allTeams.Length);
                    // Each team needs exactly eleven player keys, and every key must be present in
                    // PlayerNames. Otherwise the lookup throws and the fallback path runs.
-                   allTeams[i] = new Team(tObj.shortname, tObj.name, new Player[] {
+                   allTeams[i] = new Team(teamResult.shortname, teamResult.name, new Player[] {
              
-                  new Player(PlayerNames[tObj.players[0]]),
-                  new Player(PlayerNames[tObj.players[1]]),
-                  new Player(PlayerNames[tObj.players[2]]),
-                  new Player(PlayerNames[tObj.players[3]]),
-                  new Player(PlayerNames[tObj.players[4]]), 
-                  new Player(PlayerNames[tObj.players[5]]), 
-                  new Player(PlayerNames[tObj.players[6]]), 
-                  new Player(PlayerNames[tObj.players[7]]), 
-                  new Player(PlayerNames[tObj.players[8]]),
-                  new Player(PlayerNames[tObj.players[9]]),
-                  new Player(PlayerNames[tObj.players[10]]),
+                  new Player(PlayerNames[teamResult.players[0]]),
+                  new Player(PlayerNames[teamResult.players[1]]),
+                  new Player(PlayerNames[teamResult.players[2]]),
+                  new Player(PlayerNames[teamResult.players[3]]),
+                  new Player(PlayerNames[teamResult.players[4]]), 
+                  new Player(PlayerNames[teamResult.players[5]]), 
+                  new Player(PlayerNames[teamResult.players[6]]), 
+                  new Player(PlayerNames[teamResult.players[7]]), 
+                  new Player(PlayerNames[teamResult.players[8]]),
+                  new Player(PlayerNames[teamResult.players[9]]),
+                  new Player(PlayerNames[teamResult.players[10]]),
                   }, teamFlags[i], teamFlags1[i], scoreTeamFlags[i], batsman[i], bowler[i]);   
                }
            }
