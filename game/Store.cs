@@ -30,8 +30,6 @@ public class Store : MonoBehaviour {
         temp1.b = 45;
         temp1.a = 255;
 
-        int dummy_coins = PlayerPrefs.GetInt("InGameCoins");
-
         CoinPanel.SetActive(false);
         ShotPanel.SetActive(true);
         // A scale of 1.15 marks the selected tab, and the other tab goes back to 1.
