@@ -8,20 +8,18 @@ using static Scenes;
 
 public static class GameWorldScene
 {
-    static GameObject O(string name, GameObject parent, float x = 0, float y = 0, float z = 0, params Type[] comps)
+    static GameObject ObjAt(string name, GameObject parent, float x = 0, float y = 0, float z = 0, params Type[] comps)
     {
         var go = Scenes.Obj(name, parent, comps);
         go.transform.position = new Vector3(x, y, z);
         return go;
     }
-    static UISprite S(string name, GameObject parent, string sprite)
+    static UISprite NguiSprite(string name, GameObject parent, string sprite)
     {
         var s = Scenes.Obj(name, parent).AddComponent<UISprite>();
         s.spriteName = sprite;
         return s;
     }
-    static GameObject B(string name, GameObject parent, string caption, params EventDelegate.Callback[] calls) =>
-        Scenes.Button(name, parent, caption, calls);
     static BoxCollider Box(GameObject go, float sx, float sy, float sz, bool trigger)
     {
         var b = go.AddComponent<BoxCollider>();
@@ -40,7 +38,7 @@ public static class GameWorldScene
     static Camera Cam(string name, GameObject parent, float x, float y, float z, Vector3 look, bool main,
         bool on = true)
     {
-        var go = O(name, parent, x, y, z, typeof(Camera));
+        var go = ObjAt(name, parent, x, y, z, typeof(Camera));
         go.transform.LookAt(look);
         if (main)
             go.tag = "MainCamera";
@@ -50,7 +48,8 @@ public static class GameWorldScene
     }
     /// <summary>A GUITexture button, its inset scaled to the screen by the game's GUItexture (1920x1200 layout) or
     /// CorrectSize (800x480).</summary>
-    static GUITexture G(string name, GameObject parent, float vx, float vy, float w, float h, bool correctSize = false)
+    static GUITexture GuiButton(string name, GameObject parent, float vx, float vy, float w, float h,
+        bool correctSize = false)
     {
         var g = Scenes.GuiTex(name, parent, name.ToLowerInvariant(), vx, vy, w, h);
         if (correctSize)
@@ -76,15 +75,15 @@ public static class GameWorldScene
     public static void Build()
     {
         // ---- the ground ----
-        var field = O("Field", null);
-        var ground = O("Ground", field, 0, -0.5f, 0, typeof(MeshRenderer), typeof(groundFollow));
+        var field = ObjAt("Field", null);
+        var ground = ObjAt("Ground", field, 0, -0.5f, 0, typeof(MeshRenderer), typeof(groundFollow));
         ground.tag = "ground";
         Box(ground, 320, 1, 320, false);
-        O("Pitch", field, 0, 0.001f, -8, typeof(MeshRenderer)).transform.localScale = new Vector3(3, 0.01f, 22);
-        var battingCrease = O("BattingCrease", field, 0, 0, 2);
-        var bowlingCrease = O("BowlingCrease", field, 0, 0, -18);
-        O("BowlerEndStumps", field, 0, 0.36f, -19, typeof(MeshRenderer));
-        var stumps = O("Stumps", field, 0, 0.36f, 3, typeof(MeshRenderer));
+        ObjAt("Pitch", field, 0, 0.001f, -8, typeof(MeshRenderer)).transform.localScale = new Vector3(3, 0.01f, 22);
+        var battingCrease = ObjAt("BattingCrease", field, 0, 0, 2);
+        var bowlingCrease = ObjAt("BowlingCrease", field, 0, 0, -18);
+        ObjAt("BowlerEndStumps", field, 0, 0.36f, -19, typeof(MeshRenderer));
+        var stumps = ObjAt("Stumps", field, 0, 0.36f, 3, typeof(MeshRenderer));
         stumps.tag = "wicket";
         Box(stumps, 0.23f, 0.72f, 0.1f, false);
         var wicket = stumps.AddComponent<Wicket>();
@@ -96,53 +95,53 @@ public static class GameWorldScene
         };
         wicket.wicketParts = Array.ConvertAll(parts, p =>
         {
-            var go = O(p.n, stumps, p.x, p.y, 3, typeof(MeshRenderer));
+            var go = ObjAt(p.n, stumps, p.x, p.y, 3, typeof(MeshRenderer));
             Box(go, p.sx, p.sy, 0.04f, false).enabled = false;
             go.AddComponent<Rigidbody>().useGravity = false;
             return go.transform;
         });
-        var wideLeft = O("WideLeft", field, -1.1f, 0, 3).transform;
-        var wideRight = O("WideRight", field, 1.1f, 0, 3).transform;
-        var rightStump = O("RightStumpLine", field, 0.9f, 0, 3).transform;
-        var leftRelease = O("LeftReleasePoint", field, -0.5f, 2, -18).transform;
-        var rightRelease = O("RightReleasePoint", field, 0.5f, 2, -18).transform;
-        var bounceDefault = O("DefaultBouncePoint", field, 0, 0.2f, -3.5f).transform;
-        var idealShot = O("IdealShotPoint", field, 0, 0.5f, 0).transform;
+        var wideLeft = ObjAt("WideLeft", field, -1.1f, 0, 3).transform;
+        var wideRight = ObjAt("WideRight", field, 1.1f, 0, 3).transform;
+        var rightStump = ObjAt("RightStumpLine", field, 0.9f, 0, 3).transform;
+        var leftRelease = ObjAt("LeftReleasePoint", field, -0.5f, 2, -18).transform;
+        var rightRelease = ObjAt("RightReleasePoint", field, 0.5f, 2, -18).transform;
+        var bounceDefault = ObjAt("DefaultBouncePoint", field, 0, 0.2f, -3.5f).transform;
+        var idealShot = ObjAt("IdealShotPoint", field, 0, 0.5f, 0).transform;
 
         // ---- the ball ----
-        var ballGo = O("Ball", null, -30, -20, -20, typeof(MeshRenderer), typeof(TrailRenderer));
+        var ballGo = ObjAt("Ball", null, -30, -20, -20, typeof(MeshRenderer), typeof(TrailRenderer));
         ballGo.tag = "ball";
         ballGo.AddComponent<SphereCollider>().radius = 0.07f;
         ballGo.AddComponent<Rigidbody>().useGravity = false;
         var ballInfo = ballGo.AddComponent<BallInformationHolder>();
         var ball = ballGo.transform;
-        var bs = O("BallShadow", null, 0, 0.01f, 0, typeof(MeshRenderer)).AddComponent<BallShadow>();
+        var bs = ObjAt("BallShadow", null, 0, 0.01f, 0, typeof(MeshRenderer)).AddComponent<BallShadow>();
         bs.target = ball;
         bs.atHeight = 0.01f;
 
         // ---- the players ----
-        var players = O("Players", null);
-        var batsman = O("Batsman", players, 0, 0, 2, typeof(MeshRenderer));
+        var players = ObjAt("Players", null);
+        var batsman = ObjAt("Batsman", players, 0, 0, 2, typeof(MeshRenderer));
         var batAnim = Anim(batsman, 0.8f, BatClips);
         batsman.transform.rotation = Quaternion.Euler(0, -90, 0);
-        var body = O("BatsmanBody", batsman, 0.25f, 0.5f, 2, typeof(BatsmanColliderBody));
+        var body = ObjAt("BatsmanBody", batsman, 0.25f, 0.5f, 2, typeof(BatsmanColliderBody));
         Box(body, 0.3f, 1f, 0.3f, true);
-        var runner = O("Runner", players, -1.2f, 0, -18, typeof(MeshRenderer));
+        var runner = ObjAt("Runner", players, -1.2f, 0, -18, typeof(MeshRenderer));
         var runAnim = Anim(runner, 0.8f, BatClips);
-        var bowler = O("Bowler", players, -1.5f, 0, -32, typeof(MeshRenderer));
+        var bowler = ObjAt("Bowler", players, -1.5f, 0, -32, typeof(MeshRenderer));
         Anim(bowler, 0.8f, "BowlerIdle", "BowlerRun", "BowlerAction");
         var br = bowler.AddComponent<BowlerRunning>();
-        br.BowlerStartPointLeft = O("BowlerStartLeft", field, -1.5f, 0, -32).transform;
-        br.BowlerEndPointLeft = O("BowlerEndLeft", field, -0.8f, 0, -18.5f).transform;
-        br.BowlerStartPointRight = O("BowlerStartRight", field, 1.5f, 0, -32).transform;
-        br.BowlerEndPointRight = O("BowlerEndRight", field, 0.8f, 0, -18.5f).transform;
+        br.BowlerStartPointLeft = ObjAt("BowlerStartLeft", field, -1.5f, 0, -32).transform;
+        br.BowlerEndPointLeft = ObjAt("BowlerEndLeft", field, -0.8f, 0, -18.5f).transform;
+        br.BowlerStartPointRight = ObjAt("BowlerStartRight", field, 1.5f, 0, -32).transform;
+        br.BowlerEndPointRight = ObjAt("BowlerEndRight", field, 0.8f, 0, -18.5f).transform;
         br.speed = 0.55f;
-        var bsh = O("BowlerShadow", players, 0, 0.01f, 0, typeof(MeshRenderer)).AddComponent<BowlerShadow>();
+        var bsh = ObjAt("BowlerShadow", players, 0, 0.01f, 0, typeof(MeshRenderer)).AddComponent<BowlerShadow>();
         bsh.Target = bowler.transform;
         bsh.height = 0.01f;
-        var keeper = O("WicketKeeper", players, 0, 0, 5.5f, typeof(MeshRenderer));
+        var keeper = ObjAt("WicketKeeper", players, 0, 0, 5.5f, typeof(MeshRenderer));
         var keeperAnim = Anim(keeper, 0.8f, "keeperIdle", "keeperCatch", "keeperDiveCatch", "keeperStumping");
-        var wkGo = O("KeeperTrigger", field, 0, 1.5f, 7);
+        var wkGo = ObjAt("KeeperTrigger", field, 0, 1.5f, 7);
         Box(wkGo, 10, 3, 6, true);
         var wk = wkGo.AddComponent<WicketKeeperTrigger>();
         wk.keeperAnimation = keeperAnim;
@@ -150,21 +149,21 @@ public static class GameWorldScene
         wk.WideLeft = wideLeft;
         wk.WideRight = wideRight;
         wk.rightStumpPosition = rightStump;
-        var btGo = O("BattingTrigger", field, 0, 1.5f, -2.5f);
+        var btGo = ObjAt("BattingTrigger", field, 0, 1.5f, -2.5f);
         Box(btGo, 10, 3, 7, true);
         btGo.AddComponent<BattingTrigger>().ballInfoHolder = ballInfo;
-        var umpGo = O("Umpire", players, 0, 0, -22, typeof(MeshRenderer));
+        var umpGo = ObjAt("Umpire", players, 0, 0, -22, typeof(MeshRenderer));
         var umpAnim = Anim(umpGo, 1.5f, "umpireIdle", "umpireFour", "umpireSix", "umpireFreeHit", "umpireNoBall",
             "umpireWideBall", "umpireOut");
         umpAnim.GetClip("umpireIdle").length = 1f;
         var ump = umpGo.AddComponent<Umpire>();
         ump.umpireAnim = ump.umpireAnimation = umpAnim;
         ump.ballInfoHolder = ballInfo;
-        var walkin = O("WalkinBatsmen", players, 25, 0, -15, typeof(MeshRenderer));
+        var walkin = ObjAt("WalkinBatsmen", players, 25, 0, -15, typeof(MeshRenderer));
         var walkinAnim = Anim(walkin, 3.5f, "firstWalkinAnim");
 
         // nine fielders and two fielding arrangements (each a position per fielder)
-        var fm = O("FielderManager", null).AddComponent<FielderManager>();
+        var fm = ObjAt("FielderManager", null).AddComponent<FielderManager>();
         var ffb = fm.gameObject.AddComponent<Fielderfollowball>();
         ffb.ballTransform = ball;
         ffb.speed = 7;
@@ -189,7 +188,7 @@ public static class GameWorldScene
         fm.fielderTransforms = new Transform[9];
         for (int i = 0; i < 9; i++)
         {
-            var f = O("Fielder" + (i + 1), players, openingField.position[i].x, 0, openingField.position[i].z,
+            var f = ObjAt("Fielder" + (i + 1), players, openingField.position[i].x, 0, openingField.position[i].z,
                 typeof(MeshRenderer));
             f.tag = "fielder";
             var fa = Anim(f, 1f, "fielder_ideal", "fielder_run", "fielder_catch", "fielder_pick", "fielder_through",
@@ -203,7 +202,7 @@ public static class GameWorldScene
         }
 
         // ---- cameras: the gameplay cameras are the main ones; the NGUI camera draws the panels ----
-        var cams = O("Cameras", null);
+        var cams = ObjAt("Cameras", null);
         var uiCam = Cam("UICamera", cams, 1000, 0, -10, new Vector3(1000, 0, 0), false);
         var gpc = cams.AddComponent<GameplayCamera>();
         gpc.bowlerCamera = Cam("BowlerCamera", cams, 0, 3.2f, -30, new Vector3(0, 0.5f, 0), true).gameObject;
@@ -221,27 +220,27 @@ public static class GameWorldScene
         ump.NGUICamera = uiCam;
 
         // ---- the match's managers ----
-        var mgr = O("Match", null);
-        var gsm = O("GameStateManager", mgr).AddComponent<GameStateManager>();
-        var ovm = O("OverManager", mgr).AddComponent<OverManager>();
-        var bd = O("BallDeliverer", mgr).AddComponent<BallDeliverer>();
+        var mgr = ObjAt("Match", null);
+        var gsm = ObjAt("GameStateManager", mgr).AddComponent<GameStateManager>();
+        var ovm = ObjAt("OverManager", mgr).AddComponent<OverManager>();
+        var bd = ObjAt("BallDeliverer", mgr).AddComponent<BallDeliverer>();
         bd.ball = ball;
         bd.StumpsPosition = stumps.transform;
         bd.WideLeft = wideLeft;
         bd.WideRight = wideRight;
         bd.bounceSettings = 0.5f;
-        var bai = O("BattingAI", mgr).AddComponent<BattingAI>();
+        var bai = ObjAt("BattingAI", mgr).AddComponent<BattingAI>();
         bai.idealShotPos = idealShot;
         bai.idealBatsmanPos = battingCrease.transform;
         bai.minShotPosVariance = -2.4f;
         bai.maxShotPosVariance = 2.4f;
         bai.minBatsmanPosVariance = -0.45f;
         bai.maxBatsmanPosVariance = 0.45f;
-        var bwai = O("BowlingAI", mgr).AddComponent<BowlingAI>();
+        var bwai = ObjAt("BowlingAI", mgr).AddComponent<BowlingAI>();
         bwai.leftBallingPos = leftRelease;
         bwai.rightBallingPos = rightRelease;
         bwai.defaultBouncePosition = bounceDefault;
-        var sfx = O("SfxPlayer", mgr).AddComponent<SfxPlayer>();
+        var sfx = ObjAt("SfxPlayer", mgr).AddComponent<SfxPlayer>();
         sfx.AudioSourceCacheSize = 4;
         sfx.Four = Scenes.Sound("sfx_four", 2);
         sfx.Six = Scenes.Sound("sfx_six", 2);
@@ -256,15 +255,15 @@ public static class GameWorldScene
         sfx.wide = Scenes.Sound("sfx_wide", 1);
         sfx.FirstWalkin = Scenes.Sound("sfx_walkin", 5);
         sfx.FielderCatch = Scenes.Sound("sfx_fielder_catch", 1);
-        var ea = O("ExtraAnimation", mgr).AddComponent<ExtraAnimation>();
+        var ea = ObjAt("ExtraAnimation", mgr).AddComponent<ExtraAnimation>();
         ea.firstWalkinAnim = walkinAnim;
         ea.firstWalkinGO = walkin;
         ea.walkinCamTransform = walkCam.transform;
         ea.FirstWalkinCachedPosition = new Vector3(0, -50, 0);
-        ea.cameraWaypoint1 = O("WalkinCamStart", field, 22, 2, -20).transform;
-        ea.cameraWaypoint2 = O("WalkinCamEnd", field, 10, 2, -12).transform;
+        ea.cameraWaypoint1 = ObjAt("WalkinCamStart", field, 22, 2, -20).transform;
+        ea.cameraWaypoint2 = ObjAt("WalkinCamEnd", field, 10, 2, -12).transform;
 
-        var running = O("Running", mgr).AddComponent<Running>();
+        var running = ObjAt("Running", mgr).AddComponent<Running>();
         running.runnerIdleClip = runAnim.GetClip("runner_idle");
         running.batsmanIdleClip = batAnim.GetClip("bat_ideal");
         running.runningClip = runAnim.GetClip("running");
@@ -272,12 +271,12 @@ public static class GameWorldScene
         running.batsman = batsman.transform;
         running.runnerAnimation = runAnim;
         running.batsmanAnimation = batAnim;
-        running.runnerPosLeft = O("RunnerPosLeft", field, -1.2f, 0, -18).transform;
-        running.runnerPosRight = O("RunnerPosRight", field, 1.2f, 0, -18).transform;
+        running.runnerPosLeft = ObjAt("RunnerPosLeft", field, -1.2f, 0, -18).transform;
+        running.runnerPosRight = ObjAt("RunnerPosRight", field, 1.2f, 0, -18).transform;
         running.batsmasPos = battingCrease.transform;
 
         // ---- the NGUI panels ----
-        var ui = O("UI", null, 1000, 0, 0, typeof(UIPanel));
+        var ui = ObjAt("UI", null, 1000, 0, 0, typeof(UIPanel));
         var prefabs = Off(Scenes.Obj("Prefabs", null));
 
         // score bar, with the pause dialog, the scorecard buttons and the radar (a map camera fitted into the bar by
@@ -289,34 +288,34 @@ public static class GameWorldScene
         sp.Over = Label("Over", spGo, "0.0");
         sp.ThisOverScore = Label("ThisOverScore", spGo, "");
         sp.generalStatus = Label("GeneralStatus", spGo, "");
-        sp.yourSmallFlag = S("SmallFlag", spGo, "");
-        sp.PauseButton = B("PauseButton", spGo, "II", sp.pauseButtonPressed).GetComponent<UIButton>();
+        sp.yourSmallFlag = NguiSprite("SmallFlag", spGo, "");
+        sp.PauseButton = Button("PauseButton", spGo, "II", sp.pauseButtonPressed).GetComponent<UIButton>();
         sp.PauseDialog = Off(Scenes.Obj("PauseDialog", spGo));
         Label("PausedTitle", sp.PauseDialog, "PAUSED");
-        B("ResumeButton", sp.PauseDialog, "RESUME", sp.pauseButtonPressed);
-        B("PauseMenuButton", sp.PauseDialog, "MAIN MENU", sp.menuButtonPressed);
+        Button("ResumeButton", sp.PauseDialog, "RESUME", sp.pauseButtonPressed);
+        Button("PauseMenuButton", sp.PauseDialog, "MAIN MENU", sp.menuButtonPressed);
         sp.swipe = Scenes.Obj("SwipeZone", spGo);
         sp.displayDialogSpecialShotInfo =
             Label("SpecialShotInfo", spGo, "SPECIAL SHOTS: TAP ONE ONCE YOU ARE READY").gameObject;
-        var radar = O("Radar", spGo, 0, 150, 0, typeof(Camera));
+        var radar = ObjAt("Radar", spGo, 0, 150, 0, typeof(Camera));
         radar.transform.rotation = Quaternion.Euler(90, 0, 0);
         radar.GetComponent<Camera>().orthographic = true;
         var vp = radar.AddComponent<UIViewport>();
         vp.sourceCamera = uiCam;
         vp.fullSize = 90;
-        vp.topLeft = O("RadarTopLeft", spGo, 1006, 5, 0).transform;
-        vp.bottomRight = O("RadarBottomRight", spGo, 1010, 1.5f, 0).transform;
+        vp.topLeft = ObjAt("RadarTopLeft", spGo, 1006, 5, 0).transform;
+        vp.bottomRight = ObjAt("RadarBottomRight", spGo, 1010, 1.5f, 0).transform;
         sp.Radar = radar.transform;
         ovm.Radar = radar;
 
         // team sheets: the batting/bowling card (rows made by IngameTeamSheet from a prefab) and the head-to-head card
         var itsGo = Scenes.Obj("TeamSheet", ui);
         var its = itsGo.AddComponent<IngameTeamSheet>();
-        B("BattingCardButton", spGo, "BATTING",
+        Button("BattingCardButton", spGo, "BATTING",
             () => its.showBattingTeamSheet(OverManager.ovm.currentInnings.battingTeam, false));
-        B("BowlingCardButton", spGo, "BOWLING",
+        Button("BowlingCardButton", spGo, "BOWLING",
             () => its.showBowlingTeamSheet(OverManager.ovm.currentInnings.bowlingTeam));
-        B("VsCardButton", spGo, "HEAD TO HEAD", its.showVsTeamSheet);
+        Button("VsCardButton", spGo, "HEAD TO HEAD", its.showVsTeamSheet);
         var row = Scenes.Obj("SheetRow", prefabs, typeof(UISprite));
         var item = row.AddComponent<TeamSheetItem>();
         item.thisButton = row.AddComponent<UIButton>();
@@ -324,7 +323,7 @@ public static class GameWorldScene
         item.SecondColumn = Label("Column2", row, "");
         item.ThirdColumn = Label("Column3", row, "");
         item.FourthColumn = Label("Column4", row, "");
-        item.GlowLine = S("GlowLine", row, "glow_line");
+        item.GlowLine = NguiSprite("GlowLine", row, "glow_line");
         its.battingSheetItemPrefab = its.vsSheetItemPrefab = row;
         its.buttonSpacing = -40;
         its.buttonPositionDelta = new Vector2(0, 200);
@@ -339,12 +338,12 @@ public static class GameWorldScene
         its.totalRunsScored = Label("TotalRuns", its.HolderOversExtrasTotal, "");
         its.totalExtras = Label("TotalExtras", its.HolderOversExtrasTotal, "");
         its.Wickets = Label("TotalWickets", its.HolderOversExtrasTotal, "");
-        B("SheetNextButton", its.parentUIPanel, "NEXT", its.NextBtn);
+        Button("SheetNextButton", its.parentUIPanel, "NEXT", its.NextBtn);
         its.VsPanel = Scenes.Obj("VsCard", itsGo);
         its.yourTeamName = Label("YourTeamName", its.VsPanel, "");
         its.opponentTeamName = Label("OpponentTeamName", its.VsPanel, "");
         its.parentOfVsSheetItems = Scenes.Obj("VsRows", its.VsPanel);
-        B("VsNextButton", its.VsPanel, "NEXT", its.NextBtn);
+        Button("VsNextButton", its.VsPanel, "NEXT", its.NextBtn);
         its.StartCoroutine(NameRows(its.parentOfBattingSheetItems.transform, "SheetRow",
             its.parentOfVsSheetItems.transform, "VsRow"));
 
@@ -353,13 +352,13 @@ public static class GameWorldScene
         var ts = tsGo.AddComponent<TargetSheet>();
         Label("TargetTitle", tsGo, "TARGET");
         ts.targetMessage = Label("TargetMessage", tsGo, "");
-        ts.yourTeam = S("YourFlag", tsGo, "");
-        ts.opponentTeam = S("OpponentFlag", tsGo, "");
-        B("TargetContinueButton", tsGo, "CONTINUE", ts.Hide);
+        ts.yourTeam = NguiSprite("YourFlag", tsGo, "");
+        ts.opponentTeam = NguiSprite("OpponentFlag", tsGo, "");
+        Button("TargetContinueButton", tsGo, "CONTINUE", ts.Hide);
         gsm.targetSheetGo = ump.targetSheetGo = tsGo;
         var mrs = Scenes.Obj("MatchResult", ui).AddComponent<MatchResultScreen>();
         mrs.uiRoot = Scenes.Obj("ResultPanel", mrs.gameObject);
-        mrs.bg = S("ResultBackground", mrs.uiRoot, "result_bg").gameObject;
+        mrs.bg = NguiSprite("ResultBackground", mrs.uiRoot, "result_bg").gameObject;
         mrs.wonWindow = Scenes.Obj("WonWindow", mrs.uiRoot);
         Label("WonText", mrs.wonWindow, "YOU WON");
         mrs.lossWindow = Scenes.Obj("LostWindow", mrs.uiRoot);
@@ -368,11 +367,11 @@ public static class GameWorldScene
         Label("TiedText", mrs.tiedWindow, "MATCH TIED");
         mrs.teamName = Label("ResultTeamName", mrs.uiRoot, "");
         mrs.status = Label("ResultStatus", mrs.uiRoot, "");
-        B("ResultMainMenuButton", mrs.uiRoot, "MAIN MENU", mrs.mainButton);
+        Button("ResultMainMenuButton", mrs.uiRoot, "MAIN MENU", mrs.mainButton);
 
         // running button, status pop-up, the umpire's signal pops
         running.RunningUI = Off(Scenes.Obj("RunningUI", ui));
-        B("RunButton", running.RunningUI, "RUN", running.runButtonPressed);
+        Button("RunButton", running.RunningUI, "RUN", running.runButtonPressed);
         var pop = Scenes.Obj("PopStatus", ui).AddComponent<PopStatus>();
         pop.firstLine = Label("StatusLine1", pop.gameObject, "");
         pop.secondLine = Label("StatusLine2", pop.gameObject, "");
@@ -399,19 +398,19 @@ public static class GameWorldScene
         buc.Player2 = buc.Runner = runner.transform;
         buc.battingCrease = battingCrease.transform;
         buc.bowlingCrease = bowlingCrease.transform;
-        var indicator = O("BounceIndicator", field, 0, -100, 0, typeof(MeshRenderer));
+        var indicator = ObjAt("BounceIndicator", field, 0, -100, 0, typeof(MeshRenderer));
         buc.arrow = indicator.transform;
         buc.ballIndicater = buc.ArrowPointer = indicator;
         buc.maxSpeed = 26;
         // the holder that the pause hides and the resume shows; the batting code shows and hides the buttons inside it
         var buttons = sp.ShotButton = Scenes.Obj("BattingButtons", batGo);
-        buc.readyBttn = G("ReadyButton", buttons, 0.5f, 0.5f, 160, 80);
+        buc.readyBttn = GuiButton("ReadyButton", buttons, 0.5f, 0.5f, 160, 80);
         Off(buc.readyBttn.gameObject);
         buc.onoffBttncontrol = Scenes.Obj("ShotButtons", buttons);
         string[] shots = { "SquareCut", "CoverDrive", "OffDrive", "Straight", "OnDrive", "Pull", "Hook" };
         var shotTex = new GUITexture[7];
         for (int i = 0; i < 7; i++)
-            shotTex[i] = G(shots[i], buc.onoffBttncontrol, 0.3f + 0.1f * i, 0.08f, 150, 110);
+            shotTex[i] = GuiButton(shots[i], buc.onoffBttncontrol, 0.3f + 0.1f * i, 0.08f, 150, 110);
         buc.shot_Squarecut = shotTex[0];
         buc.shot_Coverdrive = shotTex[1];
         buc.shot_Offdrive = shotTex[2];
@@ -420,17 +419,17 @@ public static class GameWorldScene
         buc.shot_Pull = shotTex[5];
         buc.shot_Hook = shotTex[6];
         buc.buttonControl = Scenes.Obj("MoveButtons", buttons);
-        buc.leftPosition = G("MoveLeft", buc.buttonControl, 0.06f, 0.35f, 150, 150);
-        buc.rightPosition = G("MoveRight", buc.buttonControl, 0.16f, 0.35f, 150, 150);
-        var swipe = G("SwipeIndicator", batGo, 0.5f, 0.2f, 600, 100);
+        buc.leftPosition = GuiButton("MoveLeft", buc.buttonControl, 0.06f, 0.35f, 150, 150);
+        buc.rightPosition = GuiButton("MoveRight", buc.buttonControl, 0.16f, 0.35f, 150, 150);
+        var swipe = GuiButton("SwipeIndicator", batGo, 0.5f, 0.2f, 600, 100);
         swipe.gameObject.AddComponent<FadeinandfadeOut>().Swipe_indicator = swipe;
         buc.swipeIndicator = swipe.gameObject;
-        var power = B("PowerHitButton", buttons, "POWER", buc.powerBtnPressed);
+        var power = Button("PowerHitButton", buttons, "POWER", buc.powerBtnPressed);
         buc.powerBtnTextureSwitcher = Switch(power, "power_off", "power_on");
         buc.newControls = Scenes.Obj("SpecialShots", buttons);
         GameObject Special(string n, string caption, EventDelegate.Callback call, string sprite, out UILabel count)
         {
-            var go = B(n, buc.newControls, caption, call);
+            var go = Button(n, buc.newControls, caption, call);
             count = Label(n + "Count", go, "0");
             Switch(go, sprite + "_off", sprite + "_on");
             return go;
@@ -455,26 +454,26 @@ public static class GameWorldScene
         bow.defaultBouncePosition = bounceDefault;
         bow.rotation_Speed = 120;
         bow.buttonControl = Scenes.Obj("SwingButtons", bowlGo);
-        bow.ball_straight = G("BallStraight", bow.buttonControl, 0.55f, 0.32f, 60, 50, true);
-        bow.ball_outSwing1 = G("OutSwing1", bow.buttonControl, 0.45f, 0.32f, 60, 50, true);
-        bow.ball_outSwing2 = G("OutSwing2", bow.buttonControl, 0.35f, 0.32f, 60, 50, true);
-        bow.ball_inSwing1 = G("InSwing1", bow.buttonControl, 0.65f, 0.32f, 60, 50, true);
-        bow.ball_inSwing2 = G("InSwing2", bow.buttonControl, 0.75f, 0.32f, 60, 50, true);
-        bow.Side_change = G("ChangeSide", bow.buttonControl, 0.06f, 0.55f, 60, 60, true);
-        bow.ball_powerBttn = G("PowerBall", bow.buttonControl, 0.06f, 0.7f, 60, 60, true);
+        bow.ball_straight = GuiButton("BallStraight", bow.buttonControl, 0.55f, 0.32f, 60, 50, true);
+        bow.ball_outSwing1 = GuiButton("OutSwing1", bow.buttonControl, 0.45f, 0.32f, 60, 50, true);
+        bow.ball_outSwing2 = GuiButton("OutSwing2", bow.buttonControl, 0.35f, 0.32f, 60, 50, true);
+        bow.ball_inSwing1 = GuiButton("InSwing1", bow.buttonControl, 0.65f, 0.32f, 60, 50, true);
+        bow.ball_inSwing2 = GuiButton("InSwing2", bow.buttonControl, 0.75f, 0.32f, 60, 50, true);
+        bow.Side_change = GuiButton("ChangeSide", bow.buttonControl, 0.06f, 0.55f, 60, 60, true);
+        bow.ball_powerBttn = GuiButton("PowerBall", bow.buttonControl, 0.06f, 0.7f, 60, 60, true);
         var speedCam = Cam("BallSpeedCamera", ui, 0, -100, -60, new Vector3(0, -100, 0), false);
         bow.ballspeedCam = speedCam.gameObject;
         bow.ballspeed_cam = speedCam;
         float hy = 5 * Mathf.Tan(30 * Mathf.Deg2Rad), hx = hy * Screen.width / Screen.height;
-        var arrowGo = O("SpeedArrow", bow.ballspeedCam, 0.7f * hx, -100 - 0.3f * hy, -55, typeof(MeshRenderer));
+        var arrowGo = ObjAt("SpeedArrow", bow.ballspeedCam, 0.7f * hx, -100 - 0.3f * hy, -55, typeof(MeshRenderer));
         arrowGo.tag = "RotatingArrowControl";
         Box(arrowGo, 1, 1, 0.2f, false);
         bow.arrow_rotation =
-            O("SpeedNeedle", arrowGo, 0.7f * hx, -100 - 0.3f * hy, -55.2f, typeof(MeshRenderer)).transform;
-        bow.Arrow = O("BounceMarker", field, 0, 0.2f, -3.5f, typeof(MeshRenderer)).transform;
+            ObjAt("SpeedNeedle", arrowGo, 0.7f * hx, -100 - 0.3f * hy, -55.2f, typeof(MeshRenderer)).transform;
+        bow.Arrow = ObjAt("BounceMarker", field, 0, 0.2f, -3.5f, typeof(MeshRenderer)).transform;
         bow.ballpositionArrow = bow.Arrow.gameObject;
-        bow.maxAllowedZforArrow = O("MaxBounceMarkerZ", field, 0, 0, -2).transform;
-        bow.ball_bounceposition = O("BouncePoint", field, 0, 0.2f, -2.5f).transform;
+        bow.maxAllowedZforArrow = ObjAt("MaxBounceMarkerZ", field, 0, 0, -2).transform;
+        bow.ball_bounceposition = ObjAt("BouncePoint", field, 0, 0.2f, -2.5f).transform;
         var old = bowlGo.AddComponent<BowlingControl>();
         old.ball_straight = bow.ball_straight;
         old.ball_outSwing1 = bow.ball_outSwing1;
@@ -485,17 +484,17 @@ public static class GameWorldScene
         old.ball_powerBttn = bow.ball_powerBttn;
         old.ballspeed_cam = speedCam;
         old.rotation_Speed = 120;
-        old.arrow_rotation = O("OldSpeedNeedle", bowlGo, 0, -100, -56).transform;
+        old.arrow_rotation = ObjAt("OldSpeedNeedle", bowlGo, 0, -100, -56).transform;
         // its own speed control, beside the arrow in the speed camera's view: one tap starts the needle, one stops it
         var oldArrowGo =
-            O("OldSpeedArrow", bow.ballspeedCam, -0.7f * hx, -100 - 0.3f * hy, -55, typeof(MeshRenderer));
+            ObjAt("OldSpeedArrow", bow.ballspeedCam, -0.7f * hx, -100 - 0.3f * hy, -55, typeof(MeshRenderer));
         oldArrowGo.tag = "BowlingBttn_Controle";
         Box(oldArrowGo, 1, 1, 0.2f, false);
 
         // the tutorial shown after the first walk-in: any press closes it
         var tt = Scenes.Obj("Tutorial", ui).AddComponent<TextureTutorial>();
-        tt.touchTexture = Off(G("TutorialTouch", tt.gameObject, 0.55f, 0.82f, 1400, 380).gameObject);
-        tt.swipeTexture = Off(G("TutorialSwipe", tt.gameObject, 0.55f, 0.82f, 1400, 380).gameObject);
+        tt.touchTexture = Off(GuiButton("TutorialTouch", tt.gameObject, 0.55f, 0.82f, 1400, 380).gameObject);
+        tt.swipeTexture = Off(GuiButton("TutorialSwipe", tt.gameObject, 0.55f, 0.82f, 1400, 380).gameObject);
     }
 
     /// <summary>A pop's clip ends with the pop hidden (the placeholder clip has no keys to do it).</summary>
